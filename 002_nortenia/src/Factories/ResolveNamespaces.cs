@@ -1,0 +1,41 @@
+using System; 
+using System.Linq; 
+using System.Reflection;
+
+namespace nortenia.Factories
+{
+    /// <summary>
+    /// Finds the single type in the given type's assembly and namespace prefix that derives from T,
+    /// or for interfaces extends T.
+    /// </summary>
+    class ResolveNamespaces
+    {
+        internal Type _type { get; set; }
+
+        internal ResolveNamespaces(Type type)
+        {
+            this._type = type;
+        }
+
+        public Assembly assembly
+        {
+            get { return _type.Assembly; }
+        }
+
+        public string Namespace
+        {
+            get { return _type.Namespace; }
+        }
+        
+        internal Type Resolve<T>()
+        {
+            //seulement deux types sont attendus
+            var tup = assembly.GetTypes()
+                .Where(j => j.FullName.StartsWith(Namespace) && (j.IsInterface ? j.GetInterfaces().Contains(typeof(T)) : j.IsSubclassOf(typeof(T)))).Take(2).ToList();
+            if (tup.Count == 1) return tup.First();
+            else
+                if (tup.Count > 1) throw new Exception("Most than one choose is possible in " + Namespace);
+            else return null;
+        }
+    }
+}

@@ -1,0 +1,137 @@
+namespace nortenia.Types
+{
+    using System;
+    using System.Diagnostics;
+    using System.Text.RegularExpressions;
+
+    /// <summary>
+    /// Token kinds returned by MoveNext: a matched word, or the end of the input.
+    /// </summary>
+    public enum TokenType
+    {
+        Word,
+        EndOfFile
+    }
+
+    /// <summary>
+    /// Walks a type name with a regex, one bracketed or comma-led segment at a time, and tracks any
+    /// generic arity in the current token.
+    /// </summary>
+    [Serializable, DebuggerStepThrough]
+    public class LexicalAnalyzer
+    {
+        private const string Pattern1 = @",?\[?[\w\d.`,= ]+\]?";
+        private const string Pattern2 = @"`\d+";
+        private string expression;
+        private string _lastWord;
+        private Match match;
+        private Match match2;
+        private Match previousMatch;
+
+        public LexicalAnalyzer(string expression)
+        {
+            this.expression = expression;
+        }
+
+        public TokenType MoveNext() //Moves to the next token if it exists and returns its type.
+        {
+            // Saved before advancing so Previous still reads the token just left.
+            this.previousMatch = this.match;
+            if (this.match == null)
+            {
+                // The first call starts matching from the beginning; later calls continue from the
+                // last match.
+                this.match = Regex.Match(this.expression, @",?\[?[\w\d.`,= ]+\]?", RegexOptions.Compiled);
+                // Clears the arity so a new scan does not report the old one.
+                this.match2 = null;
+            }
+            else
+            {
+                this.match = this.match.NextMatch();
+            }
+            if (this.match.Success)
+            {
+                // Looks for a backtick count inside the token, e.g. "Dictionary`2" gives an arity
+                // of 2.
+                this.match2 = Regex.Match(this.Current, @"`\d+", RegexOptions.Compiled);
+                this._lastWord = this.Current;
+                return TokenType.Word;
+            }
+            else
+            {
+                return TokenType.EndOfFile;
+            }
+        }
+
+        /// <summary>
+        /// Throws if read before the first MoveNext, since match is still null.
+        /// </summary>
+        public string Current
+        {
+            get
+            {
+                return this.match.Value;
+            }
+        }
+
+        public string LastWord
+        {
+            get
+            {
+                return this._lastWord;
+            }
+        }
+
+        public Match CurrentMatch
+        {
+            get
+            {
+                return this.match;
+            }
+        }
+        public Match PreviousMatch
+        {
+            get
+            {
+                return this.previousMatch;
+            }
+        }
+
+        /// <summary>
+        /// Throws if read before the second MoveNext, since previousMatch is still null.
+        /// </summary>
+        public string Previous
+        {
+            get
+            {
+                return this.previousMatch.Value;
+            }
+        }
+
+        /// <summary>
+        /// Returns 0 when the current token has no backtick count.
+        /// </summary>
+        public int Generic
+        {
+            get
+            {
+                if ((this.match2 != null) && this.match2.Success)
+                {
+                    return int.Parse(this.match2.Value.Replace("`", ""));
+                }
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// Strips the brackets and a leading ",[" so only the bare text of the token is left.
+        /// </summary>
+        public string Value
+        {
+            get
+            {
+                return this.match.Value.Replace(",[", "").Replace("[", "").Replace("]", "");
+            }
+        }
+    }
+}

@@ -1,0 +1,43 @@
+namespace nortenia.Types
+{
+    using System;
+    using System.Diagnostics;
+
+    /// <summary>
+    /// A generic type expression that reads its arguments from the shared analyzer.
+    /// </summary>
+    [Serializable]
+    public class TypeGenericExpression : TypeExpression
+    {
+        [DebuggerStepThrough]
+        public TypeGenericExpression(BuildTypeExpression expression) : base(expression)
+        {
+        }
+
+        /// <summary>
+        /// Consumes tokens until every expected argument is read or the input ends.
+        /// </summary>
+        protected internal override void Parse()
+        {
+            while (TokenType.EndOfFile != base._lexicalAnalyzer.MoveNext())
+            {
+                this.ExpressionValue = base.GetExpression();
+                // Only the first Generic arguments are kept, so extra tokens are never added.
+                if (base.Generic > base.Liste.Count)
+                {
+                    this.Add(this.ExpressionValue);
+                }
+                // Parses the argument before the count is checked, so nested generics consume
+                // their own tokens first.
+                this.ExpressionValue.Parse();
+                if ((base.Generic > 0) && (base.Generic == base.Liste.Count))
+                {
+                    // Skips one more token and appends its text as the closing part of the name.
+                    base._lexicalAnalyzer.MoveNext();
+                    this.TypeName = this.TypeName + base._lexicalAnalyzer.Value;
+                    return;
+                }
+            }
+        }
+    }
+}

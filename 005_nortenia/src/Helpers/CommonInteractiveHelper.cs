@@ -1,0 +1,41 @@
+using System;
+
+namespace nortenia.Helpers
+{
+    public static class CommonInteractiveHelper
+    {
+        public static bool Is(this Type type, Type searchtype)
+        {
+            if (type == null || searchtype == null)
+                return false;
+
+            // Class targets match by identity or inheritance; interface targets match by full
+            // name, ignoring case.
+            if (searchtype.IsClass)
+                return type == searchtype || type.IsSubclassOf(searchtype);
+            
+            if (searchtype.IsInterface)
+                return type.GetInterface(searchtype.FullName, true) != null;
+            
+            // Value types and other non-class, non-interface targets never match, not even
+            // themselves.
+            return false;
+               
+        }
+        
+        /// <summary>
+        /// True when type matches at least one of the given types; an empty list gives false.
+        /// </summary>
+        public static bool Is(this Type type, params Type[] searchtypes)
+        {
+            
+            foreach (Type searchttype in searchtypes)
+            {
+                if (Is(type, searchttype))
+                    return true;
+            }
+            return false;
+            
+        }
+    } 
+}

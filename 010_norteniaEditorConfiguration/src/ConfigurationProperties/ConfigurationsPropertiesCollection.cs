@@ -1,0 +1,12 @@
+using nortenia.Collections;
+
+namespace nortenia.Editor.Configuration.ConfigurationProperties
+{   
+  /// <summary>
+  /// Keyed by file name; the Directories property holds folders that apply to every file.
+  /// </summary>
+  public  class ConfigurationsPropertiesCollection : nortenia.Collections.TableCollection<ConfigurationsPropertiesSettings, string>
+    {
+       public DirectoriesSearch Directories { get; set; }
+    }
+}

@@ -1,0 +1,166 @@
+using nortenia.Configuration.Globalization;
+using nortenia.Databases;
+using nortenia.Translate;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.Data.Objects;
+using System.Linq;
+using System.Web;
+
+namespace nortenia.Translate.Globalization
+{
+    /// <summary>
+    /// Reads translations from the database and keeps each loaded entry in an in-memory culture,
+    /// context, key tree that is shared by later calls.
+    /// </summary>
+    public class SqlTranslationProvider : TranslationProvider
+    {
+        /// <summary>
+        /// Created lazily by the first load or Set, so it stays null until the database has been
+        /// queried.
+        /// </summary>
+        private CultureList Trad;
+        private System.Data.EntityClient.EntityConnection _conn;
+
+        /// <summary>
+        /// Keys given without a context fall back to "Common".
+        /// </summary>
+        public SqlTranslationProvider()
+        {
+            ContextTranslation contextTranslation = new ContextTranslation();
+            contextTranslation.Context = "Common";
+            DefaultContext = contextTranslation;
+        }
+
+        public override string Get(ContextTranslation context)
+        {
+            // MissingTranslation doubles as the "not found" marker, so a stored value equal to it
+            // is treated as absent.
+            string str = MissingTranslation;
+            if (Trad != null)
+                str = Trad.Get(context.Culture, context.Context, context.Key, MissingTranslation);
+            if (str == MissingTranslation)
+            {
+                // Only on a cache miss does the Cache setting decide how much is loaded: one
+                // entry, a whole culture, or a whole context.
+                switch (Cache)
+                {
+                    case nortenia.Configuration.Globalization.EnumCacheTranslation.NoCache:
+                        str = LoadSingle(context);
+                        break;
+
+                    case nortenia.Configuration.Globalization.EnumCacheTranslation.Culture:
+                        str = LoadCulture(context);
+                        break;
+
+                    case nortenia.Configuration.Globalization.EnumCacheTranslation.Context:
+                        str = LoadContext(context);
+                        break;
+
+                    case nortenia.Configuration.Globalization.EnumCacheTranslation.All:
+                        str = LoadAll(context);
+                        break;
+
+                    // An unrecognised cache mode loads nothing and falls through to the debug
+                    // strategy.
+                    default:
+                        str = MissingTranslation;
+                        break;
+                }
+            }
+            if (str != MissingTranslation)
+                return str;
+            // Any miss left after loading is handed to the debug strategy with no parameters.
+            return StrategyDebug(context, null);
+        }
+
+        /// <summary>
+        /// Loads every culture's entries for the requested context, then answers from the cache.
+        /// </summary>
+        private string LoadAll(ContextTranslation context)
+        {
+            if (Trad == null)
+                Trad = new CultureList();
+            using (TranslateEntities translateEntities = new TranslateEntities(_conn))
+                Trad.Add(translateEntities.TranslateGetContext(context.Context).ToList());
+            return Trad.Get(context.Culture, context.Context, context.Key, MissingTranslation);
+        }
+
+        /// <summary>
+        /// Fetches one row by key, context and culture; only a found row is cached, so a miss is
+        /// queried again on the next call.
+        /// </summary>
+        private string LoadSingle(ContextTranslation context)
+        {
+            if (Trad == null)
+                Trad = new CultureList();
+            using (TranslateEntities translateEntities = new TranslateEntities(_conn))
+            {
+                TranslateGet_Result translateGetResult = translateEntities.TranslateGet(context.Key, context.Context, context.Culture.ToString()).FirstOrDefault();
+                if (translateGetResult == null)
+                    return MissingTranslation;
+                Trad.Set(translateGetResult.Culture, translateGetResult.Context, translateGetResult.Clef, translateGetResult.Value);
+                return translateGetResult.Value;
+            }
+        }
+
+        /// <summary>
+        /// One query caches every culture's entries for the context, so later keys in it are served
+        /// from memory.
+        /// </summary>
+        private string LoadContext(ContextTranslation context)
+        {
+            if (Trad == null)
+                Trad = new CultureList();
+            using (TranslateEntities translateEntities = new TranslateEntities(_conn))
+            {
+                var list = translateEntities.TranslateGetContext(context.Context).ToList();
+                Trad.Add(list);
+            }
+            return Trad.Get(context.Culture, context.Context, context.Key, MissingTranslation);
+        }
+
+        /// <summary>
+        /// One query caches every context for the culture name, e.g. "fr-FR".
+        /// </summary>
+        private string LoadCulture(ContextTranslation context)
+        {
+            if (Trad == null)
+                Trad = new CultureList();
+            using (TranslateEntities translateEntities = new TranslateEntities(_conn))
+            {
+                var list = translateEntities.TranslateGetCulture(context.Culture.ToString()).ToList();
+                Trad.Add(list);
+            }
+            return Trad.Get(context.Culture, context.Context, context.Key, MissingTranslation);
+        }
+
+        /// <summary>
+        /// Writes through to the database first and caches the row the stored procedure returns.
+        /// </summary>
+        public override void Set(ContextTranslation context, string value)
+        {
+            if (Trad == null)
+                Trad = new CultureList();
+            using (TranslateEntities translateEntities = new TranslateEntities(_conn))
+            {
+                TranslateGet_Result translateGetResult = translateEntities.TranslateSet(context.Key, context.Context, context.Culture.ToString(), value).FirstOrDefault();
+                Trad.Add(translateGetResult);
+            }
+        }
+
+        public override void Initialize(NameValueCollection config)
+        {
+            base.Initialize(config);
+            // Throws if connectionStringName is missing or names no configured connection string;
+            // the raw string is also kept in ConnectionString.
+            _conn = EntityHelper.BuidConnection("datas", this.ConnectionString = ConfigurationManager.ConnectionStrings[config["connectionStringName"]].ConnectionString, "System.Data.SqlClient");
+        }
+
+        public override void Close(bool save)
+        {
+        }
+
+        public string ConnectionString { get; set; }
+    }
+}

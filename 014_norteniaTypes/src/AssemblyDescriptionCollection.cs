@@ -1,0 +1,21 @@
+namespace nortenia.Types
+{
+    using Collections;
+
+    public class AssemblyDescriptionCollection : TableCollection<AssemblyName,string>
+     {
+        /// <summary>
+        /// Only the simple name before the first comma is compared, so version, culture and key are
+        /// ignored.
+        /// </summary>
+        public bool ContainsAssembly(string assemblyname)
+        {
+            var index = assemblyname.Split(',')[0].Trim();
+            if (this.ContainsKey(index))
+            {
+                return true;
+            }
+            return false;
+        }
+     }
+}

@@ -1,0 +1,173 @@
+namespace nortenia.Helpers
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.IO;
+    using System.Linq;
+    using System.Reflection;
+
+    using Types;
+
+    using Types.LazyLoading;
+
+    using AssemblyName = System.Reflection.AssemblyName;
+
+    /// <summary>
+    /// aide objet type
+    /// </summary>
+    public static class TypeHelper
+    {
+        static TypeHelper(){
+            list = new List<string>();
+            Gac = new AssemblyDescriptionCollection();
+        }
+
+
+        private static AssemblyDescriptionCollection Gac;
+        
+        static List<string> list;
+
+        /// <summary>
+        /// afin de vérifier les dll manquante 
+        /// </summary>
+        public static IEnumerable<string> CheckReferences(this Assembly ass)
+        {
+            // Records every assembly visited, across calls as well, so shared or circular
+            // references are only walked once.
+            list.Add(ass.FullName);
+            AssemblyName[] assemblies = ass.GetReferencedAssemblies();
+            foreach (var b in assemblies)
+            {
+                // References whose simple name is in the cache list are taken as present and not
+                // searched.
+                if (Gac.ContainsAssembly(b.FullName))
+                {
+                    continue;
+                }
+
+                if (!VerifyFile(ClsGetTypes.Directories, b))
+                {
+                    yield return b.FullName;
+                }
+
+                Assembly assemblyLoader;
+                if (b.FullName.Contains(","))
+                {
+                    assemblyLoader = Assembly.Load(b.FullName);
+                }
+                else
+                {
+                    assemblyLoader = Assembly.LoadFile(b.FullName);
+                }
+
+                if (list.Contains(assemblyLoader.FullName))
+                {
+                    continue;
+                }
+
+                foreach (var s in assemblyLoader.CheckReferences())
+                {
+                    yield return b.FullName;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Searches each folder and all its subfolders for the simple name with ".dll"; no folders
+        /// means not found.
+        /// </summary>
+        private static bool VerifyFile(IEnumerable<DirectoryInfo> dirs, AssemblyName item)
+        {
+            if (dirs == null)
+            {
+                return false;
+            }
+
+            foreach (var dir in dirs)
+            {
+                if (dir.GetFiles(item.Name + ".dll", SearchOption.AllDirectories).Count() >0)
+                {
+                    return true;
+                }
+
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Loads the whole reference tree recursively with no visited set, so a circular reference
+        /// never ends.
+        /// </summary>
+        public static void LoadAssembly(this Assembly ass)
+        {
+            Assembly ass2;
+
+            AssemblyName[] assemblies = ass.GetReferencedAssemblies();
+            foreach (var samplename in assemblies)
+            {
+                ass2 = AppDomain.CurrentDomain.Load(samplename.FullName);
+                LoadAssembly(ass2);
+            }
+        }
+
+        public static bool IsOfType(this Type type, Type searchtype)
+        {
+            if (type == null || searchtype == null)
+            {
+                return false;
+            }
+
+            // For a class the type must be equal or derived; for an interface it must implement
+            // it, matched by full name ignoring case.
+            if (searchtype.IsClass)
+            {
+                return type == searchtype || type.IsSubclassOf(searchtype);
+            }
+
+            return searchtype.IsInterface && type.GetInterface(searchtype.FullName, true) != null;
+        }
+
+        public static bool IsOfType(this Type type, params Type[] searchtypes)
+        {
+            foreach (var searchtype in searchtypes)
+            {
+                if (IsOfType(type, searchtype))
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        public static T GetAttribute<T>(this Type type) where T : Attribute
+        {
+            // Returns null when the attribute is absent.
+            return (T)Attribute.GetCustomAttribute(type, typeof(T));
+        }
+
+        public static string DisplayName(this Type type)
+        {
+            var dn =  type.GetAttribute<DisplayNameAttribute>();
+            if (dn == null)
+            {
+                return string.Empty;
+            }
+
+            return dn.DisplayName;
+        }
+
+        public static string Description(this Type type)
+        {
+            var dn = type.GetAttribute<DescriptionAttribute>();
+            if (dn == null)
+            {
+                return string.Empty;
+            }
+
+            return dn.Description;
+        }
+    }
+}
