@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using System.Text;
 using System.Runtime.Serialization;
+using nortenia.Helpers.Trees;
 
 
 namespace nortenia

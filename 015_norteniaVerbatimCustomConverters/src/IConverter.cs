@@ -2,6 +2,14 @@ using System.Globalization;
 
 namespace nortenia.Verbatim.CustomConverters
 {
+    public interface IConverter
+    {
+    }
+
+    public interface IConverter<TSource, TTarget> : IConverter<TSource, TTarget, object>
+    {
+    }
+
     /// <summary>
     /// TParameter must be a reference type so the shorter overloads can pass null.
     /// </summary>

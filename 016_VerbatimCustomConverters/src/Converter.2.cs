@@ -8,7 +8,7 @@ namespace Verbatim.CustomConverters
     /// <typeparam name="TSource">The type of the source.</typeparam>
     /// <typeparam name="TTarget">The type of the target.</typeparam>
     public abstract class Converter<TSource, TTarget>
-        : Converter<TSource, TTarget, object>
+        : Converter<TSource, TTarget, object>, IConverter<TSource, TTarget>
     {
     }
 }

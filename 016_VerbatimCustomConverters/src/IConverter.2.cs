@@ -3,6 +3,13 @@ using System;
 namespace Verbatim.CustomConverters
 {
     /// <summary>
+    /// The converter interface with an untyped parameter
+    /// </summary>
+    public interface IConverter<TSource, TTarget> : IConverter<TSource, TTarget, object>
+    {
+    }
+
+    /// <summary>
     /// The converter interface
     /// </summary>
     public interface IConverter

@@ -15,7 +15,7 @@ namespace nortenia.Configuration
         [ConfigurationProperty("global", IsRequired = false, IsKey = false)]
         [Description("setting the global connexion String Database")]
         [DisplayName("global Connexion String")]
-        [CustomDesigner(CustomDesigner.ConnectionDesigner)]
+        [CustomDesigner(CustomDesigner.ConnexionString)]
         public string globalConnexion
         {
             // Reads the "global" attribute; returns null when the attribute is absent because it

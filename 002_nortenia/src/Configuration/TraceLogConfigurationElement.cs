@@ -20,7 +20,7 @@ namespace nortenia.Configuration
         /// <summary>
         /// Holds the connection string for the trace database, read from the "TraceDb" attribute.
         /// </summary>
-        [CustomDesigner(CustomDesigner.ConnectionDesigner)]
+        [CustomDesigner(CustomDesigner.ConnexionString)]
         [DisplayName("Trace Connexion String")]
         [Description("setting the connexion String for the Trace Database")]
         [ConfigurationProperty("TraceDb", IsRequired = false, IsKey = false)]

@@ -4,6 +4,10 @@ using System.Globalization;
 
 namespace nortenia.TypeConverters
 {
+    public interface IDescription<TFrom, Tto>
+    {
+    }
+
     /// <summary>
     /// Représente la classe de base pour les classes de conversion de type, qui convertissent le type désigné en type specifique.
     /// </summary>

@@ -43,7 +43,7 @@ namespace nortenia.Configuration.Globalization
         /// <summary>
         /// Only providers that use a database read this value.
         /// </summary>
-        [CustomDesigner(CustomDesigner.ConnectionString)]
+        [CustomDesigner(CustomDesigner.ConnexionStringName)]
         [ConfigurationProperty(connectionStringNameConst, IsRequired = false, IsKey = false)]
         [DisplayName("Connection String Name")]
         [Description("connection used if the provider use a database")]
