@@ -16,12 +16,24 @@ namespace nortenia.Factories
         /// The queue is static, so every Jober instance shares the same jobs, while each instance
         /// has its own flags and thread.
         /// </summary>
-        private static Queue<Action> _Jobs = new Queue<Action>();
+        public static Queue<Action> _Jobs = new Queue<Action>();
+        private System.Windows.Threading.Dispatcher _dispatcher;
+        private bool _close = false;
 
         public event EventHandler<ExceptionEventArgs> OnError;
 
+        /// <summary>
+        /// Starts the loop; each job then runs on the given dispatcher.
+        /// </summary>
+        public void Start(System.Windows.Threading.Dispatcher dispatcher, bool autostop)
+        {
+            _dispatcher = dispatcher;
+            Start(autostop);
+        }
+
         public void Start(bool autostop)
         {
+            _close = false;
             if (IsActif) return;
             _notexit = true;
             var thread = new Thread(Loop);
@@ -37,6 +49,19 @@ namespace nortenia.Factories
         public void Stop()
         {
             _notexit = false;
+        }
+
+        /// <summary>
+        /// Set when the owner closes: it stops the loop, and the loop is not restarted until Start.
+        /// </summary>
+        public bool Close
+        {
+            get { return _close; }
+            set
+            {
+                _close = value;
+                if (value) Stop();
+            }
         }
 
         /// <summary>
@@ -75,7 +100,8 @@ namespace nortenia.Factories
                     // command pattern which mustn't be in error ! why we need the catch
                     try
                     {
-                        _action.DynamicInvoke();
+                        if (_dispatcher != null) _dispatcher.Invoke(_action);
+                        else _action.DynamicInvoke();
                     }
                     catch (Exception ex)
                     {

@@ -128,7 +128,7 @@ namespace nortenia.Helpers {
 
         }
 
-        public static bool PropertyTryGet<T>(this T obj, string nameProperty, out PropertyInfo prop)
+        public static bool PropertyTryGet<T>(this T obj, string nameProperty, ref PropertyInfo prop)
         {
             prop = PropertyGet(obj, nameProperty);
             return prop != null;
