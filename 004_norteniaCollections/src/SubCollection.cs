@@ -56,14 +56,14 @@ namespace nortenia.Collections
         void list_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             // Add and Remove go to the base so they change only this collection, never the source.
-            HelperTable.ApplyChange<T2>(e
+            HelperTable.ApplyChange<T>(e
                     , item =>
                         {
-                            base.Add(item);
+                            base.Add(_filter(item));
                         }
                     , item =>
                         {
-                            base.Remove(item);
+                            base.Remove(_filter(item));
                         }
                     , () => Clear());
 
@@ -138,7 +138,7 @@ namespace nortenia.Collections
 
         public bool TryRemove(T item)
         {
-            return TryRemove(item);
+            return list.TryRemove(item);
         }
 
         public void Update(T item)

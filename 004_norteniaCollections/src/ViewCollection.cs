@@ -99,15 +99,14 @@ namespace nortenia.Collections
         bool _test=false;
 
         /// <summary>
-        /// Items added to the source are added to the view as they arrive and are not tested
-        /// against the filter here.
+        /// Items added to the source are added to the view as they arrive when they pass the filter.
         /// </summary>
         void list_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
             HelperTable.ApplyChange<T>(e
                     , item =>
                     {
-                        base.Add(item);
+                        if (_filter(item)) base.Add(item);
                     }
                     , item =>
                     {
@@ -153,7 +152,7 @@ namespace nortenia.Collections
 
         public override bool TryRemove(T item)
         {
-            return TryRemove(item);
+            return list.TryRemove(item);
         }
 
         public override void Update(T item)

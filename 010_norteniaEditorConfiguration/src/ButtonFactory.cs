@@ -158,7 +158,7 @@ namespace nortenia.Editor.Configuration
                 // add by default method was added in AddbuttonClass
                 // Remove(string) method
                 // Remove(TypeItem) method
-                if (typeparametre == TypeParametre.None && s.ButtonActions.ContainsKey(ia))
+                if (typeparametre == TypeParametre.None && s.ButtonActions.ContainsKeyFrom(ia))
                 {
                     // A None action of the same name is replaced, so a later overload taking the
                     // item type wins over a key-based one found earlier.
@@ -170,7 +170,7 @@ namespace nortenia.Editor.Configuration
                 }
 
                 // avoid twice time the Remove(xxxxxxElement item)
-                if (!s.ButtonActions.ContainsKey(ia))
+                if (!s.ButtonActions.ContainsKeyFrom(ia))
                 {
                     s.ButtonActions.Add(ia);
                 }

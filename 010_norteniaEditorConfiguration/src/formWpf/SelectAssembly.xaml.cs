@@ -66,7 +66,7 @@ namespace nortenia.Editor.Configuration.formWpf
             // Types are loaded for the new folder alone, then again for every registered folder
             // once it is added.
             Datas.LoadTypes(new List<DirectoryInfo>() { newdirectory });
-            if (!Datas.DirectoriesSearch.ContainsKey(newdirectory))
+            if (!Datas.DirectoriesSearch.ContainsKeyFrom(newdirectory))
             {
                 Datas.DirectoriesSearch.Add(newdirectory);
             }
