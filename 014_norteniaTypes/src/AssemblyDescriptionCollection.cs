@@ -4,6 +4,8 @@ namespace nortenia.Types
 
     public class AssemblyDescriptionCollection : TableCollection<AssemblyName,string>
      {
+        public AssemblyDescriptionCollection() : base(c => c.Name) { }
+
         /// <summary>
         /// Only the simple name before the first comma is compared, so version, culture and key are
         /// ignored.

@@ -7,6 +7,8 @@ namespace nortenia.Types
     /// </summary>
     public class AssemblyName : TableCollection<AssemblyDescription,string>
     {
+        public AssemblyName() : base(c => c.ToString()) { }
+
         public string Name
         {
             get;

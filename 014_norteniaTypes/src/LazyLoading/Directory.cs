@@ -14,6 +14,12 @@ namespace nortenia.Types.LazyLoading
     {
         private ClsGetTypes dirroot;
 
+        public Directory(DirectoryInfo directory, ClsGetTypes root) : base(c => c.FullName)
+        {
+            this.DirectoryItem = directory;
+            this.dirroot = root;
+        }
+
         public DirectoryInfo DirectoryItem { get; private set; }
 
         public string Name

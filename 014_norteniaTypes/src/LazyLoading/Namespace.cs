@@ -63,6 +63,11 @@ namespace nortenia.Types.LazyLoading
         
         private ClsGetTypes root;
 
+        public stLDirectories(ClsGetTypes root) : base(c => c.FullName)
+        {
+            this.root = root;
+        }
+
         internal Directory Add(DirectoryInfo directory)
         {
             if (this.ContainsKey(directory.FullName))

@@ -86,8 +86,8 @@ namespace nortenia.Types.LazyLoading
         {
             foreach (var item in ListeAssemblies.Current)
             {
-                // Prefix match, so a request for "Foo" can also be answered by "Foo.Bar".
-                if (item.SingleName.StartsWith(name))
+                // The whole simple name must match, so "Foo" is not answered by "Foo.Bar".
+                if (item.SingleName == name)
                 {
                     return item.LoadAssembly(item.Filename);
                 }

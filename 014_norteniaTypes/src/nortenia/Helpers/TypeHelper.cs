@@ -21,6 +21,8 @@ namespace nortenia.Helpers
         static TypeHelper(){
             list = new List<string>();
             Gac = new AssemblyDescriptionCollection();
+            foreach (var description in new GlobalAssemblyCash().Assemblies())
+                Gac.Add(new Types.AssemblyName { Name = description.Name }).Add(description);
         }
 
 

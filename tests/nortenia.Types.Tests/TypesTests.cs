@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
+using nortenia.Collections;
+using nortenia.Types;
+using nortenia.Types.LazyLoading;
+using Xunit;
+
+namespace NorteniaTypesTests
+{
+    public class TypesTests
+    {
+        /// <summary>
+        /// A new folder holding, for each name, an assembly Name.dll with a public type Name.Widget.
+        /// </summary>
+        static DirectoryInfo Folder(params string[] names)
+        {
+            var dir = System.IO.Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+            foreach (var name in names)
+            {
+                var builder = AppDomain.CurrentDomain.DefineDynamicAssembly(new System.Reflection.AssemblyName(name), AssemblyBuilderAccess.Save, dir.FullName);
+                builder.DefineDynamicModule(name, name + ".dll").DefineType(name + ".Widget", TypeAttributes.Public).CreateType();
+                builder.Save(name + ".dll");
+            }
+            return dir;
+        }
+
+        [Fact]
+        public void TypeIsFoundByNameInASearchFolder()
+        {
+            new ListeAssemblies();
+            var dirs = new TableCollection<DirectoryInfo, string>(c => c.FullName);
+            dirs.Add(Folder("Alpha"));
+            var lazy = new LazyLoadingHelper(dirs, null);
+            Assert.Equal("Alpha.Widget", lazy.GetType("Alpha.Widget, Alpha").FullName);
+        }
+
+        [Fact]
+        public void GacListingHoldsSystemXml()
+        {
+            Assert.Contains(new GlobalAssemblyCash().Assemblies(), a => a.Name == "System.Xml");
+        }
+
+        [Fact]
+        public void FileAssemblyLoadsItsTypes()
+        {
+            var liste = new ListeAssemblies();
+            liste.AddDirectorySearch(Folder("Beta"));
+            var beta = liste.Single(a => a.SingleName == "Beta");
+            beta.MustLoad = true;
+            liste.Initialize();
+            liste.LoadTypes();
+            Assert.Equal("Beta, Version=0.0.0.0", beta.Name);
+            Assert.Equal(new[] { "Beta.Widget" }, beta.Select(t => t.FullName));
+        }
+
+        [Fact]
+        public void ResolverAnswersWithTheWholeName()
+        {
+            var liste = new ListeAssemblies();
+            liste.AddDirectorySearch(Folder("Gamma.Extra"));
+            liste.AddDirectorySearch(Folder("Gamma"));
+            var resolver = new ResolveAssembly();
+            using (new ResolveWorker(resolver))
+                Assert.Equal("Gamma.Widget", Type.GetType("Gamma.Widget, Gamma").FullName);
+            Assert.Equal("Gamma", resolver.LastResolve.Single().AssemblyName.Split(',')[0]);
+        }
+    }
+}
