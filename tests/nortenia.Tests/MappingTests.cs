@@ -1,0 +1,49 @@
+using nortenia.Mapping;
+using Xunit;
+
+namespace nortenia.Tests
+{
+    [Map("settings", "urn:settings")]
+    public class SettingsMap : Map
+    {
+        public string Title { get { return Get<string>("title"); } set { Set(value, "title"); } }
+        public int Size { get { return Get<int>("size"); } set { Set(value, "size"); } }
+        public WindowMap Window { get { return GetMap<WindowMap>("window"); } }
+        public ColorsMap Colors { get { return GetMap<ColorsMap>("colors"); } }
+    }
+
+    [Map("window")]
+    public class WindowMap : Map
+    {
+        public int Width { get { return Get<int>("width"); } set { Set(value, "width"); } }
+    }
+
+    [Map("color")]
+    public class ColorMap : Map
+    {
+        public string Hex { get { return Get<string>("hex"); } set { Set(value, "hex"); } }
+    }
+
+    public class ColorsMap : CollectionMap<ColorMap> { }
+
+    public class MappingTests
+    {
+        [Fact]
+        public void MapWithChildAndCollectionRoundTrips()
+        {
+            var map = new SettingsMap { Title = "main", Size = 3 };
+            map.Window.Width = 640;
+            map.Colors.Create("red").Hex = "#f00";
+            map.Colors.Create("blue").Hex = "#00f";
+
+            var back = Map.Parse<SettingsMap>(map.Serialize());
+
+            Assert.Equal("main", back.Title);
+            Assert.Equal(3, back.Size);
+            Assert.Equal(640, back.Window.Width);
+            Assert.Equal(2, back.Colors.Count);
+            Assert.Equal("#00f", back.Colors["blue"].Hex);
+            Assert.Equal("#f00", back.Colors.DefaultValue.Hex);
+        }
+    }
+}
