@@ -100,7 +100,8 @@ namespace nortenia.Factories
                     // command pattern which mustn't be in error ! why we need the catch
                     try
                     {
-                        if (_dispatcher != null) _dispatcher.Invoke(_action);
+                        // Invoke(Delegate, params object[]): Mono's WindowsBase has no Invoke(Action).
+                        if (_dispatcher != null) _dispatcher.Invoke((Delegate)_action);
                         else _action.DynamicInvoke();
                     }
                     catch (Exception ex)

@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using nortenia.Factories;
+using nortenia.Factories.Facades;
+using Xunit;
+
+namespace nortenia.Tests
+{
+    public interface IShape { }
+    public abstract class Shape : IShape { }
+    public class Circle : Shape { }
+    public class Counter { public int Value; }
+
+    namespace Shapes
+    {
+        public class Marker { }
+        public class Square : Shape { }
+    }
+
+    public class FactoriesTests
+    {
+        [Fact]
+        public void IocRegistersReplacesAndCreatesWithAndWithoutContext()
+        {
+            var ioc = new Ioc();
+            ioc.RegisterType(typeof(IShape), typeof(Circle));
+            ioc.RegisterType("square", typeof(IShape), typeof(Shapes.Square));
+            ioc.RegisterType(typeof(IShape), typeof(Shapes.Square));
+
+            Assert.IsType<Circle>(ioc.GetInstanceOfType<IShape>(typeof(IShape)));
+            Assert.IsType<Shapes.Square>(ioc.GetInstanceOfType<IShape>("square", typeof(IShape)));
+
+            ioc.ReplaceType(typeof(IShape), typeof(Shapes.Square));
+            Assert.Equal(typeof(Shapes.Square), ioc.GetType(typeof(IShape)));
+            Assert.Throws<Exception>(() => ioc.ReplaceType("round", typeof(IShape), typeof(Circle)));
+        }
+
+        [Fact]
+        public void SingletonKeepsOneInstanceUntilReplaced()
+        {
+            var first = Singleton<Counter>.GetInstance();
+            Assert.Same(first, Singleton<Counter>.GetInstance());
+
+            var other = new Counter();
+            Singleton<Counter>.SetInstance(other);
+            Assert.Same(other, Singleton<Counter>.GetInstance());
+            Assert.Throws<Exception>(() => Singleton<Shape>.GetInstance());
+        }
+
+        [Fact]
+        public void FactoryResolvedByNamespacePicksTheSubclassUnderTheMarker()
+        {
+            // Only the library's Factory builds one; its constructor is internal.
+            var factory = (FactoryResolvedByNamespace)Activator.CreateInstance(typeof(FactoryResolvedByNamespace), true);
+            factory.AddAssemblies(typeof(Shapes.Marker));
+
+            Assert.IsType<Shapes.Square>(factory.GetInstanceOf<Shape>());
+            Assert.Null(factory.GetInstanceOf<Counter>());
+            Assert.Throws<Exception>(() => factory.AddAssemblies(typeof(Shapes.Marker)));
+        }
+
+        [Fact]
+        public void JoberRunsQueuedJobsInOrderOnItsThreadUntilStopped()
+        {
+            var jober = new Jober();
+            var done = new List<int>();
+            int thread = 0;
+            jober.Add(() => done.Add(1));
+            jober.Add(() => { done.Add(2); thread = Thread.CurrentThread.ManagedThreadId; });
+
+            // With autostop, Stop is queued after the jobs already there.
+            jober.Start(true);
+            Assert.True(SpinWait.SpinUntil(() => !jober.IsActif, 5000));
+            jober.Add(() => done.Add(3));
+            Thread.Sleep(1000);
+
+            Assert.Equal(new[] { 1, 2 }, done);
+            Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, thread);
+            Jober._Jobs.Clear();
+        }
+    }
+}
