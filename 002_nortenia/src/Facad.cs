@@ -43,9 +43,7 @@ namespace nortenia
         public Facad(object obj, string propName1, string propName2) : this(obj, propName1)
         {
             Prop2 = obj.GetType().GetProperty(propName2);
-            // Only Prop1 is rechecked here, so an unknown propName2 leaves Prop2 null and
-            // Property2 throws NullReferenceException on use.
-            if (Prop1 == null) throw new Exception(String.Format(Strings.TheProperty0NotFoundInTheObject1, propName2, obj.ToString()));
+            if (Prop2 == null) throw new Exception(String.Format(Strings.TheProperty0NotFoundInTheObject1, propName2, obj.ToString()));
         }
 
         /// <summary>
@@ -59,8 +57,7 @@ namespace nortenia
             : this(obj, propName1, propName2)
         {
             Prop3 = obj.GetType().GetProperty(propName3);
-            // As with Prop2, an unknown propName3 is not reported until Property3 is used.
-            if (Prop1 == null) throw new Exception(String.Format(Strings.TheProperty0NotFoundInTheObject1, propName3, obj.ToString()));
+            if (Prop3 == null) throw new Exception(String.Format(Strings.TheProperty0NotFoundInTheObject1, propName3, obj.ToString()));
         }
 
         /// <summary>

@@ -162,9 +162,7 @@ namespace nortenia.Helpers
             PropertyInfo prop = type.GetProperties(BindingFlags.NonPublic | BindingFlags.InvokeMethod | BindingFlags.Instance)
                                     .Where(c => c.Name == name).First();
 
-            // GetSetMethod without an argument returns only a public setter, so a property whose
-            // setter is non-public gives null here.
-            MethodInfo getMethod = prop.GetSetMethod();
+            MethodInfo getMethod = prop.GetSetMethod(true);
             getMethod.Invoke(obj, new object[] { value });
         }
         public static object ReadProperty<T>(string name, T obj)
@@ -175,7 +173,7 @@ namespace nortenia.Helpers
             PropertyInfo prop = type.GetProperties(BindingFlags.NonPublic | BindingFlags.InvokeMethod | BindingFlags.Instance)
                                     .Where(c => c.Name == name).First();
 
-            MethodInfo getMethod = prop.GetGetMethod();
+            MethodInfo getMethod = prop.GetGetMethod(true);
             return getMethod.Invoke(obj, null);
         }
         /// <summary>

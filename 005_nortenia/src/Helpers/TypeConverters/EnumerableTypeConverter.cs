@@ -36,9 +36,8 @@ namespace nortenia.Helpers.TypeConverters
                 else if ((item is IEnumerable) && (item.GetType() != typeof (string)))
                 {
                     sb.Append('(');
-                    // Nested items go through the converter looked up for this converter type,
-                    // with invariant culture.
-                    sb.Append(TypeDescriptor.GetConverter(typeof (EnumerableTypeConverter)).ConvertToString(null,
+                    // Nested items go through this converter again, with invariant culture.
+                    sb.Append(new EnumerableTypeConverter().ConvertToString(null,
                         CultureInfo.InvariantCulture, item));
                     sb.Append(')');
                 }
