@@ -75,7 +75,7 @@ namespace nortenia.Translate.Globalization
 
                 case EnumDebugTranslation.ThrowException:
                     default:
-                    throw new MissingTranslationException(context.ToString(), context.Key, ex);
+                    throw new MissingTranslationException(context.Context, context.Key, ex);
             }
         }
 
