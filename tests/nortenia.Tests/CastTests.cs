@@ -1,9 +1,14 @@
 using System;
+using System.Collections.Specialized;
 using nortenia.Cast;
 using Xunit;
 
 namespace nortenia.Tests
 {
+    public enum Small : byte { A, B = 7 }
+    public enum Color { Red, Green = 2 }
+    public enum Wide : long { Far = 5000000000 }
+
     public class CastTests
     {
         [Fact]
@@ -19,6 +24,42 @@ namespace nortenia.Tests
         public void PairWithoutConverterThrows()
         {
             Assert.Throws<NotImplementedException>(() => CastConverter.Cast<Guid, Uri>(null, Guid.Empty));
+        }
+
+        [Fact]
+        public void EnumCastsGoBothWays()
+        {
+            Assert.Equal((byte)7, new CastEnumByte<Small>().From(Small.B));
+            Assert.Equal(Small.B, new CastEnumByte<Small>().To((byte)7));
+            Assert.Equal(2, new CastEnumInt<Color>().From(Color.Green));
+            Assert.Equal(Color.Green, new CastEnumInt<Color>().To(2));
+            Assert.Equal("Green", new CastEnumString<Color>().From(Color.Green));
+            Assert.Equal(Color.Green, new CastEnumString<Color>().To("Green"));
+
+            Assert.Equal((byte)7, new nortenia.Cast.Enums.CastEnumByte<Small>().From(Small.B));
+            Assert.Equal(5000000000L, new nortenia.Cast.Enums.CastEnumLong<Wide>().From(Wide.Far));
+            Assert.Equal(Wide.Far, new nortenia.Cast.Enums.CastEnumLong<Wide>().To(5000000000L));
+            Assert.Equal(Color.Green, new nortenia.Cast.Enums.CastEnumString<Color>().To("Green"));
+            Assert.Throws<InvalidCastException>(() => new nortenia.Cast.Enums.CastEnumSbyte<Color>().From(Color.Green));
+        }
+
+        [Fact]
+        public void StringDateTimeUsesTheFormatContext()
+        {
+            var converter = new CastStringDateTime();
+            Assert.Equal(new DateTime(2024, 3, 5), converter.From("dd/MM/yyyy", "05/03/2024"));
+            Assert.Equal("05/03/2024", converter.To("dd/MM/yyyy", new DateTime(2024, 3, 5)));
+            Assert.Equal(DateTime.MinValue, converter.From("dd/MM/yyyy", ""));
+        }
+
+        [Fact]
+        public void PropertyCollectionKeepsStringPrimitiveAndEnumProperties()
+        {
+            NameValueCollection values = new CastPropertyCollection().From(new { Name = "Ann", Age = 3, Color = Color.Green, Born = DateTime.Today });
+            Assert.Equal("Ann", values["Name"]);
+            Assert.Equal("3", values["Age"]);
+            Assert.Equal("Green", values["Color"]);
+            Assert.Null(values["Born"]);
         }
     }
 }

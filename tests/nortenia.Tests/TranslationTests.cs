@@ -1,4 +1,6 @@
+using nortenia.Configuration;
 using nortenia.Configuration.Globalization;
+using nortenia.Exceptions;
 using nortenia.Translate.Globalization;
 using Xunit;
 
@@ -18,6 +20,45 @@ namespace nortenia.Tests
             provider.DebugTranslation = EnumDebugTranslation.ReplaceDefaultValueAndTrace;
             service = new TranslationService(provider) { DefaultContext = new ContextTranslation() };
             Assert.Equal("(none)", service.Get("hello"));
+        }
+
+        // Like SqlTranslationProvider, it hands every miss to the debug strategy.
+        class NothingFound : TranslationProvider
+        {
+            public override string Get(ContextTranslation context) { return StrategyDebug(context, null); }
+            public override void Set(ContextTranslation context, string value) { }
+            public override void Close(bool save) { }
+        }
+
+        [Fact]
+        public void ProviderTakesTypeAndModesFromSection()
+        {
+            var provider = Translation.Provider<ITranslationProvider>();
+            var mock = Assert.IsType<MockTranslateProvider>(provider);
+            Assert.Equal(EnumCacheTranslation.Culture, mock.Cache);
+            Assert.Equal(EnumDebugTranslation.ReturnKeyAndTrace, mock.DebugTranslation);
+            Assert.Equal("(none)", mock.DefaultValue);
+        }
+
+        [Fact]
+        public void MissingKeyThrowsOrTracesAsTheDebugModeSays()
+        {
+            var provider = new NothingFound { DefaultContext = new ContextTranslation(), DefaultValue = "(none)" };
+            var ex = Assert.Throws<MissingTranslationException>(() => provider.Get("Nav", "home"));
+            Assert.Equal("Missing configuration for context = Nav key = home", ex.Message);
+            Assert.Equal("MissingTranslation", ex.CategoryName);
+
+            provider.DebugTranslation = EnumDebugTranslation.ReplaceDefaultValueAndTrace;
+            Assert.Equal("(none)", provider.Get("home"));
+            provider.DebugTranslation = EnumDebugTranslation.ReturnKeyAndTrace;
+            Assert.Equal("home", provider.Get("home"));
+        }
+
+        [Fact]
+        public void DefaultSectionNameComesFromTheAttribute()
+        {
+            Assert.Equal("nortenia.translate", ToolkitConfigurationSection.GetDefaultNameSection<ProviderGlobalizationSection>());
+            Assert.Equal("", ToolkitConfigurationSection.GetDefaultNameSection<ToolkitConfigurationSection>());
         }
     }
 }
