@@ -80,6 +80,8 @@ namespace nortenia.Tests
             Func<Person, int> parent = p => p.Age == 1 ? 0 : 1;
             var tree = Tree<Person, int>.Create(people, p => p.Age, parent, 0);
             Assert.Equal("Ann(Bob()Cy())", tree.ToString(a => a.Item.Name + "(" + a.Children + ")"));
+            var other = nortenia.Helpers.Trees.Tree<Person, int>.Create(people, p => p.Age, parent, 0);
+            Assert.Equal("Ann(Bob()Cy())", other.ToString(a => a.Item.Name + "(" + a.Children + ")"));
 
             var nodes = new List<Node<Person, int>>();
             nodes.AddRange(people.Select(p => new Node<Person, int>(nodes, p, p.Age, parent(p), p.Name)));
