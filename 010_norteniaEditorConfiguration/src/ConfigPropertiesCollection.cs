@@ -25,6 +25,16 @@ namespace nortenia.Editor.Configuration
 		#endregion
 
 		#region constructor
+		/// <summary>
+		/// One row per shown property of the section's element, then one per section action.
+		/// </summary>
+		public ConfigPropertiesCollection(ElementSection section)
+			: base(c => c.PropertyName)
+		{
+			Section = section;
+			GetProperties();
+			ButtonAction();
+		}
 		private void ButtonAction()
 		{
 			if (Section.ButtonActions.Count > 0)

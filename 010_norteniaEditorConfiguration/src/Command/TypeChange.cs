@@ -8,6 +8,7 @@ namespace nortenia.Editor.Configuration.Command
     {
         Add = 0,
         Remove = 1,
-        Change = 2
+        Change = 2,
+        AddItem = 3
     }
 }
