@@ -6,6 +6,7 @@ using System.Windows;
 using nortenia.Collections;
 using nortenia.Configuration;
 using nortenia.Configuration.Models;
+using CustomDesignerAttribute = nortenia.Configuration.Models.CustomDesignerAttribute;
 using nortenia.Editor.Configuration.Data;
 using nortenia.Editor.Configuration.Properties;
 using nortenia.Editor.Configuration.Templates;

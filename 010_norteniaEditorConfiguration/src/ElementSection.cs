@@ -11,14 +11,11 @@ using System.Collections;
 using nortenia.Configuration;
 using nortenia.Collections;
 using System.Reflection;
-using nortenia.Synchros.Config;
 using nortenia.Exceptions;
 using attribut = System.ComponentModel;
 
 using nortenia.Editor.Configuration.Templates;
 using nortenia.Editor.Configuration.Templates.Boxs;
-using nortenia.Editor.Configuration.Templates.UI;
-using nortenia.Editor.Configuration.Templates.Specials;
 
 using Microsoft.Win32;
 using System.ComponentModel;

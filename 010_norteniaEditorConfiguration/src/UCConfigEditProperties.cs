@@ -309,7 +309,7 @@ namespace nortenia.Editor.Configuration
         {
             get
             {
-                foreach( nortenia.Editor.Configuration.Data.ConfigProperty prop in _myproperties.DataContext )
+                foreach( nortenia.Editor.Configuration.Data.ConfigProperty prop in (System.Collections.IEnumerable)_myproperties.DataContext )
                     yield return prop;
             }
         }

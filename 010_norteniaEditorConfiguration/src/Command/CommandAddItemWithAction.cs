@@ -1,4 +1,3 @@
-using nortenia.Command;
 using nortenia.Configuration;
 using System;
 using System.Configuration;

@@ -15,6 +15,7 @@ using nortenia.Helpers;
 
 using nortenia.Configuration;
 using nortenia.Configuration.Models;
+using CustomDesignerAttribute = nortenia.Configuration.Models.CustomDesignerAttribute;
 using nortenia.Editor.Configuration.Command;
 using nortenia.Editor.Configuration.Templates;
 using nortenia.Editor.Configuration.Properties;

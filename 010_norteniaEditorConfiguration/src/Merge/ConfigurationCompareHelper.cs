@@ -1,6 +1,3 @@
-using nortenia.Configuration.Elements;
-using nortenia.Configuration.Elements.Collections;
-using nortenia.Types.Io;
 using System;
 using System.Configuration;
 using System.IO;
@@ -23,7 +20,7 @@ namespace nortenia.Editor.Configuration.Merge
             
                 // Pass one checks model sections against the file. The passes below check file
                 // sections against the model.
-                foreach (var item in elementSection.Items)
+                foreach (ElementSection item in elementSection.Items)
                 {
                     // Only sections and section groups take part; other items are ignored.
                     if ((item.ConfigurationElement is ConfigurationSection) || (item.Group != null))
@@ -70,7 +67,7 @@ namespace nortenia.Editor.Configuration.Merge
         private bool CompareConfiguration(ConfigurationSection k,ElementSection elementSection)
         {
             string n1 = k.SectionInformation.Name;
-            foreach (var item in elementSection.Items)
+            foreach (ElementSection item in elementSection.Items)
             {
                 if ((item.ConfigurationElement is ConfigurationSection) || (item.Group != null))
                 {
@@ -108,7 +105,7 @@ namespace nortenia.Editor.Configuration.Merge
 
 
             // Nested groups are searched depth first, and the first match returns.
-            foreach (var child in item.Items)
+            foreach (ElementSection child in item.Items)
             {
                 if ((child.ConfigurationElement is ConfigurationSection) || (child.Group != null))
                 {
@@ -206,7 +203,7 @@ namespace nortenia.Editor.Configuration.Merge
             else if(elementSection.Group.IsDeclared)
             {
                 // Only declared groups are descended into.
-                foreach (var item in elementSection.Items)
+                foreach (ElementSection item in elementSection.Items)
                 {
                     if ((item.ConfigurationElement is ConfigurationSection) || (item.Group != null))
                     {

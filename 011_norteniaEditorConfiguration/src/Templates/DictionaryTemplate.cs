@@ -7,6 +7,7 @@ using nortenia.Configuration;
 using System.Configuration;
 using System.Reflection;
 using nortenia.Configuration.Models;
+using CustomDesignerAttribute = nortenia.Configuration.Models.CustomDesignerAttribute;
 namespace nortenia.Editor.Configuration.Templates
 {
     /// <summary>
