@@ -23,6 +23,7 @@ namespace ConfigEditor {
             // The array includes the executable path as its first element, followed by the
             // arguments. The control receives all of them, including the file to open.
             Uc.Init(System.Environment.GetCommandLineArgs());
+            Directories.ItemsSource = Uc.ListeProperties.Directories;
             // Subscribes after Init, so notifications raised during initialisation are not
             // forwarded.
             Uc.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.Uc_PropertyChanged);
@@ -203,7 +204,9 @@ namespace ConfigEditor {
         /// <param name="e">The <see cref="System.ComponentModel.PropertyChangedEventArgs"/> instance containing the event data.</param>
         private void Uc_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e) {
             // Forwards the control's property name unchanged. Window bindings only update for
-            // names the control itself raises.
+            // names the control itself raises. Another file shows its own search directories.
+            if (e.PropertyName == "File")
+                Directories.ItemsSource = Uc.ListeProperties.Directories;
             PropertyChange(e.PropertyName);
         }
         

@@ -44,7 +44,7 @@ namespace nortenia.Editor.Configuration
 
                     if (action != null)
                     {
-                        ButtonActions.Add(new ElementAction(EnumAction.Editor, "Add", name != null ? name.DisplayName : null, n, TypeParametre.None, section));
+                        ButtonActions.Add(new ElementAction(EnumAction.Editor, "Add", name != null ? name.DisplayName : null, n, TypeParametre.None, section) { Instance = section.ConfigurationElement });
                     }
                 }
                 catch (Exception ex)
@@ -133,7 +133,7 @@ namespace nortenia.Editor.Configuration
 
                 if (!string.IsNullOrEmpty(l2.ClearItemsName) && l2.ClearItemsName.ToLower() == item.Name.ToLower())
                 {
-                    ia = new ElementAction(EnumAction.Method, item.Name, "Clear", item, TypeParametre.None, s);
+                    ia = new ElementAction(EnumAction.Method, item.Name, "Clear", item, TypeParametre.None, s) { Instance = s.ConfigurationElement };
                     s.ButtonActions.Add(ia);
                 }
 
@@ -185,7 +185,7 @@ namespace nortenia.Editor.Configuration
             if (param == null || param.Length == 0)
             {
                 // add 0 parameter
-                ia = new ElementAction(EnumAction.Editor, item.Name, "Add item", item, TypeParametre.None, s);
+                ia = new ElementAction(EnumAction.Editor, item.Name, "Add item", item, TypeParametre.None, s) { Instance = s.ConfigurationElement };
             }
 
             if (param != null && param.Length == 1)

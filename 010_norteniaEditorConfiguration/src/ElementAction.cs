@@ -69,7 +69,7 @@ namespace nortenia.Editor.Configuration
 			Refresh();
 		}
 		/// <summary>
-		/// For the Section parameter the current element section is passed; for New a fresh object
+		/// For the Section and fieldElement parameters the current element section is passed; for New a fresh object
 		/// of the parameter type is built, every public string property is set to "new", and the
 		/// object is passed. For any other parameter value null is passed.
 		/// </summary>
@@ -79,6 +79,7 @@ namespace nortenia.Editor.Configuration
 			switch (Parameter)
 			{
 				case TypeParametre.Section:
+				case TypeParametre.fieldElement:
 					p = ElementSection;
 					break;
 				case TypeParametre.New:

@@ -791,13 +791,13 @@ namespace nortenia.Editor.Configuration
 		{
 			get
 			{
-				// This works only under a ConfigurationElementCollection parent, and reads that
-				// collection's ElementName through reflection.
+				// This works only under a ConfigurationElementCollection parent, and reads the key
+				// that collection gives this element through reflection.
 				if (!(ParentItem.ConfigurationElement is ConfigurationElementCollection))
 					throw new Exception("Can't call GetElementName if it is not a collection context.");
 
-				List<MethodInfo> methodinfos = AccessPrivateProperties.GetMethod(ParentItem.ConfigurationElement, "get_ElementName").ToList();
-				return (string)methodinfos.FirstOrDefault().Invoke(ParentItem.ConfigurationElement, null);
+				List<MethodInfo> methodinfos = AccessPrivateProperties.GetMethod(ParentItem.ConfigurationElement, "GetElementKey").ToList();
+				return methodinfos.FirstOrDefault().Invoke(ParentItem.ConfigurationElement, new object[] { ConfigurationElement }).ToString();
 			}
 		}
 

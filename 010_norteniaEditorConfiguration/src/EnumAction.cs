@@ -1,7 +1,8 @@
 namespace nortenia.Configuration
 {
 	/// <summary>
-	/// Kind of an element action.
+	/// Kind of an element action. ButtonFactory makes Editor, Properties and RemoveFromCollection
+	/// actions, which the ribbon's Add, Edit and Remove look for under their other names.
 	/// </summary>
 	public enum EnumAction
 	{
@@ -9,8 +10,8 @@ namespace nortenia.Configuration
 		Properties,
 		RemoveFromCollection,
 		Method,
-		AddNewElement,
-		Edit,
-		Remove
+		AddNewElement = Editor,
+		Edit = Properties,
+		Remove = RemoveFromCollection
 	}
 }

@@ -41,6 +41,7 @@ namespace nortenia.Editor.Configuration
             // The static fields are set from this instance so that PropertiesListe, ConfigEdit and
             // UniqueDispatcher work without a reference; a second instance replaces them.
             _myproperties = myproperties;
+            myproperties.SelectionChangedEventHandler += SelectionChangedEventHandler;
             _dispatcher = this.Dispatcher;
             _configEdit = this;
 

@@ -297,6 +297,8 @@ namespace nortenia.Editor.Configuration
                                         // parameter of the method.
                                         ExecuteRemove(pi, i);
                                         break;
+                                    case TypeParametre.Item:
+                                    case TypeParametre.Object:
                                     case TypeParametre.ConfigurationElement:
                                         ExecuteRemoveWithConfigurationElement(pi, i);
                                         break;

@@ -38,7 +38,7 @@ namespace nortenia.Factories
             _notexit = true;
             var thread = new Thread(Loop);
             // possibilité d'arrêter l'automate si plus de tache à effectuer
-            if (autostop && _Jobs.Count > 0) Add(new Action(Stop));
+            if (autostop && _Jobs.Count > 0) Add(new Action(AutoStop));
             thread.Start();
         }
 
@@ -49,6 +49,14 @@ namespace nortenia.Factories
         public void Stop()
         {
             _notexit = false;
+        }
+
+        /// <summary>
+        /// Stops once the queue is empty; jobs queued behind it run first.
+        /// </summary>
+        private void AutoStop()
+        {
+            if (_Jobs.Count == 0) Stop(); else Add(new Action(AutoStop));
         }
 
         /// <summary>

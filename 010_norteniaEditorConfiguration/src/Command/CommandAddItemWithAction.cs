@@ -28,8 +28,7 @@ namespace nortenia.Editor.Configuration.Command
             this.itemUndo = itemUndo;
         }
         /// <summary>
-        /// Undo only changes the tree; MethodUndo and itemUndo are kept but never called, so the
-        /// configuration element is not reverted here.
+        /// Undo changes the tree back, then runs MethodUndo to revert the configuration element.
         /// </summary>
         public void Undo()
         {
@@ -37,6 +36,7 @@ namespace nortenia.Editor.Configuration.Command
                 (this.elementSection.ParentItem as ElementSection).Items.Remove(this.elementSection);
             else
                 (this.elementSection.ParentItem as ElementSection).Items.Add(this.elementSection);
+            this.MethodUndo();
         }
 
         /// <summary>

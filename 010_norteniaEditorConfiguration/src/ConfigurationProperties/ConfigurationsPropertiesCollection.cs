@@ -7,6 +7,11 @@ namespace nortenia.Editor.Configuration.ConfigurationProperties
   /// </summary>
   public  class ConfigurationsPropertiesCollection : nortenia.Collections.TableCollection<ConfigurationsPropertiesSettings, string>
     {
+       public ConfigurationsPropertiesCollection() : base(c => c.Filename)
+       {
+           Directories = new DirectoriesSearch();
+       }
+
        public DirectoriesSearch Directories { get; set; }
     }
 }

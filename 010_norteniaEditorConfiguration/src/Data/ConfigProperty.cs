@@ -97,6 +97,9 @@ namespace nortenia.Editor.Configuration.Data
 			// applied.
 			set
 			{
+				// Text typed in the list is converted to the property's own type.
+				if (value is string && Type != null && Type != typeof(string) && TypeDescriptor.GetConverter(Type).CanConvertFrom(typeof(string)))
+					value = TypeDescriptor.GetConverter(Type).ConvertFromString((string)value);
 				object oldvalue = null;
 				try
 				{
