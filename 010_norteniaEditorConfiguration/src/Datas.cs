@@ -122,8 +122,10 @@ namespace nortenia.Editor.Configuration
                         SaveConfiguration();
                 }
                 // Folders of the previous file are dropped so they are not saved into the options
-                // of the new one.
+                // of the new one. The previous file is no longer watched.
                 DirectoriesSearch.Clear();
+                if (Watcher != null)
+                    Watcher.quit = true;
             }
 
                        
@@ -289,7 +291,8 @@ namespace nortenia.Editor.Configuration
             }
             jobs.Close= true;
             if (Watcher != null)
-                Watcher.quit = true;
+                if (Watcher != null)
+                    Watcher.quit = true;
 
         }
 

@@ -377,9 +377,11 @@ namespace nortenia.Editor.Configuration
             
             (itemSection as ElementSection).Items.Remove(section);
 
-            MethodInfo method2 = null;
-            // The item's own Remove action supplies the method that is recorded for undo; it stays
-            // null when the item has none.
+            MethodInfo method2 = Templates.Boxs.AccessPrivateProperties.Where(
+                       Templates.Boxs.AccessPrivateProperties.GetMethod(itemSection.ConfigurationElement, "BaseAdd"),
+                       new { Type = typeof(ConfigurationElement) }).FirstOrDefault();
+            // The item's own Remove action, when it has one, supplies the method that is recorded
+            // for undo; otherwise the parent's BaseAdd puts the item back.
             foreach (var log in section.ButtonActions)
                 if (log.TypeAction == EnumAction.Remove)
                 {

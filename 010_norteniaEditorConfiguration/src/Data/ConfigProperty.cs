@@ -155,7 +155,7 @@ namespace nortenia.Editor.Configuration.Data
 
 		protected virtual void ValueHasChanged()
 		{
-			MyPropertyChanged((MemberInfo as PropertyInfo).Name);
+			MyPropertyChanged(PropertyName);
 			MyPropertyChanged("ValueString");
 			MyPropertyChanged("Value");
 		}

@@ -26,8 +26,8 @@ namespace nortenia.Editor.Configuration.Data
         }
 
         /// <summary>
-        /// The value is a fixed resource message, not the element's data; RunEditor and Selector do
-        /// nothing.
+        /// The value is a fixed resource message, not the element's data, and text typed over it is
+        /// dropped (the list binds it two-way); RunEditor and Selector do nothing.
         /// </summary>
         public object Value
         {
@@ -35,6 +35,7 @@ namespace nortenia.Editor.Configuration.Data
             {
                 return Properties.Resources.ThisTypeIsManaged;
             }
+            set { }
         }
 
         public override void RunEditor()
