@@ -6,6 +6,7 @@ using System.Windows;
 using nortenia.Collections;
 using nortenia.Configuration;
 using nortenia.Configuration.Models;
+using CustomDesignerAttribute = nortenia.Configuration.Models.CustomDesignerAttribute;
 using nortenia.Editor.Configuration.Data;
 using nortenia.Editor.Configuration.Properties;
 using nortenia.Editor.Configuration.Templates;
@@ -25,6 +26,16 @@ namespace nortenia.Editor.Configuration
 		#endregion
 
 		#region constructor
+		/// <summary>
+		/// One row per shown property of the section's element, then one per section action.
+		/// </summary>
+		public ConfigPropertiesCollection(ElementSection section)
+			: base(c => c.PropertyName)
+		{
+			Section = section;
+			GetProperties();
+			ButtonAction();
+		}
 		private void ButtonAction()
 		{
 			if (Section.ButtonActions.Count > 0)

@@ -15,6 +15,7 @@ using nortenia.Helpers;
 
 using nortenia.Configuration;
 using nortenia.Configuration.Models;
+using CustomDesignerAttribute = nortenia.Configuration.Models.CustomDesignerAttribute;
 using nortenia.Editor.Configuration.Command;
 using nortenia.Editor.Configuration.Templates;
 using nortenia.Editor.Configuration.Properties;
@@ -96,6 +97,9 @@ namespace nortenia.Editor.Configuration.Data
 			// applied.
 			set
 			{
+				// Text typed in the list is converted to the property's own type.
+				if (value is string && Type != null && Type != typeof(string) && TypeDescriptor.GetConverter(Type).CanConvertFrom(typeof(string)))
+					value = TypeDescriptor.GetConverter(Type).ConvertFromString((string)value);
 				object oldvalue = null;
 				try
 				{
@@ -151,7 +155,7 @@ namespace nortenia.Editor.Configuration.Data
 
 		protected virtual void ValueHasChanged()
 		{
-			MyPropertyChanged((MemberInfo as PropertyInfo).Name);
+			MyPropertyChanged(PropertyName);
 			MyPropertyChanged("ValueString");
 			MyPropertyChanged("Value");
 		}
