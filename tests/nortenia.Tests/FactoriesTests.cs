@@ -5,6 +5,9 @@ using nortenia.Factories;
 using nortenia.Factories.Facades;
 using Xunit;
 
+// Mono can crash when several tests load assemblies at once; the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace nortenia.Tests
 {
     public interface IShape { }
