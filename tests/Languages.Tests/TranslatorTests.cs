@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using System.Globalization;
+using Xunit;
+
+namespace Languages.Tests {
+    public class TranslatorTests {
+        [Fact]
+        public void TranslatesTwoRowsIntoTheirResources() {
+            ResourceTranslator translator = new ResourceTranslator("app-id");
+            List<Resource2> done = new List<Resource2>();
+            translator.ResourceTranslateCompleted += (sender, e) => done.Add(e.Resource);
+            CultureInfo en = new CultureInfo("en"), de = new CultureInfo("de");
+            Assert.Contains(de, translator.SupportedLanguages);
+            Resource2 first = new Resource2 { Index = 0, EnglishName = de.EnglishName, PropertyName = "Yes" };
+            Resource2 second = new Resource2 { Index = 1, EnglishName = de.EnglishName, PropertyName = "No" };
+            translator.TranslateAsync("Yes", en, de, first);
+            translator.TranslateAsync("No", en, de, second);
+            Assert.Equal(new[] { first, second }, done);
+            Assert.Contains("Yes", first.Value);
+            Assert.Contains("No", second.Value);
+        }
+
+        [Fact]
+        public void WithoutAnAppIdNothingIsSentOrSupported() {
+            ResourceTranslator translator = new ResourceTranslator(null);
+            bool completed = false;
+            translator.ResourceTranslateCompleted += (sender, e) => completed = true;
+            translator.TranslateAsync("Yes", new CultureInfo("en"), new CultureInfo("de"), new Resource2 { EnglishName = "German" });
+            Assert.False(completed);
+            Assert.Empty(translator.SupportedLanguages);
+        }
+    }
+}
