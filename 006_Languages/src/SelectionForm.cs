@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -51,11 +52,13 @@ namespace Languages {
         /// </summary>
         public List<CultureInfo> SupportedLanguages {
             set {
+                List<CultureInfo> cultures = new List<CultureInfo>(value);
+                cultures.Sort((a, b) => string.Compare(a.EnglishName, b.EnglishName, StringComparison.CurrentCulture));
                 lstLanguages.BeginUpdate();
                 lstLanguages.Items.Clear();
-                foreach(CultureInfo culture in value) {
+                foreach(CultureInfo culture in cultures) {
                     lstLanguages.Items.Add(culture);
-                    if(string.Equals(culture.Name, suggested, System.StringComparison.OrdinalIgnoreCase))
+                    if(string.Equals(culture.Name, suggested, StringComparison.OrdinalIgnoreCase))
                         lstLanguages.SelectedItem = culture;
                 }
                 lstLanguages.EndUpdate();
@@ -66,7 +69,7 @@ namespace Languages {
             get { return (CultureInfo)lstLanguages.SelectedItem; }
         }
 
-        private void lstLanguages_SelectedIndexChanged(object sender, System.EventArgs e) {
+        private void lstLanguages_SelectedIndexChanged(object sender, EventArgs e) {
             btnOK.Enabled = lstLanguages.SelectedItem != null;
         }
 
@@ -79,8 +82,7 @@ namespace Languages {
             this.lstLanguages.DisplayMember = "EnglishName";
             this.lstLanguages.Location = new System.Drawing.Point(12, 12);
             this.lstLanguages.Size = new System.Drawing.Size(296, 316);
-            this.lstLanguages.Sorted = true;
-            this.lstLanguages.SelectedIndexChanged += new System.EventHandler(this.lstLanguages_SelectedIndexChanged);
+            this.lstLanguages.SelectedIndexChanged += new EventHandler(this.lstLanguages_SelectedIndexChanged);
             this.lstLanguages.DoubleClick += delegate { if(SelectedLanguage != null) btnOK.PerformClick(); };
             this.btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btnOK.DialogResult = DialogResult.OK;

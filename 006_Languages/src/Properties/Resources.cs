@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Globalization;
 using System.Resources;
 
 namespace Languages.Properties {
@@ -17,17 +16,15 @@ namespace Languages.Properties {
             }
         }
 
-        internal static CultureInfo Culture { get; set; }
-
         /// <summary>
         /// The translation service's web site, opened from its logo.
         /// </summary>
         internal static string BingLink {
-            get { return ResourceManager.GetString("BingLink", Culture); }
+            get { return ResourceManager.GetString("BingLink"); }
         }
 
         internal static Bitmap Logo_63x23_Dark {
-            get { return (Bitmap)ResourceManager.GetObject("Logo_63x23_Dark", Culture); }
+            get { return (Bitmap)ResourceManager.GetObject("Logo_63x23_Dark"); }
         }
     }
 }
