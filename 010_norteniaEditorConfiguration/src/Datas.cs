@@ -291,8 +291,7 @@ namespace nortenia.Editor.Configuration
             }
             jobs.Close= true;
             if (Watcher != null)
-                if (Watcher != null)
-                    Watcher.quit = true;
+                Watcher.quit = true;
 
         }
 
