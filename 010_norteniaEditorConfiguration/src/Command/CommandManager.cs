@@ -49,10 +49,14 @@ namespace nortenia.Editor.Configuration.Command
             Changed();
         }
 
+        /// <summary>
+        /// Called once a file is loaded or saved, when it holds no change.
+        /// </summary>
         public void Clear()
         {
             undo.Clear();
             redo.Clear();
+            Datas.IsModified = false;
             Changed();
         }
 
