@@ -12,12 +12,10 @@ namespace nortenia.Editor.Configuration.Messages
         {
             List = list;
             Text = text;
-            Type = type;
         }
 
         public ObservableCollection<MessageText> List { get; private set; }
         public string Text { get; set; }
-        public TypeMessage Type { get; private set; }
         public string Label { get; set; }
         public int Line { get; set; }
         public Action action { get; set; }

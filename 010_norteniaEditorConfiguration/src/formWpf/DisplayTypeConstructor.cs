@@ -15,14 +15,11 @@ namespace nortenia.Editor.Configuration.formWpf
         public DisplayTypeConstructor(TypeContraint contraint, DisplayTypeConstructor parentType = null)
         {
             Contraint = contraint;
-            ParentType = parentType;
             Header = contraint.Name ?? contraint.Description;
             IsExpanded = true;
         }
 
         public TypeContraint Contraint { get; private set; }
-
-        public DisplayTypeConstructor ParentType { get; private set; }
 
         public Type SelectedType
         {

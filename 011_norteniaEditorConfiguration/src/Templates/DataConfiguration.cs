@@ -5,28 +5,17 @@ using Microsoft.Data.ConnectionUI;
 namespace nortenia.Editor.Configuration.Templates
 {
     /// <summary>
-    /// Fills a connection dialog with the ADO.NET providers registered on this machine and keeps
-    /// the data source and provider chosen for it.
+    /// Fills a connection dialog with the ADO.NET providers registered on this machine.
     /// </summary>
     public class DataConfiguration
     {
-        /// <summary>
-        /// owner is what the choices are kept for; null keeps them for this instance only.
-        /// </summary>
         public DataConfiguration(object owner)
         {
-            Owner = owner;
         }
 
-        public object Owner { get; private set; }
-
-        public string SelectedSource { get; private set; }
-
-        public string SelectedProvider { get; private set; }
-
         /// <summary>
-        /// Offers one data source per registered provider, when the dialog has none yet, and
-        /// keeps source and provider (empty for none) as the chosen ones.
+        /// Offers one data source per registered provider, when the dialog has none yet. The stand-in
+        /// dialog has no selection, so source and provider (empty for none) are not shown.
         /// </summary>
         public void LoadConfiguration(DataConnectionDialog dialog, string source, string provider)
         {
@@ -39,8 +28,6 @@ namespace nortenia.Editor.Configuration.Templates
                     dialog.DataSources.Add(dataSource);
                 }
             }
-            SelectedSource = source;
-            SelectedProvider = provider;
         }
     }
 }
