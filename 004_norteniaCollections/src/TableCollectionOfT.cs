@@ -139,8 +139,9 @@ namespace nortenia.Collections
         {
             lock (SyncRoot())
             {
-                item = _Lst.ContainsKey(key) ? (T)_Lst[key] : default(T);
-                return _Lst.ContainsKey(key);
+                bool found = _Lst.ContainsKey(key);
+                item = found ? (T)_Lst[key] : default(T);
+                return found;
             }
         }
 
