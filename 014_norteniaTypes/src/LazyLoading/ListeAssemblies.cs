@@ -48,9 +48,12 @@ namespace nortenia.Types.LazyLoading
             this.Add(new AssemblyGacNamespace(description));
         }
 
+        /// <summary>
+        /// Initializes the assemblies marked MustLoad; the others are initialized when chosen.
+        /// </summary>
         public void Initialize()
         {
-            foreach (var assembly in this.ToList())
+            foreach (var assembly in this.ToList().Where(c => c.MustLoad))
             {
                 assembly.Initialize();
             }
