@@ -44,6 +44,25 @@ namespace NorteniaTypesTests
         }
 
         [Fact]
+        public void GacListingReadsBothWindowsFolderForms()
+        {
+            var windir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            foreach (var version in new[] { Path.Combine(windir, "Microsoft.NET", "assembly", "GAC_MSIL", "Delta", "v4.0_4.0.0.0__0123456789abcdef"), Path.Combine(windir, "assembly", "GAC", "Delta", "2.0.0.0_de_0123456789abcdef") })
+                File.WriteAllText(Path.Combine(System.IO.Directory.CreateDirectory(version).FullName, "Delta.dll"), "");
+            var old = Environment.GetEnvironmentVariable("WINDIR");
+            Environment.SetEnvironmentVariable("WINDIR", windir);
+            try
+            {
+                var gac = new AssemblyCacheEnum("Delta");
+                Assert.Equal(new[] { "Delta, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0123456789abcdef", "Delta, Version=2.0.0.0, Culture=de, PublicKeyToken=0123456789abcdef", null }, new[] { gac.GetNextAssembly(), gac.GetNextAssembly(), gac.GetNextAssembly() });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("WINDIR", old);
+            }
+        }
+
+        [Fact]
         public void FileAssemblyLoadsItsTypes()
         {
             var liste = new ListeAssemblies();
