@@ -317,10 +317,8 @@ namespace nortenia.Editor.Configuration
 			foreach (string key in sectiongroup.SectionGroups.Keys)
 			{
 				ConfigurationSectionGroup secgr = sectiongroup.SectionGroups[key];
-				// A hidden subgroup or section returns from the whole method, so the entries after
-				// it are not loaded either.
 				if (!Datas.ShowNode(secgr))
-					return;
+					continue;
 
 				ElementSection newsectiongroup = new ElementSection(this, secgr, key, recurcif);
 
@@ -339,7 +337,7 @@ namespace nortenia.Editor.Configuration
 					Datas.Lazy.Resolver.LastResolve.Clear();
 					section =  Datas.Lazy.GetObject<ConfigurationSection>(() => sectiongroup.Sections[key]);
 					if (!Datas.ShowNode(section))
-						return;
+						continue;
 					ElementSection newsection = new ElementSection(this, section, key, recurcif);
 
 					if (newsection.Ignore || newsection.ConfigurationElement == null)
