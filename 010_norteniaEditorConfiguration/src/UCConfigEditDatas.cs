@@ -140,8 +140,9 @@ namespace nortenia.Editor.Configuration
         public void AddItem()
         {
             
-            // Assumes a selected ElementSection; with nothing selected n1 is null and this throws.
             ElementSection n1 = TreeRoot.SelectedItem as ElementSection;
+            if (n1 == null)
+                return;
 
             foreach (nortenia.Configuration.IElementAction acts in n1.ButtonActions)
             {
@@ -162,6 +163,8 @@ namespace nortenia.Editor.Configuration
         public void EditItem()
         {
             ElementSection n1 = TreeRoot.SelectedItem as ElementSection;
+            if (n1 == null)
+                return;
 
             foreach (nortenia.Configuration.IElementAction acts in n1.ButtonActions)
             {
@@ -181,7 +184,7 @@ namespace nortenia.Editor.Configuration
             ElementSection n1 = TreeRoot.SelectedItem as ElementSection;
 
             // Nodes not marked CanDel are never removed, whatever their type.
-            if (!n1.CanDel)
+            if (n1 == null || !n1.CanDel)
                 return;
 
             if (n1.ConfigurationElement != null)
