@@ -6,7 +6,7 @@ using System.Configuration;
 namespace nortenia.Editor.Configuration.Data
 {
     /// <summary>
-    /// Entry for Uri-valued properties; both editor actions throw.
+    /// Entry for Uri-valued properties; it has no editor.
     /// </summary>
     public class TemplateUri : ConfigProperty
     {
@@ -21,11 +21,9 @@ namespace nortenia.Editor.Configuration.Data
 
         public override void RunEditor()
         {
-            throw new NotImplementedException();
         }
         public override void Selector()
         {
-            throw new NotImplementedException();
         }
     }
 }
