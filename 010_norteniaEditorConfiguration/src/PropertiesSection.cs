@@ -14,10 +14,12 @@ namespace nortenia.Editor.Configuration
     public class PropertiesSection : INotifyPropertyChanged
     {
         private SectionInformation _infos;
+        private Type _type;
 
-        public PropertiesSection(SectionInformation infos)
+        public PropertiesSection(ConfigurationSection section)
         {
-            this._infos = infos;
+            this._infos = section.SectionInformation;
+            this._type = section.GetType();
         }
 
         /// <summary>
@@ -46,14 +48,11 @@ namespace nortenia.Editor.Configuration
         public string SectionName { get { return _infos.SectionName; } }
 
 
-        /// <summary>
-        /// Returns the type of the SectionInformation wrapper itself, not the section's type.
-        /// </summary>
         [Description("Gets the type of the associated System.Configuration.ConfigurationSection object.")]
         [Category("Object")]
         [DisplayName("Type")]
         [ExtenderProvidedProperty]
-        public Type Type { get { return _infos.GetType(); } }
+        public Type Type { get { return _type; } }
 
         #region INotifyPropertyChanged Members
 

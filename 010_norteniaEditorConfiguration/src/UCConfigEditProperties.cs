@@ -252,7 +252,7 @@ namespace nortenia.Editor.Configuration
                     // Sections show their SectionInformation, other elements their
                     // ElementInformation, and groups the group itself; a node with none of these
                     // keeps the previous object.
-                    MySectionProeperties.SelectedObject = new PropertiesSection(( con as ConfigurationSection ).SectionInformation);
+                    MySectionProeperties.SelectedObject = new PropertiesSection( con as ConfigurationSection );
                 }
                 else
                 {
