@@ -251,7 +251,7 @@ namespace nortenia.Editor.Configuration
                 {
                     // Sections show their SectionInformation, other elements their
                     // ElementInformation, and groups the group itself; a node with none of these
-                    // keeps the previous object.
+                    // empties the grid.
                     MySectionProeperties.SelectedObject = new PropertiesSection( con as ConfigurationSection );
                 }
                 else
@@ -264,6 +264,10 @@ namespace nortenia.Editor.Configuration
                 if( section.HasGroup )
                 {
                     MySectionProeperties.SelectedObject = section.Group;
+                }
+                else
+                {
+                    MySectionProeperties.SelectedObject = null;
                 }
             }
         }
