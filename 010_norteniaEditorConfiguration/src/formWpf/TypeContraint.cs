@@ -31,10 +31,8 @@ namespace nortenia.Editor.Configuration.formWpf
             }
             if (Interfaces.Length > 0)
             {
-                // When only the type name was set, the text is replaced by the interface list, so
-                // the name is lost from the description.
                 if (string.IsNullOrEmpty(_Description) ||_Description==type.Name)
-                    _Description = " must be ";
+                    _Description += " must be ";
                 foreach(var i in Interfaces)
                     _Description = _Description + i.Name + ", ";
                 // Cuts the trailing comma and space after the last interface.
