@@ -228,8 +228,8 @@ namespace nortenia.Editor.Configuration
                 int index = ((i.ParentItem as ElementSection).Items.IndexOf(i));
 
                 // The section is removed by its SectionInformation.Name, which is the name used as
-                // the key in the configuration.
-                Datas.Configuration.Sections.Remove((i.ConfigurationElement as ConfigurationSection).SectionInformation.Name);
+                // the key in the collection that holds it.
+                Command.CommandRemoveSection.Owner(i).Remove((i.ConfigurationElement as ConfigurationSection).SectionInformation.Name);
 
                 // The change is recorded before the tree node is removed; any failure is shown to
                 // the user instead of propagating.

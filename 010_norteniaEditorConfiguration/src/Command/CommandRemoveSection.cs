@@ -19,11 +19,20 @@ namespace nortenia.Editor.Configuration.Command
 			this.index = index;
 		}
 
+		/// <summary>
+		/// The collection that holds the section: its group's, or the configuration's at the root.
+		/// </summary>
+		internal static ConfigurationSectionCollection Owner(IElementSection section)
+		{
+			ElementSection parent = section.ParentItem as ElementSection;
+			return parent.HasGroup ? parent.Group.Sections : Datas.Configuration.Sections;
+		}
+
 		public void Redo()
 		{
 			// Removes the section both from the configuration and from the tree; the element must
 			// be a ConfigurationSection.
-			Datas.Configuration.Sections.Remove((section.ConfigurationElement as ConfigurationSection).SectionInformation.Name);
+			Owner(section).Remove((section.ConfigurationElement as ConfigurationSection).SectionInformation.Name);
 			(section.ParentItem as ElementSection).Items.Remove(section);
 		}
 
@@ -31,7 +40,11 @@ namespace nortenia.Editor.Configuration.Command
 		{
 			ConfigurationSection s = section.ConfigurationElement as ConfigurationSection;
 			// Index must still fit in the parent list, or Insert throws.
-			Datas.Configuration.Sections.Add(s.SectionInformation.Name, s);
+			Owner(section).Add(s.SectionInformation.Name, s);
+			// The removal emptied the section; it gets back the xml it was read with.
+			ElementSection node = section as ElementSection;
+			if (node.RawXml != null)
+				node.SetRawXml(node.RawXml.ToString());
 			(section.ParentItem as ElementSection).Items.Insert(index, section);
 		}
 	}
