@@ -97,9 +97,10 @@ namespace nortenia.Editor.Configuration.Data
 			// applied.
 			set
 			{
-				// Text typed in the list is converted to the property's own type.
-				if (value is string && Type != null && Type != typeof(string) && TypeDescriptor.GetConverter(Type).CanConvertFrom(typeof(string)))
-					value = TypeDescriptor.GetConverter(Type).ConvertFromString((string)value);
+				// Text typed in the list is converted by the property's own converter, else its type's.
+				TypeConverter converter = value is string && Type != null && Type != typeof(string) ? TypeDescriptor.GetProperties(Instance.ConfigurationElement)[MemberInfo.Name].Converter : null;
+				if (converter != null && converter.CanConvertFrom(typeof(string)))
+					value = converter.ConvertFromString((string)value);
 				object oldvalue = null;
 				try
 				{
