@@ -192,10 +192,8 @@ namespace nortenia.Editor.Configuration
 
                     ElementSection item = new ElementSection(null, list, key, 20);
 
-                    // break, not continue: the first ignored group stops the loop, so later groups
-                    // are never added to the tree.
                     if (item.Ignore)
-                        break;
+                        continue;
                     primaire.Items.Add( item );
                 }
 

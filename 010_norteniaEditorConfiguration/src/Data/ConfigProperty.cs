@@ -98,7 +98,7 @@ namespace nortenia.Editor.Configuration.Data
 			set
 			{
 				// Text typed in the list is converted by the property's own converter, else its type's.
-				TypeConverter converter = value is string && Type != null && Type != typeof(string) ? TypeDescriptor.GetProperties(Instance.ConfigurationElement)[MemberInfo.Name].Converter : null;
+				TypeConverter converter = value is string && Type != null && Type != typeof(string) ? TypeDescriptor.GetProperties(Instance.ConfigurationElement)[MemberInfo.Name]?.Converter : null;
 				if (converter != null && converter.CanConvertFrom(typeof(string)))
 					value = converter.ConvertFromString((string)value);
 				object oldvalue = null;
