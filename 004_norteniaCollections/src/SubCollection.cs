@@ -3,6 +3,7 @@ using System.Linq.Expressions;
 using nortenia.CollectionBase;
 using System.Collections.Specialized;
 using System.Collections;
+using System.Linq;
 
 namespace nortenia.Collections
 {
@@ -72,14 +73,15 @@ namespace nortenia.Collections
 
         void list_PropertyItemChanged(object sender, ItemPropertyChangedEventArgs<T> e)
         {
-            // When an item changes, its derived value is added if absent and removed if present.
+            // When an item changes, its derived value is added if absent, and values no item still
+            // has are removed.
             T2 key = _filter(e.Item);
             bool t = ContainsKeyFrom(key);
             if (!t)
                 base.Add(key);
-            else
-                if (t)
-                    base.Remove(key);
+            foreach (T2 value in Values())
+                if (!list.Any(c => Equals(_filter(c), value)))
+                    base.Remove(value);
 
         }
 

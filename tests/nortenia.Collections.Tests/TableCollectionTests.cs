@@ -110,6 +110,15 @@ namespace nortenia.Collections.Tests
         }
 
         [Fact]
+        public void DerivedListKeepsTheValuesItemsStillHave()
+        {
+            var table = Table((1, "Paris"), (2, "Lyon"));
+            var cities = table.GetDerivedList<string, string, Person, int>(p => p.City);
+            table[1].City = "Lyon";
+            Assert.Equal(new[] { "Lyon" }, cities);
+        }
+
+        [Fact]
         public void IndexesAnswerByIndexedValue()
         {
             var table = Table((1, "Paris"), (2, "Lyon"));
