@@ -16,7 +16,8 @@ namespace nortenia.Collections
         public static void ApplyChange<T>(this NotifyCollectionChangedEventArgs e, Action<T> addAction = null, Action<T> delAction = null, Action resetAction = null)
         {
             T item;
-            // Only Add, Remove and Reset reach a handler. Any other action does nothing.
+            // Replace runs the removal of the old items, then the addition of the new ones. Move does
+            // nothing.
             switch (e.Action)
             {
                 case NotifyCollectionChangedAction.Add:
@@ -29,6 +30,7 @@ namespace nortenia.Collections
                                     if ((item = child) != null)
                                         addAction(item);
                     break;
+                case NotifyCollectionChangedAction.Replace:
                 case NotifyCollectionChangedAction.Remove:
                     if (delAction != null)
                         foreach (object item2 in e.OldItems)
@@ -38,6 +40,8 @@ namespace nortenia.Collections
                                 foreach (var child in item2 as IEnumerable<T>)
                                     if ((item = child) != null)
                                         delAction(item);
+                    if (e.Action == NotifyCollectionChangedAction.Replace)
+                        goto case NotifyCollectionChangedAction.Add;
                     break;
 
                 case NotifyCollectionChangedAction.Reset:

@@ -101,6 +101,17 @@ namespace nortenia.Collections.Tests
         }
 
         [Fact]
+        public void ViewTakesTheReplacingItem()
+        {
+            var table = Table((1, "Paris"), (2, "Lyon"));
+            var view = table.GetView(p => p.City == "Paris");
+            var paris = new Person { Id = 2, City = "Paris" };
+            table.Update(new Person { Id = 1, City = "Nice" });
+            table.Update(paris);
+            Assert.Same(paris, view.Single());
+        }
+
+        [Fact]
         public void DerivedListTakesTheSelectedValueOfNewRows()
         {
             var table = Table((1, "Paris"));
