@@ -48,8 +48,8 @@ namespace nortenia.Collections
         {
             if (e.PropertyName != nameProperty) return;
                TIndex xKey = _field(e.Item);
-            bool r = this.ContainsKeyFrom(e.Item);
-            if (r) base.Remove(e.Item);
+            foreach (TIndex key in Keys())
+                if (Equals(this[key], e.Item)) base.RemoveKey(key);
                   base.Add(e.Item);
         }
 

@@ -142,5 +142,14 @@ namespace nortenia.Collections.Tests
             Assert.Equal(new[] { 1, 3 }, multiple["Paris"].Select(p => p.Id));
             Assert.Equal(new[] { 4 }, multiple["Nice"].Select(p => p.Id));
         }
+
+        [Fact]
+        public void UniqueIndexMovesARowOffItsOldKey()
+        {
+            var table = Table((1, "Paris"), (2, "Lyon"));
+            var unique = table.GetIndex(p => p.City);
+            table[1].City = "Nice";
+            Assert.Equal(new[] { "Lyon", "Nice" }, unique.Keys());
+        }
     }
 }
