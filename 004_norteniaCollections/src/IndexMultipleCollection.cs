@@ -20,6 +20,7 @@ namespace nortenia.Collections
             // one view.
             foreach (T item in source) AddItem(_filter(item));
             source.CollectionChanged += source_CollectionChanged;
+            source.PropertyItemChanged += (sender, e) => AddItem(_filter(e.Item));
         }
 
         private void AddItem(TIndex keyItem)

@@ -151,5 +151,14 @@ namespace nortenia.Collections.Tests
             table[1].City = "Nice";
             Assert.Equal(new[] { "Lyon", "Nice" }, unique.Keys());
         }
+
+        [Fact]
+        public void MultipleIndexAnswersANewValueOfARow()
+        {
+            var table = Table((1, "Paris"), (2, "Lyon"));
+            var multiple = table.GetIndexMultiple(p => p.City);
+            table[1].City = "Nice";
+            Assert.Equal(new[] { 1 }, multiple["Nice"].Select(p => p.Id));
+        }
     }
 }
