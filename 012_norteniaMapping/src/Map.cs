@@ -431,11 +431,12 @@ namespace nortenia.Mapping
         }
 
         /// <summary>
-        /// Removal only affects the lookup table; the item's XML stays in the tree and reappears on
-        /// the next parse.
+        /// Removal takes the item out of the lookup table and its XML out of the tree.
         /// </summary>
         public bool Remove(string key)
         {
+            if (_list.ContainsKey(key))
+                this[key]._element.Remove();
             _list.Remove(key);
             return !_list.ContainsKey(key);
         }
@@ -453,7 +454,7 @@ namespace nortenia.Mapping
         }
 
         /// <summary>
-        /// The setter changes only the lookup table and never the XML.
+        /// The setter puts the item's XML in place of the old item's and writes the key into it.
         /// </summary>
         public T this[string key]
         {
@@ -463,7 +464,10 @@ namespace nortenia.Mapping
             }
             set
             {
+                Remove(key);
                 _list[key] = value;
+                _element.Add(value._element);
+                value.Key = key;
             }
         }
 
@@ -474,10 +478,12 @@ namespace nortenia.Mapping
 
 
         /// <summary>
-        /// Clearing leaves the XML untouched, as with Remove.
+        /// Clearing takes every item's XML out of the tree, as with Remove.
         /// </summary>
         public void Clear()
         {
+            foreach (T value in _list.Values)
+                value._element.Remove();
             _list.Clear();
         }
 

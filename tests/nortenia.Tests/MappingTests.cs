@@ -45,5 +45,20 @@ namespace nortenia.Tests
             Assert.Equal("#00f", back.Colors["blue"].Hex);
             Assert.Equal("#f00", back.Colors.DefaultValue.Hex);
         }
+
+        [Fact]
+        public void CollectionRemoveSetAndClearReachTheXml()
+        {
+            var map = new SettingsMap();
+            map.Colors.Create("red");
+            map.Colors.Create("blue");
+            map.Colors.Remove("red");
+            map.Colors["blue"] = new ColorMap { Hex = "#00e" };
+            var back = Map.Parse<SettingsMap>(map.Serialize());
+            Assert.Equal(1, back.Colors.Count);
+            Assert.Equal("#00e", back.Colors["blue"].Hex);
+            back.Colors.Clear();
+            Assert.Equal(0, Map.Parse<SettingsMap>(back.Serialize()).Colors.Count);
+        }
     }
 }
