@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
+using System.Threading.Tasks;
 using nortenia.Collections;
+using nortenia.Helpers;
 using nortenia.Types;
 using nortenia.Types.LazyLoading;
 using Xunit;
@@ -66,6 +68,15 @@ namespace NorteniaTypesTests
             using (new ResolveWorker(resolver))
                 Assert.Equal("Gamma.Widget", Type.GetType("Gamma.Widget, Gamma").FullName);
             Assert.Equal("Gamma", resolver.LastResolve.Single().AssemblyName.Split(',')[0]);
+        }
+
+        [Fact]
+        public async Task LoadAssemblyEndsOnCircularReferences()
+        {
+            // System and System.Configuration reference each other.
+            var load = Task.Run(() => typeof(Uri).Assembly.LoadAssembly());
+            Assert.Same(load, await Task.WhenAny(load, Task.Delay(TimeSpan.FromMinutes(1))));
+            await load;
         }
     }
 }

@@ -30,6 +30,8 @@ namespace nortenia.Helpers
         
         static List<string> list;
 
+        static HashSet<string> loaded = new HashSet<string>();
+
         /// <summary>
         /// afin de vérifier les dll manquante 
         /// </summary>
@@ -99,12 +101,14 @@ namespace nortenia.Helpers
         }
 
         /// <summary>
-        /// Loads the whole reference tree recursively with no visited set, so a circular reference
-        /// never ends.
+        /// Loads the whole reference tree recursively; each assembly is visited once, across calls
+        /// as well, so a circular reference ends.
         /// </summary>
         public static void LoadAssembly(this Assembly ass)
         {
             Assembly ass2;
+            if (!loaded.Add(ass.FullName))
+                return;
 
             AssemblyName[] assemblies = ass.GetReferencedAssemblies();
             foreach (var samplename in assemblies)
