@@ -101,12 +101,32 @@ namespace nortenia.Collections.Tests
         }
 
         [Fact]
+        public void ViewTakesTheReplacingItem()
+        {
+            var table = Table((1, "Paris"), (2, "Lyon"));
+            var view = table.GetView(p => p.City == "Paris");
+            var paris = new Person { Id = 2, City = "Paris" };
+            table.Update(new Person { Id = 1, City = "Nice" });
+            table.Update(paris);
+            Assert.Same(paris, view.Single());
+        }
+
+        [Fact]
         public void DerivedListTakesTheSelectedValueOfNewRows()
         {
             var table = Table((1, "Paris"));
             var cities = table.GetDerivedList<string, string, Person, int>(p => p.City);
             table.Add(new Person { Id = 2, City = "Lyon" });
             Assert.Equal(new[] { "Paris", "Lyon" }, cities);
+        }
+
+        [Fact]
+        public void DerivedListKeepsTheValuesItemsStillHave()
+        {
+            var table = Table((1, "Paris"), (2, "Lyon"));
+            var cities = table.GetDerivedList<string, string, Person, int>(p => p.City);
+            table[1].City = "Lyon";
+            Assert.Equal(new[] { "Lyon" }, cities);
         }
 
         [Fact]
@@ -121,6 +141,24 @@ namespace nortenia.Collections.Tests
             Assert.Equal(4, unique["Nice"].Id);
             Assert.Equal(new[] { 1, 3 }, multiple["Paris"].Select(p => p.Id));
             Assert.Equal(new[] { 4 }, multiple["Nice"].Select(p => p.Id));
+        }
+
+        [Fact]
+        public void UniqueIndexMovesARowOffItsOldKey()
+        {
+            var table = Table((1, "Paris"), (2, "Lyon"));
+            var unique = table.GetIndex(p => p.City);
+            table[1].City = "Nice";
+            Assert.Equal(new[] { "Lyon", "Nice" }, unique.Keys());
+        }
+
+        [Fact]
+        public void MultipleIndexAnswersANewValueOfARow()
+        {
+            var table = Table((1, "Paris"), (2, "Lyon"));
+            var multiple = table.GetIndexMultiple(p => p.City);
+            table[1].City = "Nice";
+            Assert.Equal(new[] { 1 }, multiple["Nice"].Select(p => p.Id));
         }
     }
 }
