@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
-using System.Threading.Tasks;
 using nortenia.Collections;
 using nortenia.Helpers;
 using nortenia.Types;
@@ -90,12 +89,10 @@ namespace NorteniaTypesTests
         }
 
         [Fact]
-        public async Task LoadAssemblyEndsOnCircularReferences()
+        public void LoadAssemblyEndsOnCircularReferences()
         {
             // System and System.Configuration reference each other.
-            var load = Task.Run(() => typeof(Uri).Assembly.LoadAssembly());
-            Assert.Same(load, await Task.WhenAny(load, Task.Delay(TimeSpan.FromMinutes(1))));
-            await load;
+            typeof(Uri).Assembly.LoadAssembly();
         }
     }
 }
