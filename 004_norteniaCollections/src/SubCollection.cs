@@ -56,7 +56,8 @@ namespace nortenia.Collections
 
         void list_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // Add and Remove go to the base so they change only this collection, never the source.
+            // Add and Remove go to the base so they change only this collection, never the source; a
+            // value leaves only when no item still has it.
             HelperTable.ApplyChange<T>(e
                     , item =>
                         {
@@ -64,7 +65,8 @@ namespace nortenia.Collections
                         }
                     , item =>
                         {
-                            base.Remove(_filter(item));
+                            if (!list.Any(c => Equals(_filter(c), _filter(item))))
+                                base.Remove(_filter(item));
                         }
                     , () => Clear());
 

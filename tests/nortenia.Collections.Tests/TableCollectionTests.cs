@@ -127,6 +127,8 @@ namespace nortenia.Collections.Tests
             var cities = table.GetDerivedList<string, string, Person, int>(p => p.City);
             table[1].City = "Lyon";
             Assert.Equal(new[] { "Lyon" }, cities);
+            table.RemoveKey(2);
+            Assert.Equal(new[] { "Lyon" }, cities);
         }
 
         [Fact]
