@@ -64,6 +64,14 @@ namespace nortenia.Tests
         }
 
         [Fact]
+        public void FactoryResolvedByNamespacePicksTheClassImplementingTheInterface()
+        {
+            var factory = (FactoryResolvedByNamespace)Activator.CreateInstance(typeof(FactoryResolvedByNamespace), true);
+            factory.AddAssemblies(typeof(Shapes.Marker));
+            Assert.IsType<Shapes.Square>(factory.GetInstanceOf<IShape>());
+        }
+
+        [Fact]
         public void JoberRunsQueuedJobsInOrderOnItsThreadUntilStopped()
         {
             var jober = new Jober();

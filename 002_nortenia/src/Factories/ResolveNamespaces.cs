@@ -6,7 +6,7 @@ namespace nortenia.Factories
 {
     /// <summary>
     /// Finds the single type in the given type's assembly and namespace prefix that derives from T,
-    /// or for interfaces extends T.
+    /// or implements T when T is an interface.
     /// </summary>
     class ResolveNamespaces
     {
@@ -31,7 +31,7 @@ namespace nortenia.Factories
         {
             //seulement deux types sont attendus
             var tup = assembly.GetTypes()
-                .Where(j => j.FullName.StartsWith(Namespace) && (j.IsInterface ? j.GetInterfaces().Contains(typeof(T)) : j.IsSubclassOf(typeof(T)))).Take(2).ToList();
+                .Where(j => j.FullName.StartsWith(Namespace) && (typeof(T).IsInterface ? j.GetInterfaces().Contains(typeof(T)) : j.IsSubclassOf(typeof(T)))).Take(2).ToList();
             if (tup.Count == 1) return tup.First();
             else
                 if (tup.Count > 1) throw new Exception("Most than one choose is possible in " + Namespace);
