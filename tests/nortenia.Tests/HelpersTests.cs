@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -108,6 +110,21 @@ namespace nortenia.Tests
             var items = new object[] { 1, null, new[] { 2, 3 } };
             Assert.Equal("1,(null),(2,3)", new nortenia.TypeConverters.EnumerableTypeConverter().ConvertToString(items));
             Assert.Equal("1,(null),(2,3)", new EnumerableTypeConverter().ConvertToString(items));
+        }
+
+        // Upper-cases, so the result shows whether its ConvertTo ran.
+        class Upper : nortenia.TypeConverters.AutoDetectTypeConverter<string, string>
+        {
+            public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+            {
+                return ((string)value).ToUpper();
+            }
+        }
+
+        [Fact]
+        public void AutoDetectTypeConverterConvertsThroughTypeConverter()
+        {
+            Assert.Equal("AB", new Upper().ConvertToString("ab"));
         }
 
         [Fact]

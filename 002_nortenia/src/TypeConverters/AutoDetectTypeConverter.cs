@@ -39,7 +39,7 @@ namespace nortenia.TypeConverters
         /// Redeclared abstract so every derived converter is forced to implement the conversion
         /// itself.
         /// </summary>
-        public abstract object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType);
+        public abstract override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType);
 
     }
 }
