@@ -67,6 +67,12 @@ namespace nortenia.Tests
         }
 
         [Fact]
+        public void SerializeXmlEndsWithTheRootElement()
+        {
+            Assert.EndsWith("</Person>", new Person { Name = "Ann" }.SerializeXml(), StringComparison.Ordinal);
+        }
+
+        [Fact]
         public void ConvertXmlRepairsUnclosedElements()
         {
             XElement node;

@@ -28,7 +28,7 @@ namespace nortenia.Helpers
                     // Writing leaves the stream at its end, so rewind before reading the bytes
                     // back.
                     memoryStream.Position = 0;
-                    buffer = new byte[memoryStream.Length + 1];
+                    buffer = new byte[memoryStream.Length];
                     memoryStream.Read(buffer, 0, (int)memoryStream.Length);
                     
                     xml = Encoding.Default.GetString(buffer, 0, buffer.Length);
