@@ -99,6 +99,14 @@ namespace nortenia.Tests
         }
 
         [Fact]
+        public void IsMatchesValueTypesAndEnumsByIdentity()
+        {
+            Assert.True(typeof(int).Is(typeof(int)));
+            Assert.True(typeof(DayOfWeek).Is(typeof(DayOfWeek)));
+            Assert.False(typeof(int).Is(typeof(long)));
+        }
+
+        [Fact]
         public void AccessPrivatePropertyHelperReachesNonPublicMembers()
         {
             var vault = new SubVault();

@@ -17,9 +17,8 @@ namespace nortenia.Helpers
             if (searchtype.IsInterface)
                 return type.GetInterface(searchtype.FullName, true) != null;
             
-            // Value types and other non-class, non-interface targets never match, not even
-            // themselves.
-            return false;
+            // Value types and enums match only themselves.
+            return type == searchtype;
                
         }
         
