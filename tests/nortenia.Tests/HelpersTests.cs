@@ -24,6 +24,7 @@ namespace nortenia.Tests
     {
         protected string Secret { get; set; }
         private string Twice(string value) { return value + value; }
+        private string Twice(int value) { return (value * 2).ToString(); }
     }
 
     public class SubVault : Vault { }
@@ -116,6 +117,13 @@ namespace nortenia.Tests
             var twice = AccessPrivatePropertyHelper.GetMethod(new Vault(), "Twice");
             Assert.Single(twice.Where(new { value = typeof(string) }));
             Assert.Equal("abab", AccessPrivatePropertyHelper.Invoke<string>(new Vault(), "Twice", new { value = "ab" }));
+        }
+
+        [Fact]
+        public void AccessPrivatePropertyHelperInvokesTheOverloadMatchingNameAndType()
+        {
+            Assert.Equal("10", AccessPrivatePropertyHelper.Invoke<string>(new Vault(), "Twice", new { value = 5 }));
+            AccessPrivatePropertyHelper.Invoke(new Vault(), "Twice", new { value = 5 });
         }
 
         [Fact]

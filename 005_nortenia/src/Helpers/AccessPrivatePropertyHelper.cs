@@ -245,10 +245,10 @@ namespace nortenia.Helpers
                         bool ok = true;
                         for (int j = 0; j < props.Length; j++)
                         {
-                            // A parameter is rejected only when both its type and its name differ
-                            // from the property at the same position.
+                            // A parameter is rejected when its type or its name differs from the
+                            // property at the same position.
                             if (methPars[j].ParameterType != props[j].PropertyType
-                                && methPars[j].Name != props[j].Name
+                                || methPars[j].Name != props[j].Name
                             )
                                 ok = false;
                         }
@@ -299,7 +299,7 @@ namespace nortenia.Helpers
                         for (int j = 0; j < props.Length; j++)
                         {
                             if (methPars[j].ParameterType != props[j].PropertyType
-                                && methPars[j].Name != props[j].Name
+                                || methPars[j].Name != props[j].Name
                             )
                                 ok = false;
                         }
