@@ -11,6 +11,7 @@ using nortenia.Helpers;
 using nortenia.Helpers.TypeConverters;
 using nortenia.Xml;
 using Xunit;
+using Boxs = nortenia.Editor.Configuration.Templates.Boxs;
 
 namespace nortenia.Tests
 {
@@ -124,6 +125,8 @@ namespace nortenia.Tests
         {
             Assert.Equal("10", AccessPrivatePropertyHelper.Invoke<string>(new Vault(), "Twice", new { value = 5 }));
             AccessPrivatePropertyHelper.Invoke(new Vault(), "Twice", new { value = 5 });
+            Assert.Equal("10", Boxs.AccessPrivateProperties.Invoke<string>(new Vault(), "Twice", new { value = 5 }));
+            Boxs.AccessPrivateProperties.Invoke(new Vault(), "Twice", new { value = 5 });
         }
 
         [Fact]

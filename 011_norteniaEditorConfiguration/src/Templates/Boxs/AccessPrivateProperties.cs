@@ -232,9 +232,8 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
                         bool test = true;
                         for (int i = 0; i < properties.Length; i++)
                         {
-                            // A parameter counts as a mismatch only when both its type and its
-                            // name differ. A match on either one is enough.
-                            if (pars[i].ParameterType != properties[i].PropertyType && pars[i].Name != properties[i].Name)
+                            // A parameter counts as a mismatch when its type or its name differs.
+                            if (pars[i].ParameterType != properties[i].PropertyType || pars[i].Name != properties[i].Name)
                             {
                                 test = false;
                             }
@@ -277,7 +276,7 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
                         bool test = true;
                         for (int i = 0; i < properties.Length; i++)
                         {
-                            if (pars[i].ParameterType != properties[i].PropertyType && pars[i].Name != properties[i].Name)
+                            if (pars[i].ParameterType != properties[i].PropertyType || pars[i].Name != properties[i].Name)
                             {
                                 test = false;
                             }
