@@ -50,9 +50,8 @@ namespace nortenia.LazyLoading
                         for (int i = 0; i < Reader.FieldCount; i++)
                         {
                             string name = Reader.GetName(i);
-                            // DBNull values are passed through unchanged, so a nullable column
-                            // holding NULL fails on a typed property.
-                            object value = Reader[i];
+                            // A NULL column gives null, so a value-typed property gets its default.
+                            object value = Reader.IsDBNull(i) ? null : Reader[i];
                             PropertyInfo prop = (cl).GetProperty(name);
                             prop.SetValue(row, value, null);
                         }

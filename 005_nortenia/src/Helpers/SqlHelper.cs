@@ -40,10 +40,9 @@ namespace nortenia.Helpers
                         for (int i = 0; i < reader.FieldCount; i++)
                         {
                             string name = reader.GetName(i);
-                            object value = reader[i];
+                            object value = reader.IsDBNull(i) ? null : reader[i];
                             PropertyInfo info = t.GetProperty(name);
-                            // DBNull values are passed unchanged, so a nullable column holding
-                            // NULL fails on any property that is not object-typed.
+                            // A NULL column gives null, so a value-typed property gets its default.
                             info.SetValue(item, value, null);
                         }
                         yield return item;
@@ -114,8 +113,7 @@ namespace nortenia.Helpers
         }
 
         /// <summary>
-        /// A null scalar becomes default(T); DBNull is not null, so a NULL column value reaches the
-        /// cast and throws for non-object T.
+        /// A null scalar or a NULL column value becomes default(T).
         /// </summary>
         public static T GetDbScalarStoredProcedure<T>(this SqlConnection conn, string CmdSql, params SqlParameter[] parameters)
         {
@@ -128,7 +126,7 @@ namespace nortenia.Helpers
                 if (parameters != null)
                     cmd.Parameters.AddRange(parameters.ToArray());
                 var t = cmd.ExecuteScalar();
-                return (T)(Equals(t, null) ? default(T) : t);
+                return (T)(Equals(t, null) || t is DBNull ? default(T) : t);
             }
         }
     }
