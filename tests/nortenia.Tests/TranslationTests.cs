@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Threading;
 using nortenia.Configuration;
 using nortenia.Configuration.Globalization;
 using nortenia.Exceptions;
@@ -52,6 +54,21 @@ namespace nortenia.Tests
             Assert.Equal("(none)", provider.Get("home"));
             provider.DebugTranslation = EnumDebugTranslation.ReturnKeyAndTrace;
             Assert.Equal("home", provider.Get("home"));
+        }
+
+        [Fact]
+        public void OverloadsWithoutCultureFormatWithTheCurrentCulture()
+        {
+            var provider = new MockTranslateProvider { DefaultContext = new ContextTranslation { Culture = CultureInfo.InvariantCulture } };
+            provider.DebugTranslation = EnumDebugTranslation.ReturnKeyAndTrace;
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                Assert.Equal("1,5", provider.Get("{X}", new { X = 1.5 }));
+                Assert.Equal("1,5", provider.Get("Nav", "{X}", new { X = 1.5 }));
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         [Fact]

@@ -114,9 +114,7 @@ namespace nortenia.Translate.Globalization
 
         public string Get(string keyString,object parameters)
         {
-            // Unlike Get(string), this keeps the culture stored in DefaultContext, not the
-            // thread's current culture.
-            return Get(DefaultContext.Clone(keyString),parameters);
+            return Get(DefaultContext.Clone(keyString, System.Threading.Thread.CurrentThread.CurrentCulture),parameters);
         }
 
         public string Get(string keyString, CultureInfo culture, object parameters)
@@ -131,7 +129,7 @@ namespace nortenia.Translate.Globalization
 
         public string Get(string context, string keyString, object parameters)
         {
-            return Get(DefaultContext.Clone(keyString, context), parameters);
+            return Get(DefaultContext.Clone(keyString, context, System.Threading.Thread.CurrentThread.CurrentCulture), parameters);
         }
 
         public void Set(string keyString, string value)
