@@ -84,6 +84,19 @@ namespace nortenia.Tests
         }
 
         [Fact]
+        public void RegularHelperChecksMailAddressesAndUrls()
+        {
+            Assert.True("ann@example.com".IsEmail());
+            Assert.False("ann.example.com".IsEmail());
+            Assert.True("ftp://example.com/a".IsUrl());
+            Assert.False("example.com/a".IsUrl());
+            Assert.True("https://example.com/a".IsHttp());
+            Assert.False("ftp://example.com/a".IsHttp());
+            foreach (var text in new[] { null, "" })
+                Assert.False(text.IsEmail() || text.IsUrl() || text.IsHttp());
+        }
+
+        [Fact]
         public void TreeRendersThroughMaskAndParameters()
         {
             var people = new[] { new Person { Name = "Ann", Age = 1 }, new Person { Name = "Bob", Age = 2 }, new Person { Name = "Cy", Age = 3 } };

@@ -1,21 +1,23 @@
+using System.Text.RegularExpressions;
+
 namespace nortenia.Helpers {
     /// <summary>
-    /// Each check returns true for any input, null included.
+    /// Each check returns false for null and empty strings.
     /// </summary>
     public static  class RegularHelper  {
         public static bool IsEmail(this string email)
         {
-            return true;
+            return email != null && Regex.IsMatch(email, @"^[^@\s]+@[^@\s]+\.[^@\s]+\z");
         }
 
         public static bool IsUrl(this string email)
         {
-            return true;
+            return email != null && Regex.IsMatch(email, @"^[a-zA-Z][a-zA-Z0-9+.-]*://[^\s/?#]+\S*\z");
         }
 
         public static bool IsHttp(this string email)
         {
-            return true;
+            return email != null && Regex.IsMatch(email, @"^https?://[^\s/?#]+\S*\z", RegexOptions.IgnoreCase);
         }
 
 
