@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +11,7 @@ using nortenia.Helpers;
 using nortenia.Helpers.TypeConverters;
 using nortenia.Xml;
 using Xunit;
+using Boxs = nortenia.Editor.Configuration.Templates.Boxs;
 
 namespace nortenia.Tests
 {
@@ -22,6 +25,7 @@ namespace nortenia.Tests
     {
         protected string Secret { get; set; }
         private string Twice(string value) { return value + value; }
+        private string Twice(int value) { return (value * 2).ToString(); }
     }
 
     public class SubVault : Vault { }
@@ -65,12 +69,31 @@ namespace nortenia.Tests
         }
 
         [Fact]
+        public void SerializeXmlEndsWithTheRootElement()
+        {
+            Assert.EndsWith("</Person>", new Person { Name = "Ann" }.SerializeXml(), StringComparison.Ordinal);
+        }
+
+        [Fact]
         public void ConvertXmlRepairsUnclosedElements()
         {
             XElement node;
             Assert.True(XmlHelper.ConvertXml("<a><b></a>", out node));
             Assert.Equal("b", node.Elements().Single().Name.LocalName);
             Assert.False(XmlHelper.ConvertXml("no xml", out node));
+        }
+
+        [Fact]
+        public void RegularHelperChecksMailAddressesAndUrls()
+        {
+            Assert.True("ann@example.com".IsEmail());
+            Assert.False("ann.example.com".IsEmail());
+            Assert.True("ftp://example.com/a".IsUrl());
+            Assert.False("example.com/a".IsUrl());
+            Assert.True("https://example.com/a".IsHttp());
+            Assert.False("ftp://example.com/a".IsHttp());
+            foreach (var text in new[] { null, "" })
+                Assert.False(text.IsEmail() || text.IsUrl() || text.IsHttp());
         }
 
         [Fact]
@@ -91,6 +114,14 @@ namespace nortenia.Tests
         }
 
         [Fact]
+        public void IsMatchesValueTypesAndEnumsByIdentity()
+        {
+            Assert.True(typeof(int).Is(typeof(int)));
+            Assert.True(typeof(DayOfWeek).Is(typeof(DayOfWeek)));
+            Assert.False(typeof(int).Is(typeof(long)));
+        }
+
+        [Fact]
         public void AccessPrivatePropertyHelperReachesNonPublicMembers()
         {
             var vault = new SubVault();
@@ -103,11 +134,35 @@ namespace nortenia.Tests
         }
 
         [Fact]
+        public void AccessPrivatePropertyHelperInvokesTheOverloadMatchingNameAndType()
+        {
+            Assert.Equal("10", AccessPrivatePropertyHelper.Invoke<string>(new Vault(), "Twice", new { value = 5 }));
+            AccessPrivatePropertyHelper.Invoke(new Vault(), "Twice", new { value = 5 });
+            Assert.Equal("10", Boxs.AccessPrivateProperties.Invoke<string>(new Vault(), "Twice", new { value = 5 }));
+            Boxs.AccessPrivateProperties.Invoke(new Vault(), "Twice", new { value = 5 });
+        }
+
+        [Fact]
         public void EnumerableTypeConvertersJoinItems()
         {
             var items = new object[] { 1, null, new[] { 2, 3 } };
             Assert.Equal("1,(null),(2,3)", new nortenia.TypeConverters.EnumerableTypeConverter().ConvertToString(items));
             Assert.Equal("1,(null),(2,3)", new EnumerableTypeConverter().ConvertToString(items));
+        }
+
+        // Upper-cases, so the result shows whether its ConvertTo ran.
+        class Upper : nortenia.TypeConverters.AutoDetectTypeConverter<string, string>
+        {
+            public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+            {
+                return ((string)value).ToUpper();
+            }
+        }
+
+        [Fact]
+        public void AutoDetectTypeConverterConvertsThroughTypeConverter()
+        {
+            Assert.Equal("AB", new Upper().ConvertToString("ab"));
         }
 
         [Fact]
