@@ -879,9 +879,10 @@ namespace Languages {
                 cboTranslate.SelectedIndex = 0; // First item is the original language, so it is default.
             }
             if(cboDefaultLanguage.Items.Count > 0) {
-                // Setting the index fires cboDefaultLanguage_SelectedIndexChanged, so every
-                // repopulate also saves the first language column as the default language.
-                cboDefaultLanguage.SelectedIndex = 0; // First item is the original language, so it is default.
+                // Setting the index fires cboDefaultLanguage_SelectedIndexChanged, which saves the
+                // choice. The stored default language stays selected while its column is in the
+                // grid; otherwise the first item, the original language, becomes the default.
+                cboDefaultLanguage.SelectedIndex = Math.Max(0, cboDefaultLanguage.FindStringExact(Settings.Default.Language));
             }
         }
 

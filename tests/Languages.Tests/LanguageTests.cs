@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Xunit;
 
 namespace Languages.Tests {
+    [Collection("Forms")]
     public class LanguageTests {
         [Fact]
         public void ListsTheUILanguagesEachWithItsTexts() {
