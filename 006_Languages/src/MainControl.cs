@@ -214,8 +214,9 @@ namespace Languages {
         public virtual void OnClose(FormClosingEventArgs e) {
             if(shouldGenerate) {
                 // Answering Yes cancels the close so the user can still generate. Any cell edit
-                // since the last successful generate sets shouldGenerate.
-                if(ShowMessage(Current.Language.GenerateMessage,
+                // since the last successful generate sets shouldGenerate. The message's {0}, where
+                // it has one, is the number of files to generate: one per language column.
+                if(ShowMessage(string.Format(Current.Language.GenerateMessage, dataGrid.Columns.Count - 2),
                     Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                     e.Cancel = true;
                 }

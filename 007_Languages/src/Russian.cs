@@ -301,7 +301,7 @@ namespace Languages {
             get {
                 // Holds a composite-format placeholder {0}, so it is meant for string.Format with
                 // one argument. For example, a count of 3 gives text ending in "3 Файлы...".
-                // Passing it unformatted shows the braces literally.
+                // MainControl.OnClose passes the number of language columns.
                 return ResourceManager.GetString("GenerateMessage", resourceCulture);
             }
         }

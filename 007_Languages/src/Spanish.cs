@@ -298,8 +298,8 @@ namespace Languages {
         public string GenerateMessage {
             get {
                 // Holds a composite-format placeholder {0} for string.Format with one argument.
-                // For example, 3 gives "Generar 3 archivos...". Passing it unformatted shows the
-                // braces literally.
+                // For example, 3 gives "Generar 3 archivos...". MainControl.OnClose passes the
+                // number of language columns.
                 return ResourceManager.GetString("GenerateMessage", resourceCulture);
             }
         }

@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Languages.Tests {
@@ -22,6 +25,33 @@ namespace Languages.Tests {
             Assert.Equal(Current.Language.NameSpacePropertyName, setting.Name);
             Assert.Equal(Current.Language.NameSpacePropertyDescription, setting.Description);
             Assert.Equal("Misc", GeneratorSetting.Get("Misc").Name);
+        }
+
+        class PromptedControl : MainControl {
+            public string Message;
+
+            protected override DialogResult ShowMessage(string message, string title, MessageBoxButtons buttons, MessageBoxIcon icon) {
+                Message = message;
+                return DialogResult.No;
+            }
+        }
+
+        [Fact]
+        public void TheClosePromptCountsTheFilesToGenerate() {
+            ILanguage english = Current.Language;
+            Current.Language = Current.GetLanguages().Find(l => l.Culture.Name == "es");
+            try {
+                using(PromptedControl control = new PromptedControl()) {
+                    MainControlTests.Call(control, "AddLanguage", new CultureInfo("en"));
+                    MainControlTests.Call(control, "AddLanguage", new CultureInfo("fr"));
+                    typeof(MainControl).GetField("shouldGenerate", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, true);
+                    control.OnClose(new FormClosingEventArgs(CloseReason.UserClosing, false));
+                    Assert.Equal("Generar 2 archivos...", control.Message);
+                }
+            }
+            finally {
+                Current.Language = english;
+            }
         }
 
         [Fact]
