@@ -712,14 +712,15 @@ namespace Languages {
                     string typeName = node.GetValueTypeName(referencedAssemblies);
                     Type type = Type.GetType(typeName);
                     // Only string entries are imported. An existing row with the same name is
-                    // updated, and its comment is overwritten.
+                    // updated, and its comment is replaced only by a non-empty one.
                     if(type == typeof(string)) {
                         bool found = false;
                         foreach(DataGridViewRow row in dataGrid.Rows) {
                             if(!row.IsNewRow) {
                                 string name = row.Cells[colName.Name].Value as string;
                                 if(name == (string)entry.Key) {
-                                    row.Cells[colComments.Name].Value = node.Comment;
+                                    if(!string.IsNullOrEmpty(node.Comment))
+                                        row.Cells[colComments.Name].Value = node.Comment;
                                     row.Cells[info.EnglishName].Value = node.GetValue(referencedAssemblies);
                                     found = true;
                                     break;

@@ -1,5 +1,8 @@
+using System;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
+using System.Resources;
 using System.Windows.Forms;
 using Languages.Properties;
 using Xunit;
@@ -8,7 +11,17 @@ namespace Languages.Tests {
     // Forms measure text through libgdiplus, which Mono does not guard across threads, so the
     // classes that make forms share one collection and never run at the same time.
     [Collection("Forms")]
-    public class MainControlTests {
+    public class MainControlTests : IDisposable {
+        readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public MainControlTests() {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose() {
+            Directory.Delete(folder, true);
+        }
+
         internal static object Call(MainControl control, string method, params object[] arguments) {
             return typeof(MainControl).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, arguments);
         }
@@ -26,6 +39,27 @@ namespace Languages.Tests {
                 Call(control, "PopulateComboBoxes");
                 Assert.Equal("fr", Settings.Default.Language);
                 Assert.Equal("fr", ((ComboBox)Field(control, "cboDefaultLanguage")).Text);
+            }
+        }
+
+        string ResX(string file, string value, string comment) {
+            string path = Path.Combine(folder, file);
+            using(ResXResourceWriter writer = new ResXResourceWriter(path))
+                writer.AddResource(new ResXDataNode("Greeting", value) { Comment = comment });
+            return path;
+        }
+
+        [Fact]
+        public void ImportingASecondFileKeepsTheComments() {
+            CultureInfo en = new CultureInfo("en"), fr = new CultureInfo("fr");
+            using(MainControl control = new MainControl()) {
+                Call(control, "AddLanguage", en);
+                Call(control, "ImportResX", ResX("Shop.resx", "Hello", "shown first"), en);
+                Call(control, "AddLanguage", fr);
+                Call(control, "ImportResX", ResX("Shop.fr.resx", "Bonjour", null), fr);
+                DataGridViewRow row = ((DataGridView)Field(control, "dataGrid")).Rows[0];
+                Assert.Equal("Bonjour", row.Cells[fr.EnglishName].Value);
+                Assert.Equal("shown first", row.Cells["colComments"].Value);
             }
         }
     }
