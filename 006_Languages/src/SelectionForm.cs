@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
+using Languages.Properties;
 
 namespace Languages {
     /// <summary>
@@ -20,7 +21,8 @@ namespace Languages {
     /// </summary>
     class SelectionForm : Form {
         /// <summary>
-        /// Culture name taken from the imported file's name, e.g. "fr" for Sample.fr.resx.
+        /// Culture name taken from the imported file's name, e.g. "fr" for Sample.fr.resx, when
+        /// the import is set to be automatic.
         /// </summary>
         string suggested;
         private ListBox lstLanguages;
@@ -33,7 +35,7 @@ namespace Languages {
 
         public SelectionForm(SelectionMode mode, string fileName) {
             InitializeComponent();
-            if(!string.IsNullOrEmpty(fileName))
+            if(!string.IsNullOrEmpty(fileName) && Settings.Default.AutoPromptForImport)
                 suggested = Path.GetExtension(fileName).TrimStart('.');
             // Removing picks among the grid's languages, which the caller adds to Languages.
             if(mode != SelectionMode.Remove) {

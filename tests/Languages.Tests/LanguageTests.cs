@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
+using Languages.Properties;
 using Xunit;
 
 namespace Languages.Tests {
@@ -55,9 +56,13 @@ namespace Languages.Tests {
         }
 
         [Fact]
-        public void ImportSuggestsTheCultureNamedInTheFileName() {
+        public void ImportSuggestsTheCultureNamedInTheFileNameOnlyWhenAutomatic() {
+            Settings.Default.AutoPromptForImport = true;
             using(SelectionForm form = new SelectionForm(SelectionMode.Select, "Sample.fr"))
                 Assert.Equal("fr", form.SelectedLanguage.Name);
+            Settings.Default.AutoPromptForImport = false;
+            using(SelectionForm form = new SelectionForm(SelectionMode.Select, "Sample.fr"))
+                Assert.Null(form.SelectedLanguage);
         }
     }
 }
