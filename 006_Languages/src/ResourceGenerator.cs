@@ -1,6 +1,7 @@
 using System;
 using System.CodeDom;
 using System.CodeDom.Compiler;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
@@ -354,8 +355,20 @@ namespace Languages {
 					var parameters = new CompilerParameters(new[] { "System.dll" }, dll);
 					parameters.WarningLevel = 4;
 					parameters.TreatWarningsAsErrors = true;
-					parameters.EmbeddedResources.AddRange(resxFiles.ToArray());
+					// Each class's ResourceManager looks up <NameSpace>.<name>.resources, so every
+					// .resx is embedded in compiled form under that name.
+					var resourcesPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+					Directory.CreateDirectory(resourcesPath);
+					foreach (var resxFile in resxFiles) {
+						var resourcesFile = Path.Combine(resourcesPath, config.NameSpace + "." + Path.GetFileNameWithoutExtension(resxFile) + ".resources");
+						using (var reader = new ResXResourceReader(resxFile))
+						using (var writer = new ResourceWriter(resourcesFile))
+							foreach (DictionaryEntry entry in reader)
+								writer.AddResource((string)entry.Key, entry.Value);
+						parameters.EmbeddedResources.Add(resourcesFile);
+					}
 					provider.CompileAssemblyFromFile(parameters, codeFiles.ToArray());
+					Directory.Delete(resourcesPath, true);
 				}
 			}
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Xunit;
 
 namespace Languages.Tests {
@@ -45,6 +46,23 @@ namespace Languages.Tests {
             Assert.Contains("class French : ILanguage", french);
             Assert.Contains("string Greeting", french);
             Assert.Contains("Bonjour", File.ReadAllText(Path.Combine(folder, "French.resx")));
+        }
+
+        [Fact]
+        public void CompilesAnAssemblyThatReadsEveryLanguage() {
+            ResourceGeneratorSettings settings = new ResourceGeneratorSettings();
+            settings.NameSpace = "Shop";
+            settings.FileName = "Shop.dll";
+            settings.Compile = true;
+            ResourceLanguageCollection languages = new ResourceLanguageCollection();
+            languages.Add(Language("en", "Hello"));
+            languages.Add(Language("fr", "Bonjour"));
+            new ResourceGenerator().Generate(folder, new ResourceGeneratorConfig(settings), languages);
+            Assembly assembly = Assembly.LoadFrom(Path.Combine(folder, "Shop.dll"));
+            foreach(string[] text in new[] { new[] { "Shop.English", "Hello" }, new[] { "Shop.French", "Bonjour" } }) {
+                object language = assembly.CreateInstance(text[0]);
+                Assert.Equal(text[1], language.GetType().GetProperty("Greeting").GetValue(language));
+            }
         }
 
         [Fact]
