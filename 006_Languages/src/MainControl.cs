@@ -214,8 +214,9 @@ namespace Languages {
         public virtual void OnClose(FormClosingEventArgs e) {
             if(shouldGenerate) {
                 // Answering Yes cancels the close so the user can still generate. Any cell edit
-                // since the last successful generate sets shouldGenerate.
-                if(ShowMessage(Current.Language.GenerateMessage,
+                // since the last successful generate sets shouldGenerate. The message's {0}, where
+                // it has one, is the number of files to generate: one per language column.
+                if(ShowMessage(string.Format(Current.Language.GenerateMessage, dataGrid.Columns.Count - 2),
                     Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                     e.Cancel = true;
                 }
@@ -711,14 +712,15 @@ namespace Languages {
                     string typeName = node.GetValueTypeName(referencedAssemblies);
                     Type type = Type.GetType(typeName);
                     // Only string entries are imported. An existing row with the same name is
-                    // updated, and its comment is overwritten.
+                    // updated, and its comment is replaced only by a non-empty one.
                     if(type == typeof(string)) {
                         bool found = false;
                         foreach(DataGridViewRow row in dataGrid.Rows) {
                             if(!row.IsNewRow) {
                                 string name = row.Cells[colName.Name].Value as string;
                                 if(name == (string)entry.Key) {
-                                    row.Cells[colComments.Name].Value = node.Comment;
+                                    if(!string.IsNullOrEmpty(node.Comment))
+                                        row.Cells[colComments.Name].Value = node.Comment;
                                     row.Cells[info.EnglishName].Value = node.GetValue(referencedAssemblies);
                                     found = true;
                                     break;
@@ -879,9 +881,10 @@ namespace Languages {
                 cboTranslate.SelectedIndex = 0; // First item is the original language, so it is default.
             }
             if(cboDefaultLanguage.Items.Count > 0) {
-                // Setting the index fires cboDefaultLanguage_SelectedIndexChanged, so every
-                // repopulate also saves the first language column as the default language.
-                cboDefaultLanguage.SelectedIndex = 0; // First item is the original language, so it is default.
+                // Setting the index fires cboDefaultLanguage_SelectedIndexChanged, which saves the
+                // choice. The stored default language stays selected while its column is in the
+                // grid; otherwise the first item, the original language, becomes the default.
+                cboDefaultLanguage.SelectedIndex = Math.Max(0, cboDefaultLanguage.FindStringExact(Settings.Default.Language));
             }
         }
 

@@ -1,7 +1,12 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Windows.Forms;
+using Languages.Properties;
 using Xunit;
 
 namespace Languages.Tests {
+    [Collection("Forms")]
     public class LanguageTests {
         [Fact]
         public void ListsTheUILanguagesEachWithItsTexts() {
@@ -23,10 +28,41 @@ namespace Languages.Tests {
             Assert.Equal("Misc", GeneratorSetting.Get("Misc").Name);
         }
 
+        class PromptedControl : MainControl {
+            public string Message;
+
+            protected override DialogResult ShowMessage(string message, string title, MessageBoxButtons buttons, MessageBoxIcon icon) {
+                Message = message;
+                return DialogResult.No;
+            }
+        }
+
         [Fact]
-        public void ImportSuggestsTheCultureNamedInTheFileName() {
+        public void TheClosePromptCountsTheFilesToGenerate() {
+            ILanguage english = Current.Language;
+            Current.Language = Current.GetLanguages().Find(l => l.Culture.Name == "es");
+            try {
+                using(PromptedControl control = new PromptedControl()) {
+                    MainControlTests.Call(control, "AddLanguage", new CultureInfo("en"));
+                    MainControlTests.Call(control, "AddLanguage", new CultureInfo("fr"));
+                    typeof(MainControl).GetField("shouldGenerate", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, true);
+                    control.OnClose(new FormClosingEventArgs(CloseReason.UserClosing, false));
+                    Assert.Equal("Generar 2 archivos...", control.Message);
+                }
+            }
+            finally {
+                Current.Language = english;
+            }
+        }
+
+        [Fact]
+        public void ImportSuggestsTheCultureNamedInTheFileNameOnlyWhenAutomatic() {
+            Settings.Default.AutoPromptForImport = true;
             using(SelectionForm form = new SelectionForm(SelectionMode.Select, "Sample.fr"))
                 Assert.Equal("fr", form.SelectedLanguage.Name);
+            Settings.Default.AutoPromptForImport = false;
+            using(SelectionForm form = new SelectionForm(SelectionMode.Select, "Sample.fr"))
+                Assert.Null(form.SelectedLanguage);
         }
     }
 }
