@@ -227,6 +227,11 @@ namespace nortenia.Editor.Configuration
                 // afterwards and undo needs it.
                 int index = ((i.ParentItem as ElementSection).Items.IndexOf(i));
 
+                // Undo puts back the content the section has now, edits included.
+                ConfigurationSection section = i.ConfigurationElement as ConfigurationSection;
+                (i as ElementSection).RawXml = XElement.Parse(Templates.Boxs.AccessPrivateProperties.Invoke<string>(section, "SerializeSection",
+                    new { parentElement = (ConfigurationElement)null, name = section.SectionInformation.Name, saveMode = ConfigurationSaveMode.Modified }));
+
                 // The section is removed by its SectionInformation.Name, which is the name used as
                 // the key in the collection that holds it.
                 Command.CommandRemoveSection.Owner(i).Remove((i.ConfigurationElement as ConfigurationSection).SectionInformation.Name);

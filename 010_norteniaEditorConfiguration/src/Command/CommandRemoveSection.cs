@@ -41,7 +41,7 @@ namespace nortenia.Editor.Configuration.Command
 			ConfigurationSection s = section.ConfigurationElement as ConfigurationSection;
 			// Index must still fit in the parent list, or Insert throws.
 			Owner(section).Add(s.SectionInformation.Name, s);
-			// The removal emptied the section; it gets back the xml it was read with.
+			// The removal emptied the section; it gets back the xml it had when it was deleted.
 			ElementSection node = section as ElementSection;
 			if (node.RawXml != null)
 				node.SetRawXml(node.RawXml.ToString());
