@@ -68,10 +68,13 @@ namespace NorteniaTypesTests
         {
             var liste = new ListeAssemblies();
             liste.AddDirectorySearch(Folder("Beta"));
+            liste.AddDirectorySearch(Folder("Gamma"));
             var beta = liste.Single(a => a.SingleName == "Beta");
             beta.MustLoad = true;
             liste.Initialize();
             liste.LoadTypes();
+            // The others wait until they are chosen, which initializes them and loads their types.
+            Assert.False(liste.Single(a => a.SingleName == "Gamma").Initialized);
             Assert.Equal("Beta, Version=0.0.0.0", beta.Name);
             Assert.Equal(new[] { "Beta.Widget" }, beta.Select(t => t.FullName));
         }
