@@ -21,9 +21,13 @@ namespace nortenia.Editor.Configuration.formWpf
             Name = type.Name;
             Interfaces = type.GetInterfaces();
 
-            if (_type.IsGenericParameter)
-                _Description = type.Name; else
-                _Description = "";
+            // A plain type is checked by assignability alone, so it is named alone.
+            if (!_type.IsGenericParameter)
+            {
+                _Description = " must be of type " + type.Name;
+                return;
+            }
+            _Description = type.Name;
 
             if (type.BaseType != null && type.BaseType != typeof(Object))
             {
@@ -32,28 +36,29 @@ namespace nortenia.Editor.Configuration.formWpf
             if (Interfaces.Length > 0)
             {
                 if (string.IsNullOrEmpty(_Description) ||_Description==type.Name)
-                    _Description += " must be ";
+                    _Description += " must be "; else
+                    _Description += ", ";
                 foreach(var i in Interfaces)
                     _Description = _Description + i.Name + ", ";
                 // Cuts the trailing comma and space after the last interface.
                 _Description = _Description.Substring(0,_Description.Length-2);
             }
-            if (string.IsNullOrEmpty(_Description))
+            if (_Description == type.Name)
                 _Description += " can be everything";
         }
 
         private string _Description;
         internal Type _type;
         /// <summary>
-        /// A plain type needs assignability; a generic parameter needs the base type, every
-        /// interface, and a matching new() constraint.
+        /// A plain type needs a type that can be created and is assignable; a generic parameter
+        /// needs the base type, every interface, and a matching new() constraint.
         /// </summary>
         public bool IsValid(Type type)
         {
             if (_type == null)
                 return true;
             if (!_type.IsGenericParameter)
-                return TypeHelper.IsOfType(type, _type);
+                return !type.IsAbstract && TypeHelper.IsOfType(type, _type);
 
             if (!TypeHelper.IsOfType(type, this.BaseType))
                 return false;
