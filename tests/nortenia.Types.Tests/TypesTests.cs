@@ -92,6 +92,28 @@ namespace NorteniaTypesTests
         }
 
         [Fact]
+        public void LoadTypesNamesTheMissingNestedReferenceAtEachCall()
+        {
+            // Upper references Middle, which references Lower; Lower.dll is then removed.
+            var dir = System.IO.Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+            string previous = null;
+            foreach (var name in new[] { "Lower", "Middle", "Upper" })
+            {
+                var options = new System.CodeDom.Compiler.CompilerParameters(previous == null ? new string[0] : new[] { Path.Combine(dir.FullName, previous + ".dll") }, Path.Combine(dir.FullName, name + ".dll"));
+                new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options, "namespace " + name + " { public class Widget { public object Make() { return " + (previous == null ? "null" : "new " + previous + ".Widget()") + "; } } }");
+                previous = name;
+            }
+            File.Delete(Path.Combine(dir.FullName, "Lower.dll"));
+            var liste = new ListeAssemblies();
+            liste.AddDirectorySearch(dir);
+            var upper = liste.Single(a => a.SingleName == "Upper");
+            upper.Initialize();
+            // Each call checks the references afresh.
+            for (int call = 0; call < 2; call++)
+                Assert.Equal(new[] { "Lower, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null" }, Assert.Throws<ListException>(() => upper.LoadTypes()).Select(e => ((FileNotFoundException)e).FileName));
+        }
+
+        [Fact]
         public void LoadAssemblyEndsOnCircularReferences()
         {
             // System and System.Configuration reference each other.

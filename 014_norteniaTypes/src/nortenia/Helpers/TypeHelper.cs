@@ -19,7 +19,6 @@ namespace nortenia.Helpers
     public static class TypeHelper
     {
         static TypeHelper(){
-            list = new List<string>();
             Gac = new AssemblyDescriptionCollection();
             foreach (var description in new GlobalAssemblyCash().Assemblies())
                 Gac.Add(new Types.AssemblyName { Name = description.Name }).Add(description);
@@ -28,8 +27,6 @@ namespace nortenia.Helpers
 
         private static AssemblyDescriptionCollection Gac;
         
-        static List<string> list;
-
         static HashSet<string> loaded = new HashSet<string>();
 
         /// <summary>
@@ -37,8 +34,13 @@ namespace nortenia.Helpers
         /// </summary>
         public static IEnumerable<string> CheckReferences(this Assembly ass)
         {
-            // Records every assembly visited, across calls as well, so shared or circular
-            // references are only walked once.
+            return CheckReferences(ass, new List<string>());
+        }
+
+        private static IEnumerable<string> CheckReferences(Assembly ass, List<string> list)
+        {
+            // Records every assembly visited within the call, so shared or circular references
+            // are only walked once.
             list.Add(ass.FullName);
             AssemblyName[] assemblies = ass.GetReferencedAssemblies();
             foreach (var b in assemblies)
@@ -53,6 +55,7 @@ namespace nortenia.Helpers
                 if (!VerifyFile(ClsGetTypes.Directories, b))
                 {
                     yield return b.FullName;
+                    continue;
                 }
 
                 Assembly assemblyLoader;
@@ -70,9 +73,9 @@ namespace nortenia.Helpers
                     continue;
                 }
 
-                foreach (var s in assemblyLoader.CheckReferences())
+                foreach (var s in CheckReferences(assemblyLoader, list))
                 {
-                    yield return b.FullName;
+                    yield return s;
                 }
             }
         }
