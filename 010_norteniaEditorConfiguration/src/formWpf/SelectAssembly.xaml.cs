@@ -54,6 +54,11 @@ namespace nortenia.Editor.Configuration.formWpf
                     AddDirectory(fileinfo.Directory);
                 }
             }
+            // Each listed assembly goes through FilterLoadAssembly; a file passed here is chosen,
+            // so its types are listed when the dialog opens.
+            foreach (AssemblyNamespace c in Datas.ListeAssemblies.ToList())
+                if (FilterLoadAssembly(c) && _filenames.Contains(c.Filename))
+                    this.LstFile.SelectedItem = c;
         }
 
         public event EventHandler<AddEventArgs> FileAdded;
@@ -174,7 +179,9 @@ namespace nortenia.Editor.Configuration.formWpf
                 v.Initialize();
                 if (v.Initialized && !v.IsInError)
                 {
-                    v.LoadTypes();
+                    // A missing reference leaves the file unloaded and its files are shown.
+                    try { v.LoadTypes(); }
+                    catch (ListException ex) { MessageBox.Show(ex.Message, Properties.Resources.Error, MessageBoxButton.OK, MessageBoxImage.Error); }
                 }
             }
             this.LstType.ItemsSource = v;
