@@ -97,10 +97,14 @@ namespace nortenia.Editor.Configuration.Data
 			// applied.
 			set
 			{
-				// Text typed in the list is converted by the property's own converter, else its type's.
+				// Text typed in the list is converted by the property's own converter; text it refuses,
+				// such as the shown value in its type's form, by the type's converter.
 				TypeConverter converter = value is string && Type != null && Type != typeof(string) ? TypeDescriptor.GetProperties(Instance.ConfigurationElement)[MemberInfo.Name]?.Converter : null;
 				if (converter != null && converter.CanConvertFrom(typeof(string)))
-					value = converter.ConvertFromString((string)value);
+				{
+					try { value = converter.ConvertFromString((string)value); }
+					catch (FormatException) { value = TypeDescriptor.GetConverter(Type).ConvertFromString((string)value); }
+				}
 				object oldvalue = null;
 				try
 				{
