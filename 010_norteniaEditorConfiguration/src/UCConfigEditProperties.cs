@@ -152,12 +152,12 @@ namespace nortenia.Editor.Configuration
             ElementSection newValue = e.NewValue as ElementSection;
 
             BuildProperties( ( ElementSection ) e.NewValue );
-            if( newValue.ConfigurationElement == null )
-                return;
-
             // The list is cleared first so that a failed load does not leave the previous
             // element's properties.
             newValue.Children = myproperties.LoadConfig( null );
+            if( newValue.ConfigurationElement == null )
+                return;
+
             if( newValue.ConfigurationElement != null)
             {
                 try
