@@ -26,6 +26,8 @@ namespace nortenia.Tests
         protected string Secret { get; set; }
         private string Twice(string value) { return value + value; }
         private string Twice(int value) { return (value * 2).ToString(); }
+        private int Count(int value) { return value; }
+        private int Count() { return -1; }
     }
 
     public class SubVault : Vault { }
@@ -140,6 +142,29 @@ namespace nortenia.Tests
             AccessPrivatePropertyHelper.Invoke(new Vault(), "Twice", new { value = 5 });
             Assert.Equal("10", Boxs.AccessPrivateProperties.Invoke<string>(new Vault(), "Twice", new { value = 5 }));
             Boxs.AccessPrivateProperties.Invoke(new Vault(), "Twice", new { value = 5 });
+        }
+
+        [Fact]
+        public void AccessPrivatePropertyHelperWhereWithNoTypesYieldsEachParameterlessMethodOnce()
+        {
+            var count = AccessPrivatePropertyHelper.GetMethod(new Vault(), "Count");
+            Assert.Empty(Assert.Single(count.Where(new { })).GetParameters());
+            Assert.Empty(Assert.Single(count.Where()).GetParameters());
+        }
+
+        [Fact]
+        public void AccessPrivatePropertyHelperInvokesAnEmptyParameterObjectOnAParameterlessMethod()
+        {
+            Assert.Equal(-1, AccessPrivatePropertyHelper.Invoke<int>(new Vault(), "Count", new { }));
+            AccessPrivatePropertyHelper.Invoke(new Vault(), "Count", new { });
+        }
+
+        [Fact]
+        public void AccessPrivatePropertyHelperReadsAPropertyOfTheObjectsOwnClass()
+        {
+            var vault = new Vault();
+            AccessPrivatePropertyHelper.WriteProperty("Secret", vault, "s1");
+            Assert.Equal("s1", AccessPrivatePropertyHelper.ReadProperty("Secret", vault));
         }
 
         [Fact]

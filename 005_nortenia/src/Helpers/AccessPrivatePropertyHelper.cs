@@ -25,12 +25,6 @@ namespace nortenia.Helpers
             {
                 ParameterInfo[] f = methodInfo.GetParameters();
 
-                // With no type entries every method is yielded here, and a zero-parameter method
-                // is then yielded a second time by the length check below.
-                if (types.Count == 0)
-                {
-                    yield return methodInfo;
-                }
                 if (f.Length == parameters.GetType().GetProperties().Length)
                 {
                     bool ok = true;
@@ -62,12 +56,6 @@ namespace nortenia.Helpers
                 foreach (var temptype in types)
                 {
                     temp.Add(temptype);
-                }
-                // An empty type list yields every method, and zero-parameter methods are yielded
-                // twice, once here and once by the length match.
-                if (temp.Count == 0)
-                {
-                    yield return methodInfo;
                 }
                 if (f.Length == types.Length)
                 {
@@ -167,8 +155,7 @@ namespace nortenia.Helpers
         }
         public static object ReadProperty<T>(string name, T obj)
         {
-            // Reads from the base type's non-public properties, not the runtime type's own.
-            Type type = obj.GetType().BaseType;
+            Type type = obj.GetType();
             
             PropertyInfo prop = type.GetProperties(BindingFlags.NonPublic | BindingFlags.InvokeMethod | BindingFlags.Instance)
                                     .Where(c => c.Name == name).First();
@@ -236,10 +223,6 @@ namespace nortenia.Helpers
                     && meth.ReturnType == typeof(T))
                 {
                     ParameterInfo[] methPars = meth.GetParameters();
-                    // An empty parameter object invokes the first method with the right name and
-                    // return type, whatever its parameter count.
-                    if (pars.Count == 0)
-                        return (T)meth.Invoke(o, null);
                     if (methPars.Length == props.Length)
                     {
                         bool ok = true;
@@ -286,13 +269,6 @@ namespace nortenia.Helpers
                 if (meth.Name == methodName)
                 {
                     ParameterInfo[] methPars = meth.GetParameters();
-                    // With no parameter values the first method of that name is invoked, whatever
-                    // its parameter list.
-                    if (pars.Count == 0)
-                    {
-                        meth.Invoke(o, null);
-                        return;
-                    }
                     if (methPars.Length == props.Length)
                     {
                         bool ok = true;
