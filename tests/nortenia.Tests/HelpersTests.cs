@@ -150,6 +150,7 @@ namespace nortenia.Tests
             var count = AccessPrivatePropertyHelper.GetMethod(new Vault(), "Count");
             Assert.Empty(Assert.Single(count.Where(new { })).GetParameters());
             Assert.Empty(Assert.Single(count.Where()).GetParameters());
+            Assert.Empty(Assert.Single(Boxs.AccessPrivateProperties.Where(count, new { })).GetParameters());
         }
 
         [Fact]
@@ -157,6 +158,8 @@ namespace nortenia.Tests
         {
             Assert.Equal(-1, AccessPrivatePropertyHelper.Invoke<int>(new Vault(), "Count", new { }));
             AccessPrivatePropertyHelper.Invoke(new Vault(), "Count", new { });
+            Assert.Equal(-1, Boxs.AccessPrivateProperties.Invoke<int>(new Vault(), "Count", new { }));
+            Boxs.AccessPrivateProperties.Invoke(new Vault(), "Count", new { });
         }
 
         [Fact]
@@ -165,6 +168,8 @@ namespace nortenia.Tests
             var vault = new Vault();
             AccessPrivatePropertyHelper.WriteProperty("Secret", vault, "s1");
             Assert.Equal("s1", AccessPrivatePropertyHelper.ReadProperty("Secret", vault));
+            Boxs.AccessPrivateProperties.WriteProperty("Secret", vault, "s2");
+            Assert.Equal("s2", Boxs.AccessPrivateProperties.ReadProperty("Secret", vault));
         }
 
         [Fact]

@@ -31,11 +31,6 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
             foreach(MethodInfo method in list)
             {
                 ParameterInfo[] p = method.GetParameters();
-                // With no types given, every method passes the filter.
-                if(lst.Count == 0)
-                {
-                    yield return method;
-                }
                 if(p.Length == props.Length)
                 {
                     bool test = true;
@@ -149,16 +144,14 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
         {
             Type o = obj.GetType();
             PropertyInfo property = ((o.GetProperties(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod)).Where(c => c.Name == name)).First();
-            var me = property.GetSetMethod();
+            var me = property.GetSetMethod(true);
             me.Invoke(obj, new object[] { value });
         }
         public static object ReadProperty<T>(string name, T obj)
         {
-            // Reads from the base type of obj, not from its own type. A property declared only on
-            // the runtime type is not found.
-            Type o = obj.GetType().BaseType;
+            Type o = obj.GetType();
             PropertyInfo property = ((o.GetProperties(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod)).Where(c => c.Name == name)).First();
-            var me = property.GetGetMethod();
+            var me = property.GetGetMethod(true);
             return me.Invoke(obj, null);
         }
         /// <summary>
@@ -221,13 +214,7 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
                 if (method.Name == methodName && method.ReturnType == typeof(T))
                 {
                     var pars = method.GetParameters();
-                    // With no arguments, the first method with this name and return type is
-                    // invoked without any.
-                    if (lstParameters.Count == 0)
-                    {
-                        return (T)method.Invoke(o, null);
-                    }
-                    else if (pars.Length == properties.Length)
+                    if (pars.Length == properties.Length)
                     {
                         bool test = true;
                         for (int i = 0; i < properties.Length; i++)
@@ -266,12 +253,7 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
                 if (method.Name == methodName)
                 {
                     var pars = method.GetParameters();
-                    if (lstParameters.Count == 0)
-                    {
-                        method.Invoke(o, null);
-                        return;
-                    }
-                    else if (pars.Length == properties.Length)
+                    if (pars.Length == properties.Length)
                     {
                         bool test = true;
                         for (int i = 0; i < properties.Length; i++)
