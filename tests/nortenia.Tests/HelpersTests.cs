@@ -124,6 +124,12 @@ namespace nortenia.Tests
         }
 
         [Fact]
+        public void IsMatchesAnInterfaceToItself()
+        {
+            Assert.True(typeof(IDisposable).Is(typeof(IDisposable)));
+        }
+
+        [Fact]
         public void AccessPrivatePropertyHelperReachesNonPublicMembers()
         {
             var vault = new SubVault();
