@@ -15,5 +15,14 @@ namespace nortenia.Tests
             Assert.Equal("System.Collections.Generic.Dictionary<System.String, System.Int32>", expression.ToString());
             Assert.Equal(typeof(Dictionary<string, int>), expression.Evaluate());
         }
+
+        [Fact]
+        public void CheckPassesEveryNodeToTheResolver()
+        {
+            List<BuildTypeExpression> errors;
+            var expression = BuildTypeExpression.Analyse(typeof(Dictionary<string, List<int>>));
+            Assert.False(expression.Check(e => e.Name == "Int32" ? e : null, out errors));
+            Assert.Equal("Int32", Assert.Single(errors).Name);
+        }
     }
 }

@@ -328,17 +328,17 @@ namespace nortenia.Types
         {
             errors = new List<BuildTypeExpression>();
 
-            // The resolver returns the faulty expression, or null when it accepts one. Only this
-            // node and its direct arguments are passed to it.
+            // The resolver returns the faulty expression, or null when it accepts one. This node is
+            // passed to it, and each argument's nodes through the argument's own Check.
             BuildTypeExpression result = ActionResolver(this);
             if (result != null)
                 errors.Add(result);
 
             foreach (BuildTypeExpression e in Liste)
             {
-                result = ActionResolver(e);
-                if (result != null)
-                    errors.Add(result);
+                List<BuildTypeExpression> inner;
+                e.Check(ActionResolver, out inner);
+                errors.AddRange(inner);
             }
 
             return errors.Count == 0;
