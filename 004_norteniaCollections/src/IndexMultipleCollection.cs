@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Linq;
 using System.Linq.Expressions;
 using nortenia.CollectionBase;
 
@@ -20,7 +21,7 @@ namespace nortenia.Collections
             // one view.
             foreach (T item in source) AddItem(_filter(item));
             source.CollectionChanged += source_CollectionChanged;
-            source.PropertyItemChanged += (sender, e) => AddItem(_filter(e.Item));
+            source.PropertyItemChanged += (sender, e) => { AddItem(_filter(e.Item)); foreach (TIndex key in Keys()) DelItem(key); };
         }
 
         private void AddItem(TIndex keyItem)
@@ -38,13 +39,13 @@ namespace nortenia.Collections
 
         }
         /// <summary>
-        /// A key is dropped only once its view is empty; other rows sharing the value keep it
-        /// alive.
+        /// A key is dropped only once no source row has its value, so its view is empty; other rows
+        /// sharing the value keep it alive.
         /// </summary>
         private void DelItem(TIndex keyItem)
         {
             if (base.ContainsKey(keyItem))
-                if (this[keyItem].Count == 0)
+                if (!Source.Any(c => object.Equals(_filter(c), keyItem)))
                 base.RemoveKey(keyItem);
         }
         /// <summary>

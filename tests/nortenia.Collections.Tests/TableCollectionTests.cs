@@ -162,5 +162,15 @@ namespace nortenia.Collections.Tests
             table[1].City = "Nice";
             Assert.Equal(new[] { 1 }, multiple["Nice"].Select(p => p.Id));
         }
+
+        [Fact]
+        public void MultipleIndexDropsAKeyEmptiedByAChange()
+        {
+            var table = Table((1, "Paris"), (2, "Lyon"));
+            var multiple = table.GetIndexMultiple(p => p.City);
+            table[1].City = "Nice";
+            table[1].City = "Metz";
+            Assert.Equal(new[] { "Lyon", "Metz" }, multiple.Keys());
+        }
     }
 }
