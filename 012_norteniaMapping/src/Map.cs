@@ -397,8 +397,8 @@ namespace nortenia.Mapping
         }
         public T Create(string key)
         {
-            // The default is read before the new item is added so only the first item created
-            // becomes the default.
+            // The default is read before the new item is added so an item becomes the default only
+            // when none is set.
             string defaultvalue = DefaultKey;
             T value = new T();
             // Items take the collection's namespace but keep their own local name from their class
@@ -438,6 +438,8 @@ namespace nortenia.Mapping
             if (_list.ContainsKey(key))
                 this[key]._element.Remove();
             _list.Remove(key);
+            if (key == DefaultKey)
+                DefaultKey = "";
             return !_list.ContainsKey(key);
         }
 
@@ -464,10 +466,12 @@ namespace nortenia.Mapping
             }
             set
             {
+                string defaultvalue = DefaultKey;
                 Remove(key);
                 _list[key] = value;
                 _element.Add(value._element);
                 value.Key = key;
+                DefaultKey = defaultvalue;
             }
         }
 
@@ -485,6 +489,7 @@ namespace nortenia.Mapping
             foreach (T value in _list.Values)
                 value._element.Remove();
             _list.Clear();
+            DefaultKey = "";
         }
 
         public int Count

@@ -60,5 +60,18 @@ namespace nortenia.Tests
             back.Colors.Clear();
             Assert.Equal(0, Map.Parse<SettingsMap>(back.Serialize()).Colors.Count);
         }
+
+        [Fact]
+        public void RemovingTheDefaultItemOrClearingEmptiesDefaultKey()
+        {
+            var colors = new SettingsMap().Colors;
+            colors.Create("red");
+            colors.Clear();
+            colors.Create("blue");
+            colors["blue"] = new ColorMap { Hex = "#00e" };
+            Assert.Equal("#00e", colors.DefaultValue.Hex);
+            colors.Remove("blue");
+            Assert.Equal("", colors.DefaultKey);
+        }
     }
 }
