@@ -153,8 +153,9 @@ namespace nortenia.Editor.Configuration
 
             BuildProperties( ( ElementSection ) e.NewValue );
             // The list is cleared first so that a failed load does not leave the previous
-            // element's properties.
+            // element's properties; with no rows shown, Undo and Redo set the value directly.
             newValue.Children = myproperties.LoadConfig( null );
+            _selectedItem = null;
             if( newValue.ConfigurationElement == null )
                 return;
 
