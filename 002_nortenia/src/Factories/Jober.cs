@@ -108,9 +108,14 @@ namespace nortenia.Factories
                     // command pattern which mustn't be in error ! why we need the catch
                     try
                     {
-                        // Invoke(Delegate, params object[]): Mono's WindowsBase has no Invoke(Action).
-                        if (_dispatcher != null) _dispatcher.Invoke((Delegate)_action);
-                        else _action.DynamicInvoke();
+                        // Invoke(Delegate, params object[]) (Mono's WindowsBase has no Invoke(Action))
+                        // raises a job's exception on the dispatcher's thread, so the job keeps it for
+                        // this catch.
+                        Exception error = null;
+                        Action job = () => { try { _action(); } catch (Exception ex) { error = ex; } };
+                        if (_dispatcher != null) _dispatcher.Invoke((Delegate)job);
+                        else job();
+                        if (error != null) throw error;
                     }
                     catch (Exception ex)
                     {
