@@ -324,7 +324,10 @@ namespace nortenia.Editor.Configuration.formWpf
                     tb.Initialize();
                     if (tb.Initialized && !tb.IsInError)
                     {
-                        tb.LoadTypes();
+                        // A file with a missing reference stays unloaded and its files are shown;
+                        // the others still load.
+                        try { tb.LoadTypes(); }
+                        catch (ListException ex) { MessageBox.Show(ex.Message, Properties.Resources.Error, MessageBoxButton.OK, MessageBoxImage.Error); }
                     }
                 }
             }
