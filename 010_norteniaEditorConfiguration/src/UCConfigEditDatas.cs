@@ -276,10 +276,10 @@ namespace nortenia.Editor.Configuration
                     {
                         case EnumTypeConfiguration.String:
                             break;
-                        case EnumTypeConfiguration.Connexion:
+                        case EnumTypeConfiguration.ConnectionStringsCollection:
                             ActionsHelper.RemoveConnectionString(i, parent);
                             break;
-                        case EnumTypeConfiguration.Key:
+                        case EnumTypeConfiguration.KeyValueCollection:
                             ActionsHelper.RemoveKeyValueCollection(i, parent);
                             break;
                         default:
