@@ -114,7 +114,9 @@ namespace ConfigEditor {
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>
         private void DelItem(object sender, System.Windows.RoutedEventArgs e) {
-            Uc.RemoveSection();
+            // Only an item that can be removed is deleted; a selected section stays.
+            if (Uc.ItemCanRemove)
+                Uc.RemoveSection();
         }
         #endregion
 
