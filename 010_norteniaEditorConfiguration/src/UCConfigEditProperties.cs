@@ -140,11 +140,13 @@ namespace nortenia.Editor.Configuration
 
         private void TreeRoot_SelectedItemChanged( object sender, RoutedPropertyChangedEventArgs<object> e )
         {
-            // Flags are reset before the null check, so clearing the selection disables every
-            // button.
+            // Flags and SelectedItem are reset before the null check, so clearing the selection
+            // disables every button and leaves no item selected.
             SectionCanRemove = false;
             ItemCanRemove = false;
             ItemCanEdit = false;
+            ItemCanAdd = false;
+            _selectedItem = null;
             if( e.NewValue == null )
                 return;
 
@@ -155,7 +157,6 @@ namespace nortenia.Editor.Configuration
             // The list is cleared first so that a failed load does not leave the previous
             // element's properties; with no rows shown, Undo and Redo set the value directly.
             newValue.Children = myproperties.LoadConfig( null );
-            _selectedItem = null;
             if( newValue.ConfigurationElement == null )
                 return;
 
