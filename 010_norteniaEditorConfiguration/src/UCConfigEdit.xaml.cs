@@ -228,11 +228,11 @@ namespace nortenia.Editor.Configuration
                     foreach (XElement item in configSections.Descendants("section"))
                     {
                         string type = (string)item.Attribute("type");
-                        if (!string.IsNullOrEmpty(type))
+                        if (!string.IsNullOrEmpty(type) && type.Contains(","))
                         {
                             // The type attribute has the form "TypeName, AssemblyName, ..."; for
                             // "A.B, MyLib" the candidate file is "MyLib.dll". A type without a
-                            // comma throws an IndexOutOfRangeException here.
+                            // comma names no assembly, so no file is looked for.
                             string[] partie = type.Split(',');
 
                             FileInfo test = null;
