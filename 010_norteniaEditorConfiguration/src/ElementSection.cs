@@ -439,6 +439,9 @@ namespace nortenia.Editor.Configuration
 			
 
 			ElementSection item = new ElementSection(this, j, name, recurcif);
+			// An item left out (depth used up, hidden or excluded name) has no header and is not shown.
+			if (item.Ignore)
+				return null;
 			// Items of a collection can always be deleted, whatever CanDel would work out on its
 			// own.
 			item.CanDel = true;
