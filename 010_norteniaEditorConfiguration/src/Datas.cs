@@ -252,8 +252,12 @@ namespace nortenia.Editor.Configuration
                 return;
 
             // Global folders are loaded first, then the ones kept for the current file; folders
-            // already present are skipped.
+            // already present are skipped. The current file's entry is made before any folder is
+            // added, since the folder-added handler stores folders under it.
             ConfigurationsProperties = nortenia.Helpers.Xml.LoadXml(ConfigurationsProperties, filename);
+            if (_file != null && !ConfigurationsProperties.ContainsKey(_file.FullName))
+                ConfigurationsProperties.Add(new ConfigurationsPropertiesSettings() { Filename = _file.FullName });
+
             foreach (var xpath in ConfigurationsProperties.Directories)
             {
                 if (DirectoriesSearch.ContainsKey(xpath))
@@ -263,10 +267,6 @@ namespace nortenia.Editor.Configuration
             }
             if (_file != null)
             {
-                if (!ConfigurationsProperties.ContainsKey(_file.FullName))
-
-                    ConfigurationsProperties.Add(new ConfigurationsPropertiesSettings() { Filename = _file.FullName });
-
                 foreach (var xpath in ConfigurationsProperties[_file.FullName].Directories)
                 {
                     if (DirectoriesSearch.ContainsKey(xpath))
