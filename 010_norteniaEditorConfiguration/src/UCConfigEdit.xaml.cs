@@ -128,8 +128,8 @@ namespace nortenia.Editor.Configuration
             Datas.ClearDirectoriesLibrairies();
 
             // LoadConfig is queued before the configuration is opened but only runs when the jobs
-            // start, after OpenConfiguration succeeded; if opening fails, the queued job stays
-            // unstarted.
+            // start, after OpenConfiguration succeeded; if opening fails, the queued job is
+            // dropped, so a later load does not build the tree twice.
             Datas.jobs.Add( () =>
             {
                 LoadConfig();
@@ -137,6 +137,7 @@ namespace nortenia.Editor.Configuration
             );
             if( !Datas.OpenConfiguration( filename ) )
             {                
+                nortenia.Factories.Jober._Jobs.Clear();
                 MessageBox.Show( Datas.LastError.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Stop );
                 return false;
             }
