@@ -158,7 +158,7 @@ namespace nortenia.Editor.Configuration
                 // add by default method was added in AddbuttonClass
                 // Remove(string) method
                 // Remove(TypeItem) method
-                if (typeparametre == TypeParametre.None && s.ButtonActions.ContainsKeyFrom(ia))
+                if (typeparametre == TypeParametre.Item && s.ButtonActions.ContainsKeyFrom(ia))
                 {
                     // A None action of the same name is replaced, so a later overload taking the
                     // item type wins over a key-based one found earlier.
