@@ -518,10 +518,10 @@ namespace nortenia.Editor.Configuration.Data
 					return;
 
 				//// on en peut stocker qu'un seul
-				if (attribute is CustomDesignerAttribute)
+				if (!(attribute is LinkCustomDesignerAttribute))
 				{
 					// Only one editor is kept; one tied to a specific path is not replaced by
-					// later ones.
+					// later ones. A link is no editor: it goes to Urls below.
 					if (Editor == null || string.IsNullOrEmpty(Editor.PathName))
 						Editor = attribute as CustomDesignerAttribute;
 					return;
