@@ -57,17 +57,16 @@ namespace nortenia.Editor.Configuration.Merge
             }
             else
             {
-                // When the name already exists nothing is added and fsection stays null; the tree
-                // node below is then built from a null section.
-                ConfigurationSection sc = Datas.Configuration.Sections[name];
+                // When the name already exists, that section takes the right side's raw XML and
+                // the tree node below is built from it.
+                fsection = Datas.Configuration.Sections[name];
+                fsection.SectionInformation.SetRawXml(section.SectionInformation.GetRawXml());
             }
 
 
             // add an ElementSection in treeviewroot
             ElementSection sectionroot = UCConfigEdit.ConfigEdit.TreeRoot.Items[0] as ElementSection;
-            // The second argument is this window's Name property, not the section name held in
-            // name.
-            nortenia.Configuration.IElementSection instance = sectionroot.AddConfigurationElement(fsection, Name);
+            nortenia.Configuration.IElementSection instance = sectionroot.AddConfigurationElement(fsection, name);
 
 
             // fields instance
