@@ -140,7 +140,10 @@ namespace nortenia.Editor.Configuration.Merge
                 {
                     continue;
                 }
-                CompareConfiguration(section, elementSection);
+                if (CompareConfiguration(section, elementSection) == false)
+                {
+                    DiffListe.Add(DiffItem.Create(null, section));
+                }
             }
            
         }
