@@ -294,11 +294,12 @@ namespace nortenia.Editor.Configuration.formWpf
         }
 
         /// <summary>
-        /// A double click on a type acts like Ok, but only when a type is selected.
+        /// A double click on a type acts like Ok, but only when a type is selected and Ok is
+        /// enabled, that is when the full type can be built.
         /// </summary>
         private void TypeDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (this.LstType.SelectedItem == null)
+            if (this.LstType.SelectedItem == null || !this.button1.IsEnabled)
                 return;
             this.button1_Click(this, null);
         }
