@@ -26,5 +26,25 @@ namespace nortenia.Tests
             Assert.Equal(" must be of type ConfigurationSection", new TypeContraint(typeof(ConfigurationSection)).Description);
             Assert.Equal("T must be of type Foo, IFoo", new TypeContraint(typeof(FooHolder<>).GetGenericArguments()[0]).Description);
         }
+
+        [Fact]
+        public void AttributeTemplateWritesItsAttribute()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            try
+            {
+                System.IO.File.WriteAllText(file, "<configuration><appSettings file=\"a.config\"><add key=\"k\" value=\"v\" /></appSettings></configuration>");
+                var map = new ExeConfigurationFileMap { ExeConfigFilename = file };
+                var configuration = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
+                var template = new nortenia.Editor.Configuration.Data.TemplateAttributeXml(configuration.AppSettings.SectionInformation, "file");
+                Assert.Equal("a.config", template.Value);
+                template.Value = "b.config";
+                Assert.Equal("b.config", template.Value);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+        }
     }
 }

@@ -20,7 +20,10 @@ namespace nortenia.Editor.Configuration.Data
 		{
 			this.SectionInformation = sectionInformation;
 			DisplayName = name;
+			PropertyName = name;
 		}
+
+		public override string PropertyName { get; set; }
 
 		public override void RunEditor()
 		{
