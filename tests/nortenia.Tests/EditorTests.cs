@@ -28,7 +28,7 @@ namespace nortenia.Tests
         }
 
         [Fact]
-        public void AttributeTemplateWritesItsAttribute()
+        public void AttributeTemplateWritesAndClearsItsAttribute()
         {
             string file = System.IO.Path.GetTempFileName();
             try
@@ -40,6 +40,8 @@ namespace nortenia.Tests
                 Assert.Equal("a.config", template.Value);
                 template.Value = "b.config";
                 Assert.Equal("b.config", template.Value);
+                template.Value = null;
+                Assert.Null(template.Value);
             }
             finally
             {

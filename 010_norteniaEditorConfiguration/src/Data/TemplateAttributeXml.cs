@@ -60,8 +60,9 @@ namespace nortenia.Editor.Configuration.Data
 					return;
 
 				XElement config = XElement.Parse(SectionInformation.GetRawXml());
-				// The attribute must already exist, and the value must be a string or null.
-				config.Attribute(Name).Value = (string)value;
+				// The value must be a string or null; null removes the attribute, which then reads
+				// back as null.
+				config.SetAttributeValue(Name, (string)value);
 				string s = config.ToString();
 				SectionInformation.SetRawXml(s);
 				ValueHasChanged();
