@@ -14,7 +14,7 @@ namespace nortenia.Cast
 
     /// <summary>
     /// Flattens an object into a name/value list of its readable string, primitive and enum
-    /// properties; the reverse direction is not supported.
+    /// properties, indexers left out; the reverse direction is not supported.
     /// </summary>
     public class CastPropertyCollection : CastConverter<object, NameValueCollection >
     {
@@ -40,7 +40,7 @@ namespace nortenia.Cast
             foreach (PropertyInfo info in value.GetType().GetProperties())
             {
                 // Decimal, DateTime and nested objects are not primitive, so they are left out.
-                if (info.CanRead && (info.PropertyType == typeof(string) ||
+                if (info.CanRead && info.GetIndexParameters().Length == 0 && (info.PropertyType == typeof(string) ||
                     info.PropertyType.IsPrimitive || info.PropertyType.IsEnum))
                     nv.Add(info.Name, Convert.ToString(info.GetValue(value, null)));
             }

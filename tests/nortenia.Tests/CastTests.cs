@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using nortenia.Cast;
 using Xunit;
@@ -61,5 +62,14 @@ namespace nortenia.Tests
             Assert.Equal("Green", values["Color"]);
             Assert.Null(values["Born"]);
         }
+
+        [Fact]
+        public void PropertyCollectionSkipsIndexers()
+        {
+            NameValueCollection values = new CastPropertyCollection().From(new List<string> { "a", "b" });
+            Assert.Equal("2", values["Count"]);
+            Assert.Null(values["Item"]);
+        }
+
     }
 }
