@@ -46,7 +46,8 @@ namespace nortenia.Cast
             ITypeDescriptorContext context,
             Type destinationType)
         {
-            return destinationType == typeof(TTo);
+            // ConvertTo runs To, which turns a TTo into a TFrom.
+            return destinationType == typeof(TFrom);
         }
 
         public override object ConvertFrom(

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using nortenia.Cast;
 using Xunit;
 
@@ -71,5 +72,15 @@ namespace nortenia.Tests
             Assert.Null(values["Item"]);
         }
 
+        [Fact]
+        public void TypeConverterFormConvertsToTheTypeItApproves()
+        {
+            TypeConverter converter = new CastStringDateTime();
+            var date = new DateTime(2024, 3, 5, 10, 20, 30);
+            Assert.Equal(date, converter.ConvertFrom("2024-03-05 10:20:30Z"));
+            Assert.True(converter.CanConvertTo(typeof(string)));
+            Assert.False(converter.CanConvertTo(typeof(DateTime)));
+            Assert.Equal("2024-03-05 10:20:30Z", converter.ConvertTo(date, typeof(string)));
+        }
     }
 }
