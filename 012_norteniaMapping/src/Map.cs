@@ -477,7 +477,7 @@ namespace nortenia.Mapping
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return _list.GetEnumerator();
+            return _list.Values.GetEnumerator();
         }
 
 

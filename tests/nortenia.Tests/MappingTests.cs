@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using nortenia.Mapping;
 using Xunit;
 
@@ -72,6 +73,17 @@ namespace nortenia.Tests
             Assert.Equal("#00e", colors.DefaultValue.Hex);
             colors.Remove("blue");
             Assert.Equal("", colors.DefaultKey);
+        }
+
+        [Fact]
+        public void ForeachOverACollectionYieldsItsItems()
+        {
+            var colors = new SettingsMap().Colors;
+            colors.Create("red").Hex = "#f00";
+            var hexes = new List<string>();
+            foreach (ColorMap color in colors)
+                hexes.Add(color.Hex);
+            Assert.Equal(new[] { "#f00" }, hexes);
         }
     }
 }
