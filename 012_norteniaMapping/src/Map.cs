@@ -255,9 +255,9 @@ namespace nortenia.Mapping
 
         private string CastInString<T>(T value)
         {
-            // A null string throws here because ToString is called on it.
+            // A null string is stored as an empty value.
             if (typeof(T) == typeof(string))
-                return value.ToString();
+                return value == null ? "" : value.ToString();
 
             if (typeof(T) == typeof(DateTime))
                 return ((CastConverter<string, DateTime>)_dateconverter).To((object)value);

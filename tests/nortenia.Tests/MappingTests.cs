@@ -85,5 +85,12 @@ namespace nortenia.Tests
                 hexes.Add(color.Hex);
             Assert.Equal(new[] { "#f00" }, hexes);
         }
+
+        [Fact]
+        public void NullStringIsStoredEmpty()
+        {
+            var map = new SettingsMap { Title = null };
+            Assert.Equal("", map.Title);
+        }
     }
 }
