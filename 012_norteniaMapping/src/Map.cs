@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Diagnostics;
 using System.ComponentModel;
 using System.Globalization;
+using System.Runtime.CompilerServices;
 using nortenia.Cast;
 using System.Xml;
 using System.Xml.XPath;
@@ -62,12 +63,14 @@ namespace nortenia.Mapping
             new XAttribute(XName.Get("type", NamespaceMap), MyType(this.GetType())));
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public T GetMap<T>(string elementName) where T: Map, new()
         {
             XName name = GetName(elementName);
             return GetMap<T>(name);
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public T GetMap<T>(string elementName, string nameSpace) where T: Map, new()
         {
             XName name = GetName(elementName, nameSpace);
@@ -83,15 +86,16 @@ namespace nortenia.Mapping
                 value.SetName(name);
                 #region NombrePropiedad
                 // Skips two frames so frame 0 is the method that called the public GetMap
-                // overload, normally a property getter. Called any other way, the wrong name is
-                // recorded.
+                // overload, normally a property getter; the public overloads are never inlined.
                 StackTrace s = new StackTrace(2);
-                string methodName = s.GetFrame(0).GetMethod().Name;
+                MethodBase method = s.GetFrame(0).GetMethod();
+                string methodName = method.Name;
                 // Drops the four-character "get_" prefix of a property getter, so "get_Settings"
                 // becomes "Settings". SetElement later looks this name up with GetProperty, so it
-                // must match the property exactly.
-                methodName = methodName.Substring(4);
-                value._element.Add(new XAttribute(XName.Get("propertyName", NamespaceMap), methodName));
+                // must match the property exactly: called from anything but a getter of this map,
+                // no name is recorded, and after a parse the next GetMap adopts the element.
+                if (methodName.StartsWith("get_") && method.DeclaringType.IsAssignableFrom(GetType()))
+                    value._element.Add(new XAttribute(XName.Get("propertyName", NamespaceMap), methodName.Substring(4)));
                 #endregion
 
                 // An existing child element is adopted rather than duplicated, so data already in

@@ -27,6 +27,12 @@ namespace nortenia.Tests
 
     public class ColorsMap : CollectionMap<ColorMap> { }
 
+    [Map("layout")]
+    public class LayoutMap : Map
+    {
+        public WindowMap GetWindow() { return GetMap<WindowMap>("window"); }
+    }
+
     public class MappingTests
     {
         [Fact]
@@ -91,6 +97,14 @@ namespace nortenia.Tests
         {
             var map = new SettingsMap { Title = null };
             Assert.Equal("", map.Title);
+        }
+
+        [Fact]
+        public void ChildMapTakenByAMethodRoundTrips()
+        {
+            var map = new LayoutMap();
+            map.GetWindow().Width = 640;
+            Assert.Equal(640, Map.Parse<LayoutMap>(map.Serialize()).GetWindow().Width);
         }
     }
 }
