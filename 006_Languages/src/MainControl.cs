@@ -389,7 +389,8 @@ namespace Languages {
             // translate.
             if(dataGrid.Rows.Count < 2)
                 return;
-            if(dataGrid.SelectedRows.Count < 1) {
+            // A selected new-row placeholder alone is no data row to translate.
+            if(dataGrid.SelectedRows.Count < 1 || (dataGrid.SelectedRows.Count == 1 && dataGrid.SelectedRows[0].IsNewRow)) {
                 ShowMessage(Current.Language.SelectRowsTranslateMessage,
                     Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -411,9 +412,9 @@ namespace Languages {
                 int totalLength = dataGrid.SelectedRows.Count;
                 // Target languages are all columns except Name, Comments and the source. Five
                 // columns give 2 targets, so 3 selected rows including the new row give a Maximum
-                // of 2 × 2 = 4.
+                // of 2 × 2 = 4. The new row is taken off only where it is among the selected rows.
                 int totalColumns = dataGrid.Columns.Count - 3;
-                if(dataGrid.Rows[dataGrid.NewRowIndex].Selected)
+                if(dataGrid.SelectedRows.Contains(dataGrid.Rows[dataGrid.NewRowIndex]))
                     totalLength--;
                 prgTranslate.Maximum = totalLength * totalColumns;
                 prgTranslate.Visible = true;

@@ -62,5 +62,40 @@ namespace Languages.Tests {
                 Assert.Equal("shown first", row.Cells["colComments"].Value);
             }
         }
+
+        class PromptedControl : MainControl {
+            public string Message;
+
+            protected override DialogResult ShowMessage(string message, string title, MessageBoxButtons buttons, MessageBoxIcon icon) {
+                Message = message;
+                return DialogResult.OK;
+            }
+        }
+
+        [Fact]
+        public void TranslatingRowsWithTheNewRowSelectedCountsOnlyTheDataRows() {
+            Settings.Default.AppID = "app-id";
+            Settings.Default.Language = "en";
+            CultureInfo en = new CultureInfo("en"), de = new CultureInfo("de");
+            using(PromptedControl control = new PromptedControl()) {
+                // Creating the control loads it: the translator and the default language's column.
+                control.CreateControl();
+                Call(control, "AddLanguage", de);
+                Call(control, "PopulateComboBoxes");
+                DataGridView grid = (DataGridView)Field(control, "dataGrid");
+                int index = grid.Rows.Add();
+                grid.Rows[index].Cells["colName"].Value = "Greeting";
+                grid.Rows[index].Cells[en.EnglishName].Value = "Hello";
+                grid.Rows[index].Selected = true;
+                grid.Rows[grid.NewRowIndex].Selected = true;
+                for(int i = 0; i < 2; i++) {
+                    grid.Rows[index].Cells[de.EnglishName].Value = null;
+                    Call(control, "btnTranslate_Click", null, EventArgs.Empty);
+                    Assert.Equal("[de] Hello", grid.Rows[index].Cells[de.EnglishName].Value);
+                    Assert.True(((Control)Field(control, "tlpMain")).Enabled);
+                }
+                Assert.Null(control.Message);
+            }
+        }
     }
 }
