@@ -35,9 +35,8 @@ namespace Languages
             // Resource2 the result is dropped and Resource is null.
             _Resource = e.UserState as Resource2 ;
 
-            // A cancelled call still reaches here, so Value is assigned e.Result regardless of
-            // Cancelled; subscribers should check Cancelled before trusting it.
-            if(_Resource != null)
+            // A cancelled call still reaches here; it has no result, so Value is left as it was.
+            if(_Resource != null && !_Cancel)
                 _Resource.Value = e.Result;
         }
     }

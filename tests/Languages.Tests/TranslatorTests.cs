@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Reflection;
 using Xunit;
 
 namespace Languages.Tests {
@@ -18,6 +20,20 @@ namespace Languages.Tests {
             Assert.Equal(new[] { first, second }, done);
             Assert.Contains("Yes", first.Value);
             Assert.Contains("No", second.Value);
+        }
+
+        [Fact]
+        public void ACancelledTranslationStillCompletes() {
+            ResourceTranslator translator = new ResourceTranslator("app-id");
+            List<ResourceTranslateCompletedEventArgs> done = new List<ResourceTranslateCompletedEventArgs>();
+            translator.ResourceTranslateCompleted += (sender, e) => done.Add(e);
+            Resource2 resource = new Resource2 { Index = 0, EnglishName = "German", PropertyName = "Yes", Value = "Ja" };
+            object cancelled = Activator.CreateInstance(typeof(TranslatorService.TranslateCompletedEventArgs),
+                BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, null, true, resource }, null);
+            typeof(ResourceTranslator).GetMethod("client_TranslateCompleted", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(translator, new object[] { null, cancelled });
+            Assert.True(Assert.Single(done).Cancelled);
+            Assert.Equal("Ja", resource.Value);
         }
 
         [Fact]
