@@ -17,6 +17,7 @@ namespace Languages {
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         public English() {
+            resourceCulture = Culture;
         }
 		public override string ToString()
 		{

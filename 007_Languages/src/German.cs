@@ -22,17 +22,17 @@ namespace Languages {
         private global::System.Resources.ResourceManager resourceMan;
         
         /// <summary>
-        /// Stays null until the Culture property is read for the first time. Every string getter
-        /// below passes this field directly, so its null-or-set state decides which culture the
-        /// lookups resolve against.
+        /// Set by the constructor through the Culture property. Every string getter below passes
+        /// this field directly, so the lookups resolve against "de" from the first read.
         /// </summary>
         private global::System.Globalization.CultureInfo resourceCulture;
         
         /// <summary>
-        /// Nothing is loaded here; the manager and the culture are both created on first use, so
-        /// building the object to list it in a language picker costs nothing.
+        /// Only the culture is set here; the manager is created on first use, so building the
+        /// object to list it in a language picker loads nothing.
         /// </summary>
         public German() {
+            resourceCulture = Culture;
         }
         
         /// <summary>
@@ -59,14 +59,13 @@ namespace Languages {
         }
         
         /// <summary>
-        /// Hidden from ordinary IntelliSense listings. Reading it also fills resourceCulture as a
-        /// side effect, which changes how every later string lookup on this object resolves.
+        /// Hidden from ordinary IntelliSense listings. The constructor reads it once, which fills
+        /// resourceCulture before any string lookup on this object.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public global::System.Globalization.CultureInfo Culture {
             get {
-                // Until this branch runs once, resourceCulture is null and the string getters look
-                // up text in the thread's CurrentUICulture, not in German.
+                // This branch runs once, from the constructor.
                 if (object.ReferenceEquals(resourceCulture, null)) {
                     // "de" is the neutral German culture. Keys missing from the German resources
                     // fall back along the parent chain to the assembly's neutral resources, so a
@@ -85,10 +84,9 @@ namespace Languages {
         /// </summary>
         public string AddLanguageButton {
             get {
-                // Passes the resourceCulture field, not the Culture property, so this getter never
-                // creates the culture itself. If neither Culture nor ToString has been called yet,
-                // the text follows CurrentUICulture. GetString returns null if the key exists in
-                // no culture along the fallback chain.
+                // Passes the resourceCulture field, which the constructor has already set, so the
+                // text is looked up in German. GetString returns null if the key exists in no
+                // culture along the fallback chain.
                 return ResourceManager.GetString("AddLanguageButton", resourceCulture);
             }
         }
@@ -481,8 +479,7 @@ namespace Languages {
         public string NullStringsCommentsMessage {
             get {
                 // An error message, not a caption. It is read through the same culture rule as the
-                // captions, so it appears in German only after Culture or ToString has been called
-                // on this instance.
+                // captions, so it appears in German too.
                 return ResourceManager.GetString("NullStringsCommentsMessage", resourceCulture);
             }
         }
@@ -784,9 +781,8 @@ namespace Languages {
         ///   Uma String.
         /// </returns>
         public override string ToString() {
-            // Reading Culture here also fills resourceCulture, so showing this object in a list
-            // switches every later string lookup on this instance to "de". The native name comes
-            // from the culture data the framework supplies, not from this assembly's resources.
+            // The native name comes from the culture data the framework supplies, not from this
+            // assembly's resources.
             return Culture.NativeName;
         }
     }

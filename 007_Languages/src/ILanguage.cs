@@ -19,7 +19,8 @@ namespace Languages {
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		global::System.Resources.ResourceManager ResourceManager { get;}
 		/// <summary>
-		/// Built on first read from a fixed culture name: "en" for English, "fr" for French.
+		/// Built when the object is created, from a fixed culture name: "en" for English, "fr" for
+		/// French. Every string is looked up in this culture.
 		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		global::System.Globalization.CultureInfo Culture {get;}

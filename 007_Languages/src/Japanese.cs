@@ -7,6 +7,7 @@ namespace Languages {
         private System.Resources.ResourceManager resourceMan;
         private System.Globalization.CultureInfo resourceCulture;
         public Japanese() {
+            resourceCulture = Culture;
         }
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]

@@ -20,6 +20,7 @@ namespace Languages {
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         public Korean() {
+            resourceCulture = Culture;
         }
         
         /// <summary>

@@ -13,9 +13,8 @@ namespace Languages {
         private global::System.Resources.ResourceManager resourceMan;
         
         /// <summary>
-        /// Stays null until Culture or ToString is read. While it is null, every string getter
-        /// passes null to GetString, so the lookup uses the calling thread's CurrentUICulture
-        /// rather than Italian.
+        /// Set by the constructor through Culture, so every string getter passes it to GetString
+        /// and the lookup uses Italian rather than the calling thread's CurrentUICulture.
         /// </summary>
         private global::System.Globalization.CultureInfo resourceCulture;
         
@@ -25,6 +24,7 @@ namespace Languages {
         /// </summary>
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         public Italian() {
+            resourceCulture = Culture;
         }
         
         /// <summary>
@@ -52,8 +52,9 @@ namespace Languages {
         public global::System.Globalization.CultureInfo Culture {
             get {
                 if (object.ReferenceEquals(resourceCulture, null)) {
-                    // Reading this property sets resourceCulture. From then on, every string
-                    // getter looks up the neutral "it" culture instead of the thread's UI culture.
+                    // The constructor reads this property, which sets resourceCulture, so every
+                    // string getter looks up the neutral "it" culture instead of the thread's UI
+                    // culture.
                     global::System.Globalization.CultureInfo temp = new global::System.Globalization.CultureInfo("it");
                     resourceCulture = temp;
                 }
@@ -518,9 +519,7 @@ namespace Languages {
         }
         
         /// <summary>
-        /// The native name of "it", for example "italiano". Calling this also sets resourceCulture
-        /// through Culture, which changes the culture used by later string lookups on this
-        /// instance.
+        /// The native name of "it", for example "italiano".
         /// </summary>
         public override string ToString() {
             return Culture.NativeName;

@@ -23,16 +23,16 @@ namespace Languages {
         private global::System.Resources.ResourceManager resourceMan;
         
         /// <summary>
-        /// Stays null until the Culture property is read. The string getters pass this field
-        /// directly, so they resolve against CurrentUICulture until it is set and against "pl"
-        /// afterwards.
+        /// Set by the constructor through the Culture property. The string getters pass this field
+        /// directly, so they resolve against "pl" from the first read.
         /// </summary>
         private global::System.Globalization.CultureInfo resourceCulture;
 
         /// <summary>
-        /// Nothing is loaded here; the manager and the culture are both created on first use.
+        /// Only the culture is set here; the manager is created on first use.
         /// </summary>
         public Polish() {
+            resourceCulture = Culture;
         }
 
         /// <summary>
@@ -40,9 +40,8 @@ namespace Languages {
         /// </summary>
         public string AddLanguageButton {
             get {
-                // Passes the resourceCulture field, not the Culture property, so this getter never
-                // creates the culture. Before Culture or ToString has run, the text follows the
-                // thread's CurrentUICulture. GetString returns null if the key exists in no
+                // Passes the resourceCulture field, which the constructor has already set, so the
+                // text is looked up in Polish. GetString returns null if the key exists in no
                 // culture along the fallback chain.
                 return ResourceManager.GetString("AddLanguageButton", resourceCulture);
             }
@@ -433,8 +432,8 @@ namespace Languages {
         /// </summary>
         public string NullStringsCommentsMessage {
             get {
-                // An error message read under the same culture rule as the captions. It appears in
-                // Polish only once Culture or ToString has been called on this instance.
+                // An error message read under the same culture rule as the captions, so it appears
+                // in Polish too.
                 return ResourceManager.GetString("NullStringsCommentsMessage", resourceCulture);
             }
         }
@@ -734,9 +733,7 @@ namespace Languages {
         ///   Uma String.
         /// </returns>
         public override string ToString() {
-            // Reading Culture fills resourceCulture, so after this object is displayed once, all
-            // its string lookups use "pl". The native name comes from framework culture data, not
-            // from the embedded resources.
+            // The native name comes from framework culture data, not from the embedded resources.
             return Culture.NativeName;
         }
 
@@ -764,8 +761,7 @@ namespace Languages {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public global::System.Globalization.CultureInfo Culture {
             get {
-                // Until this branch runs once, every string getter on this instance resolves
-                // against CurrentUICulture, not Polish.
+                // This branch runs once, from the constructor.
                 if (object.ReferenceEquals(resourceCulture, null)) {
                     // "pl" is the neutral Polish culture. Keys missing from the Polish resources
                     // fall back to the assembly's neutral resources instead of returning null.

@@ -8,6 +8,7 @@ namespace Languages {
         private System.Globalization.CultureInfo resourceCulture;
 
         public Portuguese() {
+            resourceCulture = Culture;
         }
 
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]

@@ -20,11 +20,17 @@ namespace Languages {
         private global::System.Resources.ResourceManager resourceMan;
 
         /// <summary>
-        /// Stays null until the Culture getter or ToString runs. Every string getter below passes
-        /// this field, not the Culture property. So lookups made before then pass a null culture,
-        /// and GetString then resolves against the thread's CurrentUICulture.
+        /// Set by the constructor through the Culture property. Every string getter below passes
+        /// this field, so the lookups pass "ru" from the first read.
         /// </summary>
         private global::System.Globalization.CultureInfo resourceCulture;
+
+        /// <summary>
+        /// Sets the culture at once, so no lookup on this object passes a null culture.
+        /// </summary>
+        public Russian() {
+            resourceCulture = Culture;
+        }
 
         /// <summary>
         ///   Returns the cached ResourceManager instance used by this class.
@@ -52,8 +58,7 @@ namespace Languages {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public global::System.Globalization.CultureInfo Culture {
             get {
-                // Created lazily. Reading Culture is also what makes the string getters start
-                // passing an explicit culture instead of null.
+                // Created on the first read, which the constructor makes.
                 if (object.ReferenceEquals(resourceCulture, null)) {
                     // The neutral culture "ru", with no region, so lookups fall back from any
                     // Russian-specific culture to the neutral resources.
@@ -780,8 +785,7 @@ namespace Languages {
         ///   string representation.
         /// </summary>
         public override string ToString() {
-            // Reads the Culture property rather than the field, so calling ToString also
-            // initializes resourceCulture. Later string lookups then pass "ru" explicitly. For
+            // Reads the Culture property, which the constructor has already filled. For
             // "ru" this returns the culture's own-language name, not the English name.
             return this.Culture.NativeName;
         }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
+using System.Resources;
 using System.Windows.Forms;
 using Languages.Properties;
 using Xunit;
@@ -18,6 +19,25 @@ namespace Languages.Tests {
                 Assert.Equal(language.Culture.NativeName, language.ToString());
             }
             Assert.Contains(languages, l => l.Culture.Name == "ru" && l.AddLanguageButton == "Добавить >>");
+        }
+
+        class RecordingManager : ResourceManager {
+            public CultureInfo Culture;
+
+            public override string GetString(string name, CultureInfo culture) {
+                Culture = culture;
+                return name;
+            }
+        }
+
+        [Fact]
+        public void ANewLanguageLooksUpItsTextsInItsOwnCulture() {
+            foreach(ILanguage language in Current.GetLanguages()) {
+                RecordingManager manager = new RecordingManager();
+                language.GetType().GetField("resourceMan", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(language, manager);
+                Assert.Equal("AddLanguageButton", language.AddLanguageButton);
+                Assert.Same(language.Culture, manager.Culture);
+            }
         }
 
         [Fact]
