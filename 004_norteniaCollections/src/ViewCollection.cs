@@ -112,7 +112,7 @@ namespace nortenia.Collections
                     {
                         base.Remove(item);
                     }
-                    , () => Clear());
+                    , () => base.Clear());
         }
 
 
@@ -167,7 +167,7 @@ namespace nortenia.Collections
 		/// </summary>
 		public override void Clear()
 		{
-			foreach(T item in this)
+			foreach(T item in Values())
 				list.Remove(item);
 		}
 

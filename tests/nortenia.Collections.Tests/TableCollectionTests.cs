@@ -112,6 +112,18 @@ namespace nortenia.Collections.Tests
         }
 
         [Fact]
+        public void ViewClearsWithItsSource()
+        {
+            var table = Table((1, "Paris"), (2, "Paris"), (3, "Lyon"));
+            var view = table.GetView(p => p.City == "Paris");
+            view.Clear();
+            Assert.Equal(new[] { 3 }, table.Select(p => p.Id));
+            table.Add(new Person { Id = 4, City = "Paris" });
+            table.Clear();
+            Assert.Empty(view);
+        }
+
+        [Fact]
         public void DerivedListTakesTheSelectedValueOfNewRows()
         {
             var table = Table((1, "Paris"));
