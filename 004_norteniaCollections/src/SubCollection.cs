@@ -99,12 +99,10 @@ namespace nortenia.Collections
                 if (!this.Contains(key))
                     base.Add(key);
             }
-            foreach (T item in list)
-            {
-                T2 key = _filter(item);
-                if (!this.Contains(key))
-                    base.Remove(key);
-            }
+            // Then removes each value no source item still has.
+            foreach (T2 value in Values())
+                if (!list.Any(c => Equals(_filter(c), value)))
+                    base.Remove(value);
         }
 
 

@@ -13,6 +13,7 @@ namespace nortenia.Collections.Tests
     {
         string _city;
         public int Id { get; set; }
+        public string Name { get; set; }
         public string City
         {
             get { return _city; }
@@ -141,6 +142,20 @@ namespace nortenia.Collections.Tests
             Assert.Equal(new[] { "Lyon" }, cities);
             table.RemoveKey(2);
             Assert.Equal(new[] { "Lyon" }, cities);
+            Assert.True(cities.TryRemove(table[1]));
+            Assert.Equal(0, table.Count);
+        }
+
+        [Fact]
+        public void DerivedListRefreshDropsValuesNoRowHas()
+        {
+            var table = Table((1, "Paris"), (2, "Lyon"));
+            table[1].Name = "Ann";
+            table[2].Name = "Bob";
+            var names = table.GetDerivedList<string, string, Person, int>(p => p.Name);
+            table[1].Name = "Eve";
+            names.Refresh();
+            Assert.Equal(new[] { "Bob", "Eve" }, names);
         }
 
         [Fact]
