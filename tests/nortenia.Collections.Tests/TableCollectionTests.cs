@@ -191,12 +191,15 @@ namespace nortenia.Collections.Tests
         }
 
         [Fact]
-        public void MultipleIndexDropsAKeyEmptiedByAChange()
+        public void MultipleIndexDropsAKeyNoRowHasLeft()
         {
             var table = Table((1, "Paris"), (2, "Lyon"));
             var multiple = table.GetIndexMultiple(p => p.City);
             table[1].City = "Nice";
             table[1].City = "Metz";
+            Assert.Equal(new[] { "Lyon", "Metz" }, multiple.Keys());
+            table.Add(new Person { Id = 3, City = "Nice" });
+            table.RemoveKey(3);
             Assert.Equal(new[] { "Lyon", "Metz" }, multiple.Keys());
         }
     }
