@@ -51,7 +51,9 @@ namespace nortenia.Collections
 
         void list_PropertyItemChanged(object sender, ItemPropertyChangedEventArgs<T> e)
         {
-            RefreshItem(e.Item);
+            // The source lock keeps this from running in the middle of a refresh pass.
+            lock (list.SyncRoot())
+                RefreshItem(e.Item);
         }
 
         /// <summary>
@@ -197,11 +199,14 @@ namespace nortenia.Collections
 		public void RefreshFilter()
 		{
 			CheckReentrancy();
-			// The monitor stays busy until the pass ends, so IsBusy and CheckReentrancy show
-			// whether a refresh is still running.
+			// The monitor is entered before the thread starts and stays busy until the pass ends,
+			// so IsBusy and CheckReentrancy show whether a refresh is still running.
+			IDisposable block = this.BlockReentrancy();
 			Action t=()=>
 			{
-				using (this.BlockReentrancy())
+				// Holding the source lock keeps it from changing during the pass.
+				using (block)
+				lock (list.SyncRoot())
 					foreach (T item in list)
 						RefreshItem(item);
 				return;

@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml.Serialization;
 using nortenia.CollectionBase;
 using nortenia.Collections;
@@ -122,6 +124,22 @@ namespace nortenia.Collections.Tests
             table.Add(new Person { Id = 4, City = "Paris" });
             table.Clear();
             Assert.Empty(view);
+        }
+
+        [Fact]
+        public void ViewTakesANewFilterInOnePassAtATime()
+        {
+            var table = Table((1, "Paris"), (2, "Lyon"));
+            var view = table.GetView(p => p.City == "Paris");
+            lock (table.SyncRoot())
+            {
+                view.Filter = p => p.City == "Lyon";
+                Thread.Sleep(100);
+                Assert.Equal(new[] { 1 }, view.Select(p => p.Id));
+                Assert.Throws<InvalidOperationException>(() => view.RefreshFilter());
+            }
+            Assert.True(SpinWait.SpinUntil(() => !view.IsBusy, 10000));
+            Assert.Equal(new[] { 2 }, view.Select(p => p.Id));
         }
 
         [Fact]
