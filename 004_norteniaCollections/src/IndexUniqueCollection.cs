@@ -57,7 +57,7 @@ namespace nortenia.Collections
         {
             HelperTable.ApplyChange<T>(e,
                 item => base.Add(item),
-                item => base.Remove(item),
+                item => { if (this.Contains(item)) base.Remove(item); },
                 () => this.Clear()
             );
         }

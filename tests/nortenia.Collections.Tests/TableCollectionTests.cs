@@ -188,6 +188,8 @@ namespace nortenia.Collections.Tests
             Assert.Equal(4, unique["Nice"].Id);
             Assert.Equal(new[] { 1, 3 }, multiple["Paris"].Select(p => p.Id));
             Assert.Equal(new[] { 4 }, multiple["Nice"].Select(p => p.Id));
+            table.RemoveKey(3);
+            Assert.Equal(1, unique["Paris"].Id);
         }
 
         [Fact]
