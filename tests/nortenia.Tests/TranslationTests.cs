@@ -1,4 +1,7 @@
+using System;
+using System.Collections;
 using System.Globalization;
+using System.Reflection;
 using System.Threading;
 using nortenia.Configuration;
 using nortenia.Configuration.Globalization;
@@ -76,6 +79,60 @@ namespace nortenia.Tests
         {
             Assert.Equal("nortenia.translate", ToolkitConfigurationSection.GetDefaultNameSection<ProviderGlobalizationSection>());
             Assert.Equal("", ToolkitConfigurationSection.GetDefaultNameSection<ToolkitConfigurationSection>());
+        }
+
+        // A cache level of SqlTranslationProvider (internal), and its Set called with the given arguments.
+        static Hashtable Cache(string name)
+        {
+            return (Hashtable)Activator.CreateInstance(typeof(TranslationService).Assembly.GetType("nortenia.Translate." + name), true);
+        }
+
+        static Action<string> Setter(Hashtable cache, params string[] before)
+        {
+            var types = new Type[before.Length + 1];
+            for (int i = 0; i < types.Length; i++)
+                types[i] = typeof(string);
+            var set = cache.GetType().GetMethod("Set", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, types, null);
+            return value =>
+            {
+                var args = new object[types.Length];
+                before.CopyTo(args, 0);
+                args[before.Length] = value;
+                set.Invoke(cache, args);
+            };
+        }
+
+        // A second thread finds the entry missing and waits for the lock, while the lock's holder
+        // stores the same entry first; the second thread then stores its own value.
+        static Exception SetLateWhileFirstSetIsStored(Hashtable cache, Action<string> set)
+        {
+            Exception error = null;
+            var late = new Thread(() => { try { set("late"); } catch (Exception ex) { error = ex; } });
+            lock (cache.SyncRoot)
+            {
+                late.Start();
+                while ((late.ThreadState & ThreadState.WaitSleepJoin) == 0)
+                    Thread.Sleep(10);
+                set("first");
+            }
+            late.Join();
+            return error;
+        }
+
+        [Fact]
+        public void ConcurrentFirstSetsOfOneEntryKeepTheLaterValue()
+        {
+            var cultures = Cache("CultureList");
+            Assert.Null(SetLateWhileFirstSetIsStored(cultures, Setter(cultures, "fr", "Nav", "home")));
+            Assert.Equal("late", ((Hashtable)((Hashtable)cultures["fr"])["Nav"])["home"]);
+
+            var contexts = Cache("ContextList");
+            Assert.Null(SetLateWhileFirstSetIsStored(contexts, Setter(contexts, "Nav", "home")));
+            Assert.Equal("late", ((Hashtable)contexts["Nav"])["home"]);
+
+            var keys = Cache("Context");
+            Assert.Null(SetLateWhileFirstSetIsStored(keys, Setter(keys, "home")));
+            Assert.Equal("late", keys["home"]);
         }
     }
 }

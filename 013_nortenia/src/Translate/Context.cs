@@ -12,12 +12,12 @@ namespace nortenia.Translate
 
         public void Set(string key, string value)
         {
-            // The existence test runs outside the lock, so two first writers can both reach Add
-            // and the second one throws on the duplicate key.
+            // The existence test runs outside the lock, so two first writers can both get here;
+            // the indexer adds the key or replaces the value the other one stored.
             if (!ContainsKey(key))
             {
                 lock (this.SyncRoot)
-                    this.Add(key, value);
+                    this[key] = value;
             }
             else
             {

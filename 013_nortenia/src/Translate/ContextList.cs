@@ -30,6 +30,11 @@ namespace nortenia.Translate
                         Add(context, collectionClef);
                         collectionClef.Set(key, value);
                     }
+                    else
+                    {
+                        collectionClef = (Context)this[context];
+                        collectionClef.Set(key, value);
+                    }
                 }
             }
             else

@@ -15,7 +15,8 @@ namespace nortenia.Translate
 
         /// <summary>
         /// Double-checked lock: the culture is re-tested under SyncRoot so two threads cannot both
-        /// add it, which would make Add throw on the duplicate key.
+        /// add it, which would make Add throw on the duplicate key; a thread that finds it added
+        /// meanwhile stores its value in that culture.
         /// </summary>
         public void Set(string culture, string context, string key, string value)
         {
@@ -33,6 +34,11 @@ namespace nortenia.Translate
                         // The first value is stored inside the lock, together with the new culture
                         // entry.
                         Add(culture.ToString(), list);
+                        list.Set(context, key, value);
+                    }
+                    else
+                    {
+                        list = (ContextList)this[culture.ToString()];
                         list.Set(context, key, value);
                     }
                 }
