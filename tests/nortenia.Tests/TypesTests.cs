@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using nortenia.Types;
 using Xunit;
@@ -23,6 +24,34 @@ namespace nortenia.Tests
             var expression = BuildTypeExpression.Analyse(typeof(Dictionary<string, List<int>>));
             Assert.False(expression.Check(e => e.Name == "Int32" ? e : null, out errors));
             Assert.Equal("Int32", Assert.Single(errors).Name);
+        }
+
+        [Fact]
+        public void AnalysesNestedAndArrayTypes()
+        {
+            foreach (var type in new[] { typeof(Environment.SpecialFolder), typeof(int[]), typeof(List<int[]>), typeof(Dictionary<Uri[,], string>) })
+            {
+                var expression = BuildTypeExpression.Analyse(type);
+                Assert.Equal(type, expression.Evaluate());
+                Assert.Equal(type.AssemblyQualifiedName, expression.AssemblyQualifiedName);
+            }
+            Assert.Equal("Uri[,]", BuildTypeExpression.Analyse(typeof(Uri[,])).ToString(false));
+        }
+
+        [Fact]
+        public void EvaluatesAnOpenGenericTypeDefinition()
+        {
+            Assert.Equal(typeof(List<>), BuildTypeExpression.Analyse(typeof(List<>)).Evaluate());
+        }
+
+        [Fact]
+        public void KeepsTheArgumentsAndSuffixesOfANestedGenericWithoutAssemblyName()
+        {
+            var expression = BuildTypeExpression.Analyse("System.Collections.Generic.Dictionary`2[[System.Collections.Generic.List`1[[System.Int32]]],[System.String]]");
+            Assert.Equal(typeof(Dictionary<List<int>, string>), expression.Evaluate());
+
+            const string name = "System.Collections.Generic.List`1[[System.Collections.Generic.List`1[[System.Int32]]]], mscorlib";
+            Assert.Equal(name, BuildTypeExpression.Analyse(name).AssemblyQualifiedName);
         }
     }
 }

@@ -142,7 +142,7 @@ namespace nortenia.Types
         {
             get
             {
-                var assemblyName = TypeName.Split(',');
+                var assemblyName = Regex.Split(TypeName, ",(?![,\\]])");
                 if (assemblyName.Length >= 2)
                     return assemblyName[1].Trim();
                 else
@@ -198,8 +198,9 @@ namespace nortenia.Types
         {
             get
             {
-                // Everything before the first comma, so the assembly part is dropped.
-                var aa = TypeName.Split(',');
+                // Everything before the first comma, so the assembly part is dropped; the commas of
+                // an array rank such as "[,]" stay.
+                var aa = Regex.Split(TypeName, ",(?![,\\]])");
                 if (aa.Length >= 0)
                     return aa[0];
                 else
@@ -280,8 +281,8 @@ namespace nortenia.Types
                 }
 
                 // With one Int32 argument the result is "List`1[[System.Int32, mscorlib]],
-                // mscorlib". When no arguments were added, "[]" is removed, leaving the open name.
-                return string.Format(assemblyQualifiedName, generic).Replace("[]", "");
+                // mscorlib". When no arguments were added, the open name is returned.
+                return Liste.Count == 0 ? TypeName : string.Format(assemblyQualifiedName, generic);
             }
         }
 
@@ -305,8 +306,9 @@ namespace nortenia.Types
             }
 
             // TypeName names only the generic definition, so the arguments are evaluated
-            // recursively and then closed. A null argument makes MakeGenericType throw.
-            if (tp.IsGenericType == true)
+            // recursively and then closed; with no arguments the definition itself is returned. A
+            // null argument makes MakeGenericType throw.
+            if (tp.IsGenericType == true && IsGeneric)
             {
                 List<Type> genr = new List<Type>();
 
@@ -346,9 +348,9 @@ namespace nortenia.Types
 
         private Type FindType(string typeName)
         {
-            // Names without brackets go straight to Type.GetType. Bracketed names are parsed again
-            // and evaluated recursively.
-            if (typeName.Contains("[") == false)
+            // Names without generic arguments, array names included, go straight to Type.GetType.
+            // Names with "[[" arguments are parsed again and evaluated recursively.
+            if (typeName.Contains("[[") == false)
             {
                 Type tp = Type.GetType(typeName);
                 if (tp != null)

@@ -15,12 +15,13 @@ namespace nortenia.Types
 
     /// <summary>
     /// Walks a type name with a regex, one bracketed or comma-led segment at a time, and tracks any
-    /// generic arity in the current token.
+    /// generic arity in the current token. A token keeps the '+' of a nested type and the brackets
+    /// of an array, e.g. "System.Environment+SpecialFolder" or "System.Int32[,]".
     /// </summary>
     [Serializable, DebuggerStepThrough]
     public class LexicalAnalyzer
     {
-        private const string Pattern1 = @",?\[?[\w\d.`,= ]+\]?";
+        private const string Pattern1 = @",?\[?[\w\d.`,=+ ]+(?:[\w\d.`,=+ ]|\[,*\])*\]?";
         private const string Pattern2 = @"`\d+";
         private string expression;
         private string _lastWord;
@@ -41,7 +42,7 @@ namespace nortenia.Types
             {
                 // The first call starts matching from the beginning; later calls continue from the
                 // last match.
-                this.match = Regex.Match(this.expression, @",?\[?[\w\d.`,= ]+\]?", RegexOptions.Compiled);
+                this.match = Regex.Match(this.expression, @",?\[?[\w\d.`,=+ ]+(?:[\w\d.`,=+ ]|\[,*\])*\]?", RegexOptions.Compiled);
                 // Clears the arity so a new scan does not report the old one.
                 this.match2 = null;
             }
@@ -124,14 +125,26 @@ namespace nortenia.Types
         }
 
         /// <summary>
-        /// Strips the brackets and a leading ",[" so only the bare text of the token is left.
+        /// Strips the brackets around an argument and a leading ",[" so only the bare text of the
+        /// token is left; array brackets such as "[]" or "[,]" stay.
         /// </summary>
         public string Value
         {
             get
             {
-                return this.match.Value.Replace(",[", "").Replace("[", "").Replace("]", "");
+                return Regex.Replace(this.match.Value, @"^,?\[|(?<!\[,*)\]$", "");
             }
+        }
+
+        /// <summary>
+        /// Bracket depth of the expression at index: the '[' before it less the ']' before it.
+        /// </summary>
+        public int Depth(int index)
+        {
+            int depth = 0;
+            for (int i = 0; i < index; i++)
+                depth += this.expression[i] == '[' ? 1 : this.expression[i] == ']' ? -1 : 0;
+            return depth;
         }
     }
 }
