@@ -145,7 +145,7 @@ namespace nortenia.CommonInteractive.Types
 			{
 				// Index 1 is the assembly's simple name only. The version and culture parts fall
 				// at later indexes and are dropped.
-				var v = TypeName.Split(',');
+				var v = Regex.Split(TypeName, ",(?![,\\]])");
 				if (v.Length > 1)
 					return v[1].Trim();
 				return String.Empty;
@@ -216,9 +216,10 @@ namespace nortenia.CommonInteractive.Types
 		{
 			get
 			{
-				var v = TypeName.Split(',');
-				// String.Split always returns at least one element, so this check is always true
-				// and v[0] is returned.
+				// The commas of an array rank such as "[,]" do not split.
+				var v = Regex.Split(TypeName, ",(?![,\\]])");
+				// Split always returns at least one element, so this check is always true and v[0]
+				// is returned.
 				if (v.Length >= 0)
 					return v[0];
 				return String.Empty;
@@ -293,9 +294,8 @@ namespace nortenia.CommonInteractive.Types
 					{
 						a += "[" + Liste[0].AssemblyQualifiedName + "]";
 					}
-					// A generic node with no arguments would produce "[]", and this removes it, so
-					// the result is the plain name.
-					return String.Format(v, a).Replace("[]", "");
+					// A generic node with no arguments gives the plain name.
+					return Liste.Count == 0 ? TypeName : String.Format(v, a);
 				}
 			}
 		}
@@ -325,9 +325,9 @@ namespace nortenia.CommonInteractive.Types
 					return null;
 			}
 
-			// Each argument is resolved recursively. If any argument resolves to null,
-			// MakeGenericType throws.
-			if (type.IsGenericType)
+			// Each argument is resolved recursively; with no arguments the definition itself is
+			// returned. If any argument resolves to null, MakeGenericType throws.
+			if (type.IsGenericType && IsGeneric)
 			{
 				var lt = new List<Type>();
 				foreach (TypeExpression te in Liste)
@@ -367,9 +367,9 @@ namespace nortenia.CommonInteractive.Types
 		{
 			Type type;
 			TypeExpression exp;
-			// A name without brackets goes straight to Type.GetType. A bracketed name is parsed
-			// again and evaluated recursively.
-			if (!typeName.Contains("["))
+			// A name without generic arguments, an array name included, goes straight to
+			// Type.GetType. A name with "[[" arguments is parsed again and evaluated recursively.
+			if (!typeName.Contains("[["))
 			{
 				type = Type.GetType(typeName);
 
@@ -485,9 +485,10 @@ namespace nortenia.CommonInteractive.Types
 	{
 		/// <summary>
 		/// A token is an optional leading comma and bracket, then name characters including dots,
-		/// backticks, commas, '=' and spaces, then an optional closing bracket.
+		/// backticks, commas, '=', '+' of a nested type, spaces and array brackets such as "[]" or
+		/// "[,]", then an optional closing bracket.
 		/// </summary>
-		const String Pattern1 = @",?\[?[\w\d.`,= ]+\]?";
+		const String Pattern1 = @",?\[?[\w\d.`,=+ ]+(?:[\w\d.`,=+ ]|\[,*\])*\]?";
 		const String Pattern2 = @"`\d+";
 		String expression;
 		String _lastWord;
@@ -583,10 +584,21 @@ namespace nortenia.CommonInteractive.Types
 		{
 			get
 			{
-				// Removes the bracket characters, and any ",[" sequences, leaving the bare name
-				// text.
-				return match.Value.Replace(",[", "").Replace("[", "").Replace("]", "");
+				// Removes the brackets around an argument and a leading ",[", leaving the bare name
+				// text with its array brackets.
+				return Regex.Replace(match.Value, @"^,?\[|(?<!\[,*)\]$", "");
 			}
+		}
+
+		/// <summary>
+		/// Bracket depth of the expression at index: the '[' before it less the ']' before it.
+		/// </summary>
+		public int Depth(int index)
+		{
+			int depth = 0;
+			for (int i = 0; i < index; i++)
+				depth += expression[i] == '[' ? 1 : expression[i] == ']' ? -1 : 0;
+			return depth;
 		}
 
 
@@ -617,10 +629,13 @@ namespace nortenia.CommonInteractive.Types
 
 		/// <summary>
 		/// Reads the argument tokens until the declared arity is filled, then adds the following
-		/// token to TypeName. That token is the outer type's assembly suffix.
+		/// token to TypeName when it is this type's assembly suffix: it sits at the bracket depth
+		/// where the name ends. A token at another depth (the next argument of an outer type, or
+		/// its suffix) is left to the outer type.
 		/// </summary>
 		protected internal override void Parse()
 		{
+			int depth = _lexicalAnalyzer.Depth(_lexicalAnalyzer.CurrentMatch.Index + _lexicalAnalyzer.CurrentMatch.Length);
 			while (TokenType.EndOfFile != _lexicalAnalyzer.MoveNext())
 			{
 				ExpressionValue = GetExpression();
@@ -631,8 +646,12 @@ namespace nortenia.CommonInteractive.Types
 				ExpressionValue.Parse();
 				if (Generic > 0 && Generic - Liste.Count == 0)
 				{
-					_lexicalAnalyzer.MoveNext();
-					TypeName += _lexicalAnalyzer.Value;
+					var next = _lexicalAnalyzer.CurrentMatch.NextMatch();
+					if (next.Success && _lexicalAnalyzer.Depth(next.Index) == depth)
+					{
+						_lexicalAnalyzer.MoveNext();
+						TypeName += _lexicalAnalyzer.Value;
+					}
 					return;
 				}
 			}
