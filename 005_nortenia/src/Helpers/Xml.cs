@@ -31,7 +31,7 @@ namespace nortenia.Helpers
                     buffer = new byte[memoryStream.Length];
                     memoryStream.Read(buffer, 0, (int)memoryStream.Length);
                     
-                    xml = Encoding.Default.GetString(buffer, 0, buffer.Length);
+                    xml = Encoding.UTF8.GetString(buffer, 0, buffer.Length);
                     xmlWriter.Close();
                 }
                 memoryStream.Close();
@@ -46,7 +46,7 @@ namespace nortenia.Helpers
         public static T UnSerializeXml<T>(this string strdata)
         {
             T t;
-            byte[] buffer = Encoding.Default.GetBytes(strdata);
+            byte[] buffer = Encoding.UTF8.GetBytes(strdata);
             XmlSerializer serializer = new XmlSerializer(typeof(T));
             MemoryStream memoryStream = null;
             XmlTextReader xmlReader = null;
