@@ -243,5 +243,12 @@ namespace nortenia.Tests
             var ex = Assert.Throws<Exception>(() => new Facad(person, "Name", "Nope"));
             Assert.StartsWith("The property Nope not found in the object", ex.Message);
         }
+
+        [Fact]
+        public void IsMatchesAClosedGenericInterfaceThatTheTypeImplements()
+        {
+            Assert.True(typeof(List<int>).Is(typeof(IList<int>)));
+            Assert.False(typeof(List<int>).Is(typeof(IList<string>)));
+        }
     }
 }

@@ -9,13 +9,13 @@ namespace nortenia.Helpers
             if (type == null || searchtype == null)
                 return false;
 
-            // Class targets match by identity or inheritance; interface targets match themselves or
-            // by full name, ignoring case.
+            // Class targets match by identity or inheritance; interface targets match themselves, a
+            // type that implements them, or by full name, ignoring case.
             if (searchtype.IsClass)
                 return type == searchtype || type.IsSubclassOf(searchtype);
             
             if (searchtype.IsInterface)
-                return type == searchtype || type.GetInterface(searchtype.FullName, true) != null;
+                return searchtype.IsAssignableFrom(type) || type.GetInterface(searchtype.FullName, true) != null;
             
             // Value types and enums match only themselves.
             return type == searchtype;
