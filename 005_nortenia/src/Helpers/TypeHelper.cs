@@ -14,7 +14,7 @@ namespace nortenia.Helpers
             if (searchtype.IsClass)
                 return type == searchtype || type.IsSubclassOf(searchtype);
             if (searchtype.IsInterface)
-                return type.GetInterface(searchtype.FullName, true) != null;
+                return searchtype.IsAssignableFrom(type) || type.GetInterface(searchtype.FullName, true) != null;
             return false; 
         }
 
