@@ -344,8 +344,8 @@ namespace nortenia.CommonInteractive.Types
 		}
 
 		/// <summary>
-		/// Only this node and its direct arguments are passed to the resolver. Deeper arguments are
-		/// not checked. A non-null return value counts as an error.
+		/// This node is passed to the resolver, and each argument's nodes through the argument's
+		/// own Check. A non-null return value counts as an error.
 		/// </summary>
 		public bool Check(Func<BuildTypeExpression, BuildTypeExpression> ActionResolver, out List<BuildTypeExpression> errors)
 		{
@@ -356,9 +356,9 @@ namespace nortenia.CommonInteractive.Types
 				errors.Add(exp);
 			foreach (TypeExpression te in Liste)
 			{
-				exp = ActionResolver(te);
-				if (exp != null)
-					errors.Add(exp);
+				List<BuildTypeExpression> inner;
+				te.Check(ActionResolver, out inner);
+				errors.AddRange(inner);
 			}
 			return errors.Count == 0;
 		}
