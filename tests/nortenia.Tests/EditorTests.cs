@@ -18,6 +18,7 @@ namespace nortenia.Tests
             var contraint = new TypeContraint(typeof(ConfigurationSection));
             Assert.False(contraint.IsValid(typeof(ConfigurationSection)));
             Assert.True(contraint.IsValid(typeof(AppSettingsSection)));
+            Assert.True(new TypeContraint(typeof(System.IComparable<int>)).IsValid(typeof(int)));
         }
 
         [Fact]

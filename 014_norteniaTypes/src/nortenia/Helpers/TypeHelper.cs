@@ -128,14 +128,14 @@ namespace nortenia.Helpers
                 return false;
             }
 
-            // For a class the type must be equal or derived; for an interface it must implement
-            // it, matched by full name ignoring case.
+            // For a class the type must be equal or derived; for an interface it must be or
+            // implement it, closed generic ones included, or match it by full name ignoring case.
             if (searchtype.IsClass)
             {
                 return type == searchtype || type.IsSubclassOf(searchtype);
             }
 
-            return searchtype.IsInterface && type.GetInterface(searchtype.FullName, true) != null;
+            return searchtype.IsInterface && (searchtype.IsAssignableFrom(type) || type.GetInterface(searchtype.FullName, true) != null);
         }
 
         public static bool IsOfType(this Type type, params Type[] searchtypes)
