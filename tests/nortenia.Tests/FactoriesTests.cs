@@ -90,5 +90,52 @@ namespace nortenia.Tests
             Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, thread);
             Jober._Jobs.Clear();
         }
+
+        [Fact]
+        public void JoberRestartedWhileItsLoopSleepsRunsJobsOnOneThread()
+        {
+            var jober = new Jober();
+            var threads = new HashSet<int>();
+            int runs = 0;
+            jober.Start(false);
+            Thread.Sleep(100);
+            jober.Stop();
+            jober.Start(false);
+            for (int i = 0; i < 6; i++)
+                jober.Add(() => { lock (threads) threads.Add(Thread.CurrentThread.ManagedThreadId); Interlocked.Increment(ref runs); });
+
+            Assert.True(SpinWait.SpinUntil(() => runs == 6, 10000));
+            jober.Stop();
+            Assert.Single(threads);
+        }
+
+        [Fact]
+        public void TwoJobersSharingTheQueueBothGoOnAfterItsLastJobIsTaken()
+        {
+            var first = new Jober();
+            var second = new Jober();
+            var failedOn = new List<string>();
+            first.OnError += (s, e) => { lock (failedOn) failedOn.Add("first"); };
+            second.OnError += (s, e) => { lock (failedOn) failedOn.Add("second"); };
+            int runs = 0;
+            lock (Jober._Jobs)
+            {
+                first.Start(false);
+                second.Start(false);
+                Jober._Jobs.Enqueue(() => Interlocked.Increment(ref runs));
+                // Both loops see the job and wait for the queue.
+                Thread.Sleep(1500);
+            }
+            Thread.Sleep(500);
+            for (int i = 0; i < 6; i++)
+                first.Add(() => { throw new InvalidOperationException(); });
+
+            Assert.True(SpinWait.SpinUntil(() => { lock (failedOn) return failedOn.Count == 6; }, 10000));
+            first.Stop();
+            second.Stop();
+            Assert.Equal(1, runs);
+            Assert.Contains("first", failedOn);
+            Assert.Contains("second", failedOn);
+        }
     }
 }

@@ -19,6 +19,7 @@ namespace nortenia.Factories
         public static Queue<Action> _Jobs = new Queue<Action>();
         private System.Windows.Threading.Dispatcher _dispatcher;
         private bool _close = false;
+        private Thread _thread;
 
         public event EventHandler<ExceptionEventArgs> OnError;
 
@@ -36,10 +37,12 @@ namespace nortenia.Factories
             _close = false;
             if (IsActif) return;
             _notexit = true;
-            var thread = new Thread(Loop);
+            // A loop of an earlier Start that is still sleeping sees it is no longer the current
+            // thread and ends, so one loop runs at a time.
+            _thread = new Thread(Loop);
             // possibilité d'arrêter l'automate si plus de tache à effectuer
             if (autostop && _Jobs.Count > 0) Add(new Action(AutoStop));
-            thread.Start();
+            _thread.Start();
         }
 
         /// <summary>
@@ -93,7 +96,7 @@ namespace nortenia.Factories
 
         private void Loop()
         {
-            while (_notexit)
+            while (_notexit && _thread == Thread.CurrentThread)
             {
                 // ensure there are works
                 if (_Jobs.Count > 0 && !_inJob)
@@ -102,8 +105,12 @@ namespace nortenia.Factories
                     // Get next actions
                     lock (_Jobs)
                     {
+                        // Another Jober shares the queue and may have taken its last job since the
+                        // count was read.
+                        if (_Jobs.Count == 0) continue;
                         _action = _Jobs.Dequeue();
                     }
+                    _inJob = true;
                     // process work in a safe way
                     // command pattern which mustn't be in error ! why we need the catch
                     try
@@ -126,17 +133,18 @@ namespace nortenia.Factories
                         {
                             var evtArgs = new ExceptionEventArgs { Exception = ex };// ne doit pas remonter d'exception à heberger
                             OnError(null, evtArgs);
-                            if (evtArgs.Clear) _Jobs.Clear();
+                            if (evtArgs.Clear) lock (_Jobs) _Jobs.Clear();
                             if (evtArgs.Break) _notexit = false;
                         }
                     }
+                    _inJob = false;
                 }
                 // Free thread
                 Thread.Sleep(400);
             }
             // Subscribers are detached when the loop ends, so after a restart the handlers must be
-            // attached again.
-            OnError = null;
+            // attached again; a loop replaced by a new Start leaves them to the new one.
+            if (_thread == Thread.CurrentThread) OnError = null;
         }
     }
 }
