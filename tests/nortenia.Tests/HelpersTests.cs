@@ -250,5 +250,15 @@ namespace nortenia.Tests
             Assert.True(typeof(List<int>).Is(typeof(IList<int>)));
             Assert.False(typeof(List<int>).Is(typeof(IList<string>)));
         }
+
+        [Fact]
+        public void ConvertXmlRepairsElementsWhoseNamesHoldHyphensDotsOrSpaces()
+        {
+            XElement node;
+            Assert.True(XmlHelper.ConvertXml("<my-list><my.item></my-list>", out node));
+            Assert.Equal("my.item", node.Elements().Single().Name.LocalName);
+            Assert.True(XmlHelper.ConvertXml("<?xml version=\"1.0\"?><a><b></ c></b></a>", out node));
+            Assert.Equal("c", node.Elements().Single().Elements().Single().Name.LocalName);
+        }
     }
 }

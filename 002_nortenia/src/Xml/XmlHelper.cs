@@ -112,9 +112,9 @@ namespace nortenia.Xml
 
                             // Get the tagname ( remove all extra chars )
                             string tag = markup.Substring(2);
-                            // Keeps only word characters and ':' so "</ a >" compares as "a", and
-                            // a namespace prefix such as "x:a" is kept.
-                            tag = Regex.Replace(tag, @"[^\w:]", "");
+                            // Keeps only the name characters (word characters, ':', '.' and '-') so
+                            // "</ a >" compares as "a", and names such as "x:a" or "my-item" are kept.
+                            tag = Regex.Replace(tag, @"[^\w:.-]", "");
 
                             // Peek the last tagname ( remove extra chars )
                             string peek = fix._stack.Peek().Substring(1);
@@ -169,7 +169,7 @@ namespace nortenia.Xml
                                         string replace = fix._stack.Pop();
                                         // Builds the closing tag for the innermost open element
                                         // and inserts it before the mismatched closing tag.
-                                        var match = Regex.Match(replace, @"<[\w:]*");
+                                        var match = Regex.Match(replace, @"<[\w:.-]*");
                                         replace = "</" + match.Value.Substring(1) + ">";
                                         string before = txt.Substring(0, index);
                                         string after = txt.Substring(last + 1);
@@ -224,16 +224,17 @@ namespace nortenia.Xml
         /// </summary>
         private static int Search(Stack<string> stack, string balise)
         {
-            // Skips "</" and takes the tag name; the result is the depth from the top of the
-            // stack, 0 being the innermost open tag, or -1 if the name is not open.
-            var r = Regex.Match(balise.Substring(2), @"[\w:]*");
+            // Skips "</" and the spaces after it and takes the tag name; the result is the depth
+            // from the top of the stack, 0 being the innermost open tag, or -1 if the name is not
+            // open.
+            var r = Regex.Match(balise.Substring(2).TrimStart(), @"[\w:.-]*");
             string tag = r.Value;
 
             int index = 0;
 
             foreach (string s in stack)
             {
-                r = Regex.Match(s, @"<[\w:]*");
+                r = Regex.Match(s, @"<[\w:.-]*");
                 string m = r.Value.Substring(1);
                 if (tag == m)
                 {
