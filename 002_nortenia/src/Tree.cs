@@ -259,6 +259,7 @@ namespace nortenia
                     Item = this.Item,
                     Children = children.ToString(),
                     Node = this,
+                    Level = this.Level,
                     keyitemFunc = this._keyitem
                 });
             }
@@ -318,7 +319,7 @@ namespace nortenia
                 item.Run(mask);
 
             if (this.Item != null)
-                mask(new MyArgs<T, U> { Item = this.Item, Node = this });
+                mask(new MyArgs<T, U> { Item = this.Item, Node = this, Level = this.Level });
         }
     }
 

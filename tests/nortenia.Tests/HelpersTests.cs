@@ -260,5 +260,16 @@ namespace nortenia.Tests
             Assert.True(XmlHelper.ConvertXml("<?xml version=\"1.0\"?><a><b></ c></b></a>", out node));
             Assert.Equal("c", node.Elements().Single().Elements().Single().Name.LocalName);
         }
+
+        [Fact]
+        public void TreeMaskAndRunReadTheLevelOfEachItem()
+        {
+            var people = new[] { new Person { Name = "Ann", Age = 1 }, new Person { Name = "Bob", Age = 2 } };
+            var tree = Tree<Person, int>.Create(people, p => p.Age, p => p.Age - 1, 0);
+            Assert.Equal("Ann1(Bob2())", tree.ToString(a => a.Item.Name + a.Level + "(" + a.Children + ")"));
+            var levels = new List<string>();
+            tree.Run(a => levels.Add(a.Item.Name + a.Level));
+            Assert.Equal(new[] { "Bob2", "Ann1" }, levels);
+        }
     }
 }
