@@ -242,6 +242,8 @@ namespace nortenia.Tests
 
             var ex = Assert.Throws<Exception>(() => new Facad(person, "Name", "Nope"));
             Assert.StartsWith("The property Nope not found in the object", ex.Message);
+            ex = Assert.Throws<Exception>(() => new Facad(person, "Name", "Age", "Nope"));
+            Assert.StartsWith("The property Nope not found in the object", ex.Message);
         }
 
         [Fact]
