@@ -17,7 +17,7 @@ namespace nortenia.Factories.Facades
         public void RegisterType(Type Interface, Type TypeFacade)
         {
             // First registration wins; registering the same key again is silently ignored.
-            if (!_lst.ContainsKey(Interface.FullName))
+            if (!Exists(Interface))
             {
                 lock (_lst)
                 {
@@ -29,7 +29,7 @@ namespace nortenia.Factories.Facades
 
         public void RegisterType(string context, Type Interface, Type TypeFacade)
         {
-            if (!_lst.ContainsKey(Interface.FullName+":"+context))
+            if (!Exists(context, Interface))
             {
                 lock (_lst)
                 {
@@ -44,7 +44,7 @@ namespace nortenia.Factories.Facades
         /// </summary>
         public void ReplaceType(Type Interface, Type TypeFacade)
         {
-            if (_lst.ContainsKey(Interface.FullName))
+            if (Exists(Interface))
             {
                 lock (_lst)
                 {
@@ -57,7 +57,7 @@ namespace nortenia.Factories.Facades
 
         public void ReplaceType(string context, Type Interface, Type TypeFacade)
         {
-            if (_lst.ContainsKey(Interface.FullName+":"+context))
+            if (Exists(context, Interface))
             {
                 lock (_lst)
                 {
@@ -74,13 +74,13 @@ namespace nortenia.Factories.Facades
         public Type GetType(Type Interface)
         {
             // Reads only the registration without context; throws KeyNotFoundException when the
-            // interface was never registered.
-            return _lst[Interface.FullName];
+            // interface was never registered. Reads take the lock that registrations take.
+            lock (_lst) return _lst[Interface.FullName];
         }
 
         public Type GetType(string context, Type Interface)
         {
-            return _lst[Interface.FullName + ":" + context];
+            lock (_lst) return _lst[Interface.FullName + ":" + context];
         }
 
         public T GetInstanceOfType<T>(Type Interface)
@@ -95,7 +95,7 @@ namespace nortenia.Factories.Facades
         /// </summary>
         public T GetInstanceOfType<T>(Type Interface, params object[] args)
         {
-            return (T)Activator.CreateInstance(_lst[Interface.FullName], args);
+            return (T)Activator.CreateInstance(GetType(Interface), args);
         }
 
         public T GetInstanceOfType<T>(string context, Type Interface)
@@ -108,17 +108,17 @@ namespace nortenia.Factories.Facades
 
         public T GetInstanceOfType<T>(string context, Type Interface,  params object[] args)
         {
-            return (T)Activator.CreateInstance(_lst[Interface.FullName + ":" + context], args);
+            return (T)Activator.CreateInstance(GetType(context, Interface), args);
         }
 
         public bool Exists(Type Interface)
         {
-            return _lst.ContainsKey(Interface.FullName);
+            lock (_lst) return _lst.ContainsKey(Interface.FullName);
         }
 
         public bool Exists(string context, Type Interface)
         {
-            return _lst.ContainsKey(Interface.FullName + ":" + context);
+            lock (_lst) return _lst.ContainsKey(Interface.FullName + ":" + context);
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace nortenia.Factories.Facades
         /// </summary>
         public void Clear()
         {
-            _lst.Clear();
+            lock (_lst) _lst.Clear();
         }
     }
 }
