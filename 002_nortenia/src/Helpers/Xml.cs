@@ -30,13 +30,10 @@ namespace nortenia.Helpers
                     XmlSerializer xmlSerializer = new XmlSerializer(typeof(T));
                     xmlSerializer.Serialize(xmlTextWriter, obj);
                     memoryStream.Position = 0;
-                    // The buffer is one byte longer than the stream, so the returned string ends
-                    // with an extra '\0' character.
-                    byte[] content = new byte[memoryStream.Length + 1];
+                    byte[] content = new byte[memoryStream.Length];
                     memoryStream.Read(content, 0, (int)memoryStream.Length);
-                    // Encoding.Default is the system ANSI code page, not UTF-8, so non-ASCII
-                    // characters written as UTF-8 can come back altered.
-                    string retour = System.Text.Encoding.Default.GetString(content, 0, content.Length);
+                    // The writer wrote UTF-8, so the bytes are decoded as UTF-8.
+                    string retour = System.Text.Encoding.UTF8.GetString(content, 0, content.Length);
 
                     xmlTextWriter.Close();
                     memoryStream.Close();
@@ -60,9 +57,9 @@ namespace nortenia.Helpers
         public static T UnSerializeXml<T>(this string strdata)
         {
 
-            // The bytes are produced with Encoding.Default, so the text should be in the same code
-            // page that SerializeXml decoded with.
-            byte[] data = Encoding.Default.GetBytes(strdata);
+            // The bytes are produced as UTF-8, the encoding that SerializeXml declares and decodes
+            // with.
+            byte[] data = Encoding.UTF8.GetBytes(strdata);
 
             using (MemoryStream memoryStream = new MemoryStream(data))
             {
@@ -120,7 +117,7 @@ namespace nortenia.Helpers
         public static T LoadXml<T>(this T obj, string fichier)
         {
 
-            using (FileStream fileStream = new FileStream(fichier, FileMode.Open))
+            using (FileStream fileStream = new FileStream(fichier, FileMode.Open, FileAccess.Read))
             {
                 using (XmlTextReader xmlTextReader = new XmlTextReader(fileStream))
                 {
