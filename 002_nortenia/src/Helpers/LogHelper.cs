@@ -139,8 +139,8 @@ namespace nortenia.Helpers
             var xparameters = GetParametersAsXml(lstparameters);
 
             // A "ClassMethodName" key supplied by the caller, matched without regard to case,
-            // takes precedence over the name read from the stack.
-            var Mname = lstparameters.Where(p => p.Key.ToLower(CultureInfo.InvariantCulture) == "ClassMethodName".ToLower(CultureInfo.InvariantCulture)).Select(p => p.Value).FirstOrDefault() ?? GetClassMethodName();
+            // takes precedence over the name read from the stack captured on the calling thread.
+            var Mname = lstparameters.Where(p => p.Key.ToLower(CultureInfo.InvariantCulture) == "ClassMethodName".ToLower(CultureInfo.InvariantCulture)).Select(p => p.Value).FirstOrDefault() ?? (stack != null && stack.Count > 0 ? stack[0].GetMethod().DeclaringType.Name + "." + stack[0].GetMethod().Name : string.Empty);
 
             // The public entry points always pass a captured list, so the "notrace" element only
             // appears if a null stack reaches this method.

@@ -149,9 +149,9 @@ namespace nortenia.LazyLoading
 			var xparam = GetParametersAsXml(lstParams);
 
 			// A "ClassMethodName" key in the caller's parameters, matched case-insensitively,
-			// overrides the name from GetClassMethodName. That fallback reads a frame of the queue
-			// thread, not the caller.
-			var classMethodName = lstParams.Where(p => p.Key.ToLower(CultureInfo.InvariantCulture) == "ClassMethodName".ToLower(CultureInfo.InvariantCulture)).Select(p => p.Value).FirstOrDefault() ?? GetClassMethodName();
+			// overrides the name of the caller, the first frame of the stack captured on the
+			// calling thread.
+			var classMethodName = lstParams.Where(p => p.Key.ToLower(CultureInfo.InvariantCulture) == "ClassMethodName".ToLower(CultureInfo.InvariantCulture)).Select(p => p.Value).FirstOrDefault() ?? (stack != null && stack.Count > 0 ? stack[0].GetMethod().DeclaringType.Name + "." + stack[0].GetMethod().Name : String.Empty);
 			XElement xtrace;
 			if (stack != null)
 				xtrace = GetTrace(stack, 0);
