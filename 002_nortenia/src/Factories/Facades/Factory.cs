@@ -33,7 +33,7 @@ namespace nortenia.Factories.Facades
 
         /// <summary>
         /// Walks collections item by item, then the object's properties, recursing into each value
-        /// without cycle detection.
+        /// that is a configuration element.
         /// </summary>
         private static IEnumerable<T> TestProperty<T>(object instance)
         {
@@ -72,9 +72,12 @@ namespace nortenia.Factories.Facades
             foreach (var p in instance.GetType().GetProperties())
             {
 
-                // Recursion into a null property value would call GetType on null and throw.
-                foreach (var v in TestProperty<T>(p.GetValue(instance, null)))
-                    yield return v;
+                // Only configuration elements are searched further, so a null value and references
+                // out of the element tree, such as CurrentConfiguration, are not followed.
+                var value = typeof(ConfigurationElement).IsAssignableFrom(p.PropertyType) ? p.GetValue(instance, null) : null;
+                if (value != null)
+                    foreach (var v in TestProperty<T>(value))
+                        yield return v;
             }
 
 
