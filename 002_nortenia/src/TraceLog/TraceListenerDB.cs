@@ -51,8 +51,15 @@ namespace nortenia.TraceLog
             // throws.
             var connection = (SqlConnection) Factory.Delegate.GetInstanceForContext<IDbConnection>("trace");
             connection.Open();
-            SqlHelper.ExecuteQuery(connection, SqlCmd, new SqlParameter("texterror", message));
-            connection.Close();
+            try
+            {
+                SqlHelper.ExecuteQuery(connection, SqlCmd, new SqlParameter("texterror", message));
+            }
+            finally
+            {
+                // Closed even when the insert throws, so the connection goes back to the pool.
+                connection.Close();
+            }
         }
     }
 }
