@@ -47,8 +47,9 @@ namespace nortenia.Types
             if (expression1 != null)
             {
                 // Joins every argument collected so far, e.g. two arguments "A" and "B" give
-                // "[[A], [B]]" appended to the name.
-                this.TypeName = this.TypeName + "[[" + string.Join("], [", this.Liste.ConvertAll<string>(x => x.TypeName).ToArray()) + "]]";
+                // "[[A], [B]]" appended to the name without the arguments appended before.
+                int arguments = this.TypeName.IndexOf("[[");
+                this.TypeName = (arguments == -1 ? this.TypeName : this.TypeName.Substring(0, arguments)) + "[[" + string.Join("], [", this.Liste.ConvertAll<string>(x => x.TypeName).ToArray()) + "]]";
             }
         }
 
