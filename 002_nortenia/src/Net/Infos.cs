@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Net.NetworkInformation;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.AccessControl;
 using System.Security.Principal;
@@ -100,6 +101,8 @@ namespace nortenia.Net
             return null;
         }
 
+        // One caller at a time fills the shared cache.
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static List<InterfaceIPEntry> GetInterfacesIP()
         {
             // A failed or empty read leaves the cache empty, so the next call tries the native
