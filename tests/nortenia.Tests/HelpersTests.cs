@@ -272,6 +272,11 @@ namespace nortenia.Tests
             var levels = new List<string>();
             tree.Run(a => levels.Add(a.Item.Name + a.Level));
             Assert.Equal(new[] { "Bob2", "Ann1" }, levels);
+            var other = nortenia.Helpers.Trees.Tree<Person, int>.Create(people, p => p.Age, p => p.Age - 1, 0);
+            Assert.Equal("Ann1(Bob2())", other.ToString(a => a.Item.Name + a.Level + "(" + a.Children + ")"));
+            levels.Clear();
+            other.Run(a => levels.Add(a.Item.Name + a.Level));
+            Assert.Equal(new[] { "Bob2", "Ann1" }, levels);
         }
     }
 }

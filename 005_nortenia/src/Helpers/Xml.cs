@@ -98,7 +98,7 @@ namespace nortenia.Helpers
         {
 
             // FileMode.Open throws if the file does not exist.
-            using (FileStream fs = new FileStream(fichier, FileMode.Open))
+            using (FileStream fs = new FileStream(fichier, FileMode.Open, FileAccess.Read))
             {
                 using (XmlTextReader xmlReader = new XmlTextReader(fs))
                 {

@@ -86,7 +86,7 @@ namespace nortenia.Helpers.Trees
             foreach (Tree<T, U> item in this.Elements())
                 children.Append(item.ToString(mask));
             if (Item != null)
-                return mask(new MyArgs<T, U>() { Item = Item, Children = children.ToString(), Node=this, keyitemFunc=_keyitem });
+                return mask(new MyArgs<T, U>() { Item = Item, Children = children.ToString(), Node=this, Level=Level, keyitemFunc=_keyitem });
             return children.ToString();
         }
 
@@ -126,7 +126,7 @@ namespace nortenia.Helpers.Trees
         public void Run(Action<MyArgs<T, U>> mask)
         {
             foreach (Tree<T, U> item in this.Elements()) item.Run(mask);
-            if (Item != null) mask(new MyArgs<T, U>() {Item=Item, Node=this});
+            if (Item != null) mask(new MyArgs<T, U>() {Item=Item, Node=this, Level=Level});
         }
 
         private T _item;
