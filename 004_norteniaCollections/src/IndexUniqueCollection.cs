@@ -84,16 +84,19 @@ namespace nortenia.Collections
          public override void RemoveKey(TIndex key)
         {
             T item = this[key];
-            list.Remove(item);
+            // A key the index does not hold has no row to remove.
+            if (item != null)
+                list.Remove(item);
         }
 
          /// <summary>
-         /// The key is resolved to its row first, then removed from the table.
+         /// The key is resolved to its row first, then removed from the table; a key the index
+         /// does not hold gives false.
          /// </summary>
          public override bool TryRemoveKey(TIndex key)
          {
              T item = this[key];
-             return this.list.TryRemove(item);
+             return item != null && this.list.TryRemove(item);
          }
 
         public override bool TryRemove(T item)

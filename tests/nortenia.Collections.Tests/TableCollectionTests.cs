@@ -190,6 +190,10 @@ namespace nortenia.Collections.Tests
             Assert.Equal(new[] { 4 }, multiple["Nice"].Select(p => p.Id));
             table.RemoveKey(3);
             Assert.Equal(1, unique["Paris"].Id);
+            unique.RemoveKey("Rome");
+            Assert.False(unique.TryRemoveKey("Rome"));
+            Assert.True(unique.TryRemoveKey("Lyon"));
+            Assert.False(table.ContainsKey(2));
         }
 
         [Fact]
