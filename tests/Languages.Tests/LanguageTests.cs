@@ -48,7 +48,7 @@ namespace Languages.Tests {
             Assert.Equal("Misc", GeneratorSetting.Get("Misc").Name);
         }
 
-        class PromptedControl : MainControl {
+        internal class PromptedControl : MainControl {
             public string Message;
 
             protected override DialogResult ShowMessage(string message, string title, MessageBoxButtons buttons, MessageBoxIcon icon) {

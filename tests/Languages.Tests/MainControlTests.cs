@@ -63,21 +63,12 @@ namespace Languages.Tests {
             }
         }
 
-        class PromptedControl : MainControl {
-            public string Message;
-
-            protected override DialogResult ShowMessage(string message, string title, MessageBoxButtons buttons, MessageBoxIcon icon) {
-                Message = message;
-                return DialogResult.OK;
-            }
-        }
-
         [Fact]
         public void TranslatingRowsWithTheNewRowSelectedCountsOnlyTheDataRows() {
             Settings.Default.AppID = "app-id";
             Settings.Default.Language = "en";
             CultureInfo en = new CultureInfo("en"), de = new CultureInfo("de");
-            using(PromptedControl control = new PromptedControl()) {
+            using(LanguageTests.PromptedControl control = new LanguageTests.PromptedControl()) {
                 // Creating the control loads it: the translator and the default language's column.
                 control.CreateControl();
                 Call(control, "AddLanguage", de);

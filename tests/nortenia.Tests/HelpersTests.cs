@@ -83,6 +83,11 @@ namespace nortenia.Tests
             Assert.True(XmlHelper.ConvertXml("<a><b></a>", out node));
             Assert.Equal("b", node.Elements().Single().Name.LocalName);
             Assert.False(XmlHelper.ConvertXml("no xml", out node));
+            // Names with hyphens and dots, and a closing tag with a space after "</".
+            Assert.True(XmlHelper.ConvertXml("<my-list><my.item></my-list>", out node));
+            Assert.Equal("my.item", node.Elements().Single().Name.LocalName);
+            Assert.True(XmlHelper.ConvertXml("<?xml version=\"1.0\"?><a><b></ c></b></a>", out node));
+            Assert.Equal("c", node.Elements().Single().Elements().Single().Name.LocalName);
         }
 
         [Fact]
@@ -251,16 +256,6 @@ namespace nortenia.Tests
         {
             Assert.True(typeof(List<int>).Is(typeof(IList<int>)));
             Assert.False(typeof(List<int>).Is(typeof(IList<string>)));
-        }
-
-        [Fact]
-        public void ConvertXmlRepairsElementsWhoseNamesHoldHyphensDotsOrSpaces()
-        {
-            XElement node;
-            Assert.True(XmlHelper.ConvertXml("<my-list><my.item></my-list>", out node));
-            Assert.Equal("my.item", node.Elements().Single().Name.LocalName);
-            Assert.True(XmlHelper.ConvertXml("<?xml version=\"1.0\"?><a><b></ c></b></a>", out node));
-            Assert.Equal("c", node.Elements().Single().Elements().Single().Name.LocalName);
         }
 
         [Fact]
