@@ -42,7 +42,7 @@ namespace nortenia.Types
             {
                 // The first call starts matching from the beginning; later calls continue from the
                 // last match.
-                this.match = Regex.Match(this.expression, @",?\[?[\w\d.`,=+ ]+(?:[\w\d.`,=+ ]|\[,*\])*\]?", RegexOptions.Compiled);
+                this.match = Regex.Match(this.expression, Pattern1, RegexOptions.Compiled);
                 // Clears the arity so a new scan does not report the old one.
                 this.match2 = null;
             }
