@@ -29,13 +29,14 @@ namespace nortenia.Tests
         [Fact]
         public void AnalysesNestedAndArrayTypes()
         {
-            foreach (var type in new[] { typeof(Environment.SpecialFolder), typeof(int[]), typeof(List<int[]>), typeof(Dictionary<Uri[,], string>) })
+            foreach (var type in new[] { typeof(Environment.SpecialFolder), typeof(int[]), typeof(List<int[]>), typeof(Dictionary<Uri[,], string>), typeof(List<int>[,]), typeof(Dictionary<List<int>[], string>) })
             {
                 var expression = BuildTypeExpression.Analyse(type);
                 Assert.Equal(type, expression.Evaluate());
                 Assert.Equal(type.AssemblyQualifiedName, expression.AssemblyQualifiedName);
             }
             Assert.Equal("Uri[,]", BuildTypeExpression.Analyse(typeof(Uri[,])).ToString(false));
+            Assert.Equal("List<Int32>[,]", BuildTypeExpression.Analyse(typeof(List<int>[,])).ToString(false));
         }
 
         [Fact]

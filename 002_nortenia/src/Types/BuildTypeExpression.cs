@@ -254,9 +254,9 @@ namespace nortenia.Types
 
                 string assemblyQualifiedName;
 
-                // The argument placeholder goes between the type name and the assembly part.
-                // "List`1, mscorlib" becomes "List`1[{0}], mscorlib".
-                int pos = TypeName.IndexOf(',');
+                // The argument placeholder goes between the type name and its array brackets or
+                // assembly part. "List`1[], mscorlib" becomes "List`1[{0}][], mscorlib".
+                int pos = TypeName.IndexOfAny(new[] { ',', '[' });
                 if (pos != -1)
                     assemblyQualifiedName = TypeName.Substring(0, pos) + "[{0}]" + TypeName.Substring(pos, TypeName.Length - pos);
                 else
@@ -294,20 +294,22 @@ namespace nortenia.Types
         public Type Evaluate(Func<string, Type> ActionResolver)
         {
             // The resolver is tried first and Type.GetType second. If neither finds the type, null
-            // is returned.
-            Type tp = ActionResolver(TypeName);
+            // is returned. A generic array's brackets are left out of the definition's name.
+            string definition = IsGeneric ? Regex.Replace(TypeName, @"(\[,*\])+", "") : TypeName;
+            Type tp = ActionResolver(definition);
 
             if (tp == null)
             {
-                tp = Type.GetType(TypeName);
+                tp = Type.GetType(definition);
 
                 if (tp == null)
                     return null;
             }
 
             // TypeName names only the generic definition, so the arguments are evaluated
-            // recursively and then closed; with no arguments the definition itself is returned. A
-            // null argument makes MakeGenericType throw.
+            // recursively and then closed, and the array brackets of the name applied in turn;
+            // with no arguments the definition itself is returned. A null argument makes
+            // MakeGenericType throw.
             if (tp.IsGenericType == true && IsGeneric)
             {
                 List<Type> genr = new List<Type>();
@@ -316,6 +318,8 @@ namespace nortenia.Types
                     genr.Add(e.Evaluate(ActionResolver));
 
                 tp = tp.MakeGenericType(genr.ToArray());
+                foreach (Match rank in Regex.Matches(TypeName, @"\[,*\]"))
+                    tp = rank.Length == 2 ? tp.MakeArrayType() : tp.MakeArrayType(rank.Length - 1);
             }
 
             return tp;
@@ -376,8 +380,9 @@ namespace nortenia.Types
 
             if (IsCanGeneric)
             {
-                // The arity suffix is cut at the backtick. "System.Collections.Generic.List`1"
-                // with Int32 gives "List<Int32>" in short form.
+                // The arity suffix is cut at the backtick and array brackets follow the arguments.
+                // "System.Collections.Generic.List`1[]" with Int32 gives "List<Int32>[]" in short
+                // form.
                 int pos = value.IndexOf("`");
 
                 value = value.Substring(0, pos) + "<";
@@ -391,7 +396,7 @@ namespace nortenia.Types
                     virgule = true;
                 }
 
-                value += ">";
+                value += ">" + Regex.Match(FullName, @"(\[,*\])*$").Value;
             }
 
             return value;

@@ -16,12 +16,13 @@ namespace nortenia.Types
     /// <summary>
     /// Walks a type name with a regex, one bracketed or comma-led segment at a time, and tracks any
     /// generic arity in the current token. A token keeps the '+' of a nested type and the brackets
-    /// of an array, e.g. "System.Environment+SpecialFolder" or "System.Int32[,]".
+    /// of an array, e.g. "System.Environment+SpecialFolder" or "System.Int32[,]"; the brackets of
+    /// a generic array after its arguments lead the next token, e.g. "[], mscorlib".
     /// </summary>
     [Serializable, DebuggerStepThrough]
     public class LexicalAnalyzer
     {
-        private const string Pattern1 = @",?\[?[\w\d.`,=+ ]+(?:[\w\d.`,=+ ]|\[,*\])*\]?";
+        private const string Pattern1 = @",?(?:(?:\[,*\])+|\[?[\w\d.`,=+ ]+)(?:[\w\d.`,=+ ]|\[,*\])*\]?";
         private const string Pattern2 = @"`\d+";
         private string expression;
         private string _lastWord;
@@ -126,13 +127,13 @@ namespace nortenia.Types
 
         /// <summary>
         /// Strips the brackets around an argument and a leading ",[" so only the bare text of the
-        /// token is left; array brackets such as "[]" or "[,]" stay.
+        /// token is left; array brackets such as "[]" or "[,]" stay, also at its start.
         /// </summary>
         public string Value
         {
             get
             {
-                return Regex.Replace(this.match.Value, @"^,?\[|(?<!\[,*)\]$", "");
+                return Regex.Replace(this.match.Value, @"^,?\[(?!,*\])|(?<!\[,*)\]$", "");
             }
         }
 

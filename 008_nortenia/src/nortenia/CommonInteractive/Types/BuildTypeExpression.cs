@@ -273,7 +273,8 @@ namespace nortenia.CommonInteractive.Types
 				else
 				{
 					String v;
-					var i = TypeName.IndexOf(',');
+					// The arguments go before the array brackets or the assembly part.
+					var i = TypeName.IndexOfAny(new[] { ',', '[' });
 					if (i != -1)
 						v = TypeName.Substring(0, i) + "[{0}]" + TypeName.Substring(i, TypeName.Length - i);
 					else
@@ -317,22 +318,27 @@ namespace nortenia.CommonInteractive.Types
 		public Type Evaluate(Func<string, Type> ActionResolver)
 		{
 			Type type;
-			type = ActionResolver(TypeName);
+			// A generic array's brackets are left out of the definition's name.
+			String definition = IsGeneric ? Regex.Replace(TypeName, @"(\[,*\])+", "") : TypeName;
+			type = ActionResolver(definition);
 			if (type == null)
 			{
-				type = Type.GetType(TypeName);
+				type = Type.GetType(definition);
 				if (type == null)
 					return null;
 			}
 
-			// Each argument is resolved recursively; with no arguments the definition itself is
-			// returned. If any argument resolves to null, MakeGenericType throws.
+			// Each argument is resolved recursively, then the array brackets of the name are
+			// applied in turn; with no arguments the definition itself is returned. If any
+			// argument resolves to null, MakeGenericType throws.
 			if (type.IsGenericType && IsGeneric)
 			{
 				var lt = new List<Type>();
 				foreach (TypeExpression te in Liste)
 					lt.Add(te.Evaluate(ActionResolver));
 				type = type.MakeGenericType(lt.ToArray());
+				foreach (Match rank in Regex.Matches(TypeName, @"\[,*\]"))
+					type = rank.Length == 2 ? type.MakeArrayType() : type.MakeArrayType(rank.Length - 1);
 			}
 
 			return type;
@@ -393,7 +399,7 @@ namespace nortenia.CommonInteractive.Types
 		public String ToString(bool longForm)
 		{
 			// Cuts the name at the backtick and adds C#-style angle brackets. For List`1 with
-			// argument Int32 this gives "List<Int32>".
+			// argument Int32 this gives "List<Int32>"; array brackets follow the arguments.
 			String v = longForm ? FullName : Name;
 			if (IsCanGeneric)
 			{
@@ -409,7 +415,7 @@ namespace nortenia.CommonInteractive.Types
 					v += te.ToString(longForm);
 					b = true;
 				}
-				v += ">";
+				v += ">" + Regex.Match(FullName, @"(\[,*\])*$").Value;
 			}
 			return v;
 		}
@@ -484,11 +490,12 @@ namespace nortenia.CommonInteractive.Types
 	public class LexicalAnalyzer
 	{
 		/// <summary>
-		/// A token is an optional leading comma and bracket, then name characters including dots,
-		/// backticks, commas, '=', '+' of a nested type, spaces and array brackets such as "[]" or
-		/// "[,]", then an optional closing bracket.
+		/// A token is an optional leading comma, then either array brackets (those of a generic array
+		/// after its arguments) or an optional bracket and name characters including dots,
+		/// backticks, commas, '=', '+' of a nested type and spaces, then more such characters and
+		/// array brackets such as "[]" or "[,]", then an optional closing bracket.
 		/// </summary>
-		const String Pattern1 = @",?\[?[\w\d.`,=+ ]+(?:[\w\d.`,=+ ]|\[,*\])*\]?";
+		const String Pattern1 = @",?(?:(?:\[,*\])+|\[?[\w\d.`,=+ ]+)(?:[\w\d.`,=+ ]|\[,*\])*\]?";
 		const String Pattern2 = @"`\d+";
 		String expression;
 		String _lastWord;
@@ -585,8 +592,8 @@ namespace nortenia.CommonInteractive.Types
 			get
 			{
 				// Removes the brackets around an argument and a leading ",[", leaving the bare name
-				// text with its array brackets.
-				return Regex.Replace(match.Value, @"^,?\[|(?<!\[,*)\]$", "");
+				// text with its array brackets, also those at its start.
+				return Regex.Replace(match.Value, @"^,?\[(?!,*\])|(?<!\[,*)\]$", "");
 			}
 		}
 
