@@ -99,13 +99,13 @@ namespace nortenia.Mapping
                 #endregion
 
                 // An existing child element is adopted rather than duplicated, so data already in
-                // the tree stays bound to the new map.
+                // the tree, a collection's items included, stays bound to the new map.
                 XElement element = _element.Element(value.Name);
                 if (element == null)
                     _element.Add(value._element);
                 else
                 {
-                    value._element = element;
+                    value.SetElement(element);
                 }
                 // Each child map is built once per full XName string; later calls return the
                 // cached instance even if T differs.
@@ -331,10 +331,11 @@ namespace nortenia.Mapping
                         continue;
                 
                     PropertyInfo info = this.GetType().GetProperty(name);
-                    // Reading the property runs GetMap, which creates and caches the child against
-                    // the old element; SetElement then rebinds it to the parsed one.
+                    // Reading the property runs GetMap, which binds a new child to the parsed
+                    // element; a child cached against the old element is rebound here.
                     Map map = (Map)info.GetValue(this, null);
-                    map.SetElement(element);
+                    if (map._element != element)
+                        map.SetElement(element);
                 }
         }
 

@@ -31,6 +31,7 @@ namespace nortenia.Tests
     public class LayoutMap : Map
     {
         public WindowMap GetWindow() { return GetMap<WindowMap>("window"); }
+        public ColorsMap GetColors() { return GetMap<ColorsMap>("colors"); }
     }
 
     public class MappingTests
@@ -104,7 +105,10 @@ namespace nortenia.Tests
         {
             var map = new LayoutMap();
             map.GetWindow().Width = 640;
-            Assert.Equal(640, Map.Parse<LayoutMap>(map.Serialize()).GetWindow().Width);
+            map.GetColors().Create("red");
+            var back = Map.Parse<LayoutMap>(map.Serialize());
+            Assert.Equal(640, back.GetWindow().Width);
+            Assert.Equal(1, back.GetColors().Count);
         }
     }
 }
