@@ -43,7 +43,7 @@ namespace nortenia.Cast
 
             // Only the format comes from the current culture; the digits and separators follow the
             // invariant culture.
-            return ((DateTime)value).ToString(format, CultureInfo.InvariantCulture);
+            return value.ToString(format, CultureInfo.InvariantCulture);
         }
     }
 }
