@@ -15,31 +15,30 @@ namespace nortenia.Collections
         [DebuggerStepThrough]
         public static void ApplyChange<T>(this NotifyCollectionChangedEventArgs e, Action<T> addAction = null, Action<T> delAction = null, Action resetAction = null)
         {
-            T item;
             // Replace runs the removal of the old items, then the addition of the new ones. Move does
             // nothing.
             switch (e.Action)
             {
                 case NotifyCollectionChangedAction.Add:
                     if (addAction != null)
-                        foreach (object item2 in e.NewItems)
-                            if (item2 is T)
-                                addAction((T)item2);
+                        foreach (object newItem in e.NewItems)
+                            if (newItem is T)
+                                addAction((T)newItem);
                             else
-                                foreach (var child in item2 as IEnumerable<T>)
-                                    if ((item = child) != null)
-                                        addAction(item);
+                                foreach (var child in newItem as IEnumerable<T>)
+                                    if (child != null)
+                                        addAction(child);
                     break;
                 case NotifyCollectionChangedAction.Replace:
                 case NotifyCollectionChangedAction.Remove:
                     if (delAction != null)
-                        foreach (object item2 in e.OldItems)
-                            if (item2 is T)
-                                delAction((T)item2);
+                        foreach (object oldItem in e.OldItems)
+                            if (oldItem is T)
+                                delAction((T)oldItem);
                             else
-                                foreach (var child in item2 as IEnumerable<T>)
-                                    if ((item = child) != null)
-                                        delAction(item);
+                                foreach (var child in oldItem as IEnumerable<T>)
+                                    if (child != null)
+                                        delAction(child);
                     if (e.Action == NotifyCollectionChangedAction.Replace)
                         goto case NotifyCollectionChangedAction.Add;
                     break;
@@ -102,15 +101,15 @@ namespace nortenia.Collections
             // The keys go into a hashtable so each source key is a single lookup rather than a
             // scan. Duplicate keys are stored once.
             Hashtable _hash = new Hashtable();
-            foreach (var value in keys)
-                if (!_hash.ContainsKey(value))
+            foreach (var key in keys)
+                if (!_hash.ContainsKey(key))
                 {
-                    _hash.Add(value, value);
+                    _hash.Add(key, key);
                 }
 
-            foreach (var label in source)
-                if (!_hash.ContainsKey(source.GetKey(label)))
-                    yield return source.GetKey(label);
+            foreach (var item in source)
+                if (!_hash.ContainsKey(source.GetKey(item)))
+                    yield return source.GetKey(item);
         }
         
         public static void RemoveList<T, TKey>(this ITableCollection<T, TKey> source, IEnumerable<TKey> keys)
