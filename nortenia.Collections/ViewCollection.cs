@@ -24,12 +24,12 @@ namespace nortenia.Collections
             _filter = filter.Compile();
             ExpressionFilter = filter;
             this.list = list;
-            (list as System.Collections.Specialized.INotifyCollectionChanged).CollectionChanged += list_CollectionChanged;
+            list.CollectionChanged += list_CollectionChanged;
             // Property changes test the item again, so an item can enter or leave the view without
             // being added or removed in the source.
             list.PropertyItemChanged += new ItemPropertyChangedEventHandler<T>(list_PropertyItemChanged);
 
-            foreach (T item in (System.Collections.Generic.IEnumerable<T>)list)
+            foreach (T item in list)
                 if (_filter(item))
                     base.Add(item);
         }
@@ -40,7 +40,7 @@ namespace nortenia.Collections
         public override void Dispose()
         {
             base.Dispose();
-            (list as System.Collections.Specialized.INotifyCollectionChanged).CollectionChanged -= list_CollectionChanged;
+            list.CollectionChanged -= list_CollectionChanged;
             list.PropertyItemChanged -= list_PropertyItemChanged;
         }
 
@@ -57,21 +57,21 @@ namespace nortenia.Collections
         }
 
         /// <summary>
-        /// r says whether the item passes the filter and p whether the view holds it; the view
-        /// changes only when the two differ.
+        /// passes says whether the item passes the filter and held whether the view holds it; the
+        /// view changes only when the two differ.
         /// </summary>
         private void RefreshItem(T item)
         {
-            bool r = _filter(item);
-            bool p = ContainsKeyFrom(item);
+            bool passes = _filter(item);
+            bool held = ContainsKeyFrom(item);
 
-            if (p)
+            if (held)
             {
-                if (!r)
+                if (!passes)
                     base.Remove(item);
             }
             else
-                if (r)
+                if (passes)
                     base.Add(item);
         }
 
@@ -82,15 +82,15 @@ namespace nortenia.Collections
         {
         // The flag is set to false before the lock is taken, so a Refresh that is already running
         // stops at its next item once this call gets the lock.
-        _test = false;
+        _refreshing = false;
       
                 // Holding the source lock keeps it from changing during the pass.
                 lock (list.SyncRoot()) 
                 {
-                    _test = true;
+                    _refreshing = true;
                     foreach (T item in list)
                     {
-                        if (!_test)
+                        if (!_refreshing)
                             return;
                         RefreshItem(item);
                     }
@@ -98,7 +98,7 @@ namespace nortenia.Collections
             }
         }
 
-        bool _test=false;
+        bool _refreshing=false;
 
         /// <summary>
         /// Items added to the source are added to the view as they arrive when they pass the filter.
@@ -202,7 +202,7 @@ namespace nortenia.Collections
 			// The monitor is entered before the thread starts and stays busy until the pass ends,
 			// so IsBusy and CheckReentrancy show whether a refresh is still running.
 			IDisposable block = this.BlockReentrancy();
-			Action t=()=>
+			Action pass=()=>
 			{
 				// Holding the source lock keeps it from changing during the pass.
 				using (block)
@@ -211,8 +211,8 @@ namespace nortenia.Collections
 						RefreshItem(item);
 				return;
 			};
-			System.Threading.Thread th = new System.Threading.Thread(t.Invoke);
-			th.Start();
+			System.Threading.Thread thread = new System.Threading.Thread(pass.Invoke);
+			thread.Start();
 		}
 
 
