@@ -28,8 +28,7 @@ namespace nortenia.Collections {
         /// </summary>
         public static IndexMultipleCollection<T, TKey, TIndex> GetIndexMultiple<T, TKey, TIndex>(this ITableCollection<T, TKey> list, Expression<Func<T, TIndex>> columnName)
         {
-            IndexMultipleCollection<T, TKey, TIndex> hashtable = new IndexMultipleCollection<T, TKey, TIndex>(list, columnName);
-            return hashtable;
+            return new IndexMultipleCollection<T, TKey, TIndex>(list, columnName);
         }
     }
 }

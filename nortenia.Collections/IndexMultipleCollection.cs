@@ -58,13 +58,11 @@ namespace nortenia.Collections
             HelperTable.ApplyChange<T>(e,
                 delegate(T item)
                 {
-                    TIndex KeyIndex = _filter(item);
-                    AddItem(KeyIndex);
+                    AddItem(_filter(item));
                 },
                 delegate(T item)
                 {
-                    TIndex KeyIndex = _filter(item);
-                    DelItem(KeyIndex);
+                    DelItem(_filter(item));
                 },
                  () => this.Clear()
                 );

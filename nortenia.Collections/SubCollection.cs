@@ -47,7 +47,7 @@ namespace nortenia.Collections
         public override void Dispose()
         {
             base.Dispose();
-            (list as INotifyCollectionChanged).CollectionChanged -= list_CollectionChanged;
+            list.CollectionChanged -= list_CollectionChanged;
             list.PropertyItemChanged -= list_PropertyItemChanged;
 
         }
@@ -78,8 +78,7 @@ namespace nortenia.Collections
             // When an item changes, its derived value is added if absent, and values no item still
             // has are removed.
             T2 key = _filter(e.Item);
-            bool t = ContainsKeyFrom(key);
-            if (!t)
+            if (!ContainsKeyFrom(key))
                 base.Add(key);
             foreach (T2 value in Values())
                 if (!list.Any(c => Equals(_filter(c), value)))

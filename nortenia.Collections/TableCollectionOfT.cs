@@ -93,14 +93,14 @@ namespace nortenia.Collections
 
         void Watch(T item)
         {
-            var notifier = (object)item as INotifyPropertyChanged;
+            var notifier = item as INotifyPropertyChanged;
             if (notifier != null)
                 notifier.PropertyChanged += Item_PropertyChanged;
         }
 
         void Unwatch(T item)
         {
-            var notifier = (object)item as INotifyPropertyChanged;
+            var notifier = item as INotifyPropertyChanged;
             if (notifier != null)
                 notifier.PropertyChanged -= Item_PropertyChanged;
         }
