@@ -8,14 +8,13 @@ namespace nortenia.Collections
        public static ViewCollection<T, TKey> GetView<T, TKey>(this ITableCollection<T, TKey> list, Expression<Func<T, bool>> filter)
         {
             // The view is built over the same source table, not over a copy of it.
-            return new ViewCollection<T, TKey>(list, filter); ;
+            return new ViewCollection<T, TKey>(list, filter);
         }
 
         public static SubCollection<T2, TKey2, T, TKey> GetDerivedList<T2, TKey2, T, TKey>(
             this TableCollection<T, TKey> list, Expression<Func<T, T2>> subList)
         {
-            var res = new SubCollection<T2, TKey2, T, TKey>(list, subList);
-            return res;
+            return new SubCollection<T2, TKey2, T, TKey>(list, subList);
         }
 
 
@@ -27,9 +26,9 @@ namespace nortenia.Collections
             (this ITableCollection<T, TKey> list, Expression<Func<T, TIndex>> columnName)
         {
 
-            ITableCollection<T, TIndex> a = new IndexUniqueCollection<T, TKey, TIndex>(list, columnName);
+            ITableCollection<T, TIndex> index = new IndexUniqueCollection<T, TKey, TIndex>(list, columnName);
             // The cast holds because IndexUniqueCollection is a TableCollection keyed by TIndex.
-            return (TableCollection<T, TIndex>)a;
+            return (TableCollection<T, TIndex>)index;
         }
 
 
