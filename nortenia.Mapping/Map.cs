@@ -242,8 +242,7 @@ namespace nortenia.Mapping
                 // 0 for int or the first zero-valued member for an enum.
                 if (string.IsNullOrEmpty(value))
                 {
-                    T zero = default(T);
-                    val = zero.ToString();
+                    val = default(T).ToString();
                 }
 
                 return (T)converter.ConvertFrom(null, cultureInfo, val);
@@ -251,7 +250,7 @@ namespace nortenia.Mapping
             else
             {
                 if (typeof(T) == typeof(DateTime))
-                    return (T)(object)((CastConverter<string, DateTime>)_dateconverter).From(value);
+                    return (T)(object)_dateconverter.From(value);
 
                 return (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromString(null, CultureInfo.InvariantCulture, value);
             }
@@ -264,7 +263,7 @@ namespace nortenia.Mapping
                 return value == null ? "" : value.ToString();
 
             if (typeof(T) == typeof(DateTime))
-                return ((CastConverter<string, DateTime>)_dateconverter).To((object)value);
+                return _dateconverter.To(value);
 
             if (typeof(T).IsEnum || typeof(T).IsPrimitive)
             {
