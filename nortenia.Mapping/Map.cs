@@ -87,8 +87,8 @@ namespace nortenia.Mapping
                 #region NombrePropiedad
                 // Skips two frames so frame 0 is the method that called the public GetMap
                 // overload, normally a property getter; the public overloads are never inlined.
-                StackTrace s = new StackTrace(2);
-                MethodBase method = s.GetFrame(0).GetMethod();
+                StackTrace stackTrace = new StackTrace(2);
+                MethodBase method = stackTrace.GetFrame(0).GetMethod();
                 string methodName = method.Name;
                 // Drops the four-character "get_" prefix of a property getter, so "get_Settings"
                 // becomes "Settings". SetElement later looks this name up with GetProperty, so it
@@ -279,10 +279,10 @@ namespace nortenia.Mapping
         /// The element is taken by reference, not copied; later Set calls change the caller's
         /// XElement.
         /// </summary>
-        public static T Parse<T>(XElement strdata) where T : Map, new()
+        public static T Parse<T>(XElement element) where T : Map, new()
         {
             T value = new T();
-            value.SetElement(strdata);
+            value.SetElement(element);
             return value;
         }
 
@@ -403,7 +403,7 @@ namespace nortenia.Mapping
         {
             // The default is read before the new item is added so an item becomes the default only
             // when none is set.
-            string defaultvalue = DefaultKey;
+            string defaultKey = DefaultKey;
             T value = new T();
             // Items take the collection's namespace but keep their own local name from their class
             // attribute.
@@ -415,7 +415,7 @@ namespace nortenia.Mapping
             // The key is written after the element joins the tree, so it appears inside the item's
             // XML.
             value.Key = key;
-            if (string.IsNullOrEmpty(defaultvalue))
+            if (string.IsNullOrEmpty(defaultKey))
                 DefaultKey = key;
             return value;
         }
@@ -470,12 +470,12 @@ namespace nortenia.Mapping
             }
             set
             {
-                string defaultvalue = DefaultKey;
+                string defaultKey = DefaultKey;
                 Remove(key);
                 _list[key] = value;
                 _element.Add(value._element);
                 value.Key = key;
-                DefaultKey = defaultvalue;
+                DefaultKey = defaultKey;
             }
         }
 
