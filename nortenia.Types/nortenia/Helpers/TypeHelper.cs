@@ -43,37 +43,37 @@ namespace nortenia.Helpers
             // are only walked once.
             list.Add(ass.FullName);
             AssemblyName[] assemblies = ass.GetReferencedAssemblies();
-            foreach (var b in assemblies)
+            foreach (var reference in assemblies)
             {
                 // References whose simple name is in the cache list are taken as present and not
                 // searched.
-                if (Gac.ContainsAssembly(b.FullName))
+                if (Gac.ContainsAssembly(reference.FullName))
                 {
                     continue;
                 }
 
-                if (!VerifyFile(ClsGetTypes.Directories, b))
+                if (!VerifyFile(ClsGetTypes.Directories, reference))
                 {
-                    yield return b.FullName;
+                    yield return reference.FullName;
                     continue;
                 }
 
-                Assembly assemblyLoader;
-                if (b.FullName.Contains(","))
+                Assembly referencedAssembly;
+                if (reference.FullName.Contains(","))
                 {
-                    assemblyLoader = Assembly.Load(b.FullName);
+                    referencedAssembly = Assembly.Load(reference.FullName);
                 }
                 else
                 {
-                    assemblyLoader = Assembly.LoadFile(b.FullName);
+                    referencedAssembly = Assembly.LoadFile(reference.FullName);
                 }
 
-                if (list.Contains(assemblyLoader.FullName))
+                if (list.Contains(referencedAssembly.FullName))
                 {
                     continue;
                 }
 
-                foreach (var s in CheckReferences(assemblyLoader, list))
+                foreach (var s in CheckReferences(referencedAssembly, list))
                 {
                     yield return s;
                 }
@@ -109,15 +109,13 @@ namespace nortenia.Helpers
         /// </summary>
         public static void LoadAssembly(this Assembly ass)
         {
-            Assembly ass2;
             if (!loaded.Add(ass.FullName))
                 return;
 
             AssemblyName[] assemblies = ass.GetReferencedAssemblies();
-            foreach (var samplename in assemblies)
+            foreach (var reference in assemblies)
             {
-                ass2 = AppDomain.CurrentDomain.Load(samplename.FullName);
-                LoadAssembly(ass2);
+                LoadAssembly(AppDomain.CurrentDomain.Load(reference.FullName));
             }
         }
 
@@ -159,24 +157,24 @@ namespace nortenia.Helpers
 
         public static string DisplayName(this Type type)
         {
-            var dn =  type.GetAttribute<DisplayNameAttribute>();
-            if (dn == null)
+            var attribute =  type.GetAttribute<DisplayNameAttribute>();
+            if (attribute == null)
             {
                 return string.Empty;
             }
 
-            return dn.DisplayName;
+            return attribute.DisplayName;
         }
 
         public static string Description(this Type type)
         {
-            var dn = type.GetAttribute<DescriptionAttribute>();
-            if (dn == null)
+            var attribute = type.GetAttribute<DescriptionAttribute>();
+            if (attribute == null)
             {
                 return string.Empty;
             }
 
-            return dn.Description;
+            return attribute.Description;
         }
     }
 }
