@@ -12,8 +12,8 @@ namespace nortenia.Types
         /// </summary>
         public bool ContainsAssembly(string assemblyname)
         {
-            var index = assemblyname.Split(',')[0].Trim();
-            if (this.ContainsKey(index))
+            var simpleName = assemblyname.Split(',')[0].Trim();
+            if (this.ContainsKey(simpleName))
             {
                 return true;
             }

@@ -8,7 +8,7 @@ namespace nortenia.Types
     /// </summary>
     public class EnumeratorGac : IEnumerator<AssemblyDescription>
     {
-        private AssemblyCacheEnum e;
+        private AssemblyCacheEnum cache;
 
         private AssemblyDescription _current;
 
@@ -22,17 +22,17 @@ namespace nortenia.Types
 
         public void Dispose()
         {
-            this.e = null;
+            this.cache = null;
         }
 
         public bool MoveNext()
         {
-            if (this.e == null)
+            if (this.cache == null)
             {
-                e = new AssemblyCacheEnum(null);
+                cache = new AssemblyCacheEnum(null);
             }
 
-            var name = e.GetNextAssembly();
+            var name = cache.GetNextAssembly();
 
             // An empty or null name marks the end of the cache.
             if (string.IsNullOrEmpty(name))
@@ -49,7 +49,7 @@ namespace nortenia.Types
         /// </summary>
         public void Reset()
         {
-            e = null;
+            cache = null;
         }
     }
 }
