@@ -65,18 +65,18 @@ namespace nortenia.Types.LazyLoading
             }
 
 
-            var lst = this.GetFile(assdll).ToList();
+            var files = this.GetFile(assdll).ToList();
             // A single match and several matches both load the first file found; only the
             // several-match branch sets the status.
-            if (lst.Count == 1)
+            if (files.Count == 1)
             {
-                return Assembly.LoadFrom(lst.First().FullName);
+                return Assembly.LoadFrom(files.First().FullName);
             }
 
-            if (lst.Count >= 1)
+            if (files.Count >= 1)
             {
                 item.Statut = StatutResolve.Success;
-                return Assembly.LoadFrom(lst.First().FullName);
+                return Assembly.LoadFrom(files.First().FullName);
             }
 
             return SearchManuellyFile(assdll);
@@ -120,10 +120,9 @@ namespace nortenia.Types.LazyLoading
 
         private IEnumerable<FileInfo> GetFile(string filename)
         {
-            foreach (var diritem in ClsGetTypes.Directories)
+            foreach (var directory in ClsGetTypes.Directories)
             {
-                var dinfo = diritem;
-                foreach (var item in dinfo.GetFiles(filename))
+                foreach (var item in directory.GetFiles(filename))
                 {
                     yield return item;
                 }
