@@ -12,17 +12,17 @@ namespace nortenia.Types.LazyLoading
     /// </summary>
     public class ResolveWorker : IDisposable
     {
-        private ResolveAssembly o;
+        private ResolveAssembly resolver;
 
-        public ResolveWorker(ResolveAssembly o)
+        public ResolveWorker(ResolveAssembly resolver)
         {
-            this.o = o;
-            o.Start();
+            this.resolver = resolver;
+            resolver.Start();
         }
 
         public void Dispose()
         {
-            this.o.Stop();
+            this.resolver.Stop();
         }
     }
 

@@ -34,9 +34,9 @@ namespace nortenia.Types.LazyLoading
 
         internal FileItem Add(FileInfo file)
         {
-            var sample = new FileItem(file);
-            this.Add(sample);
-            return sample;
+            var item = new FileItem(file);
+            this.Add(item);
+            return item;
         }
 
         /// <summary>
@@ -65,9 +65,9 @@ namespace nortenia.Types.LazyLoading
 
         public IEnumerable<FileItem> GetFiles()
         {
-            foreach (var itemsdirectories in this)
+            foreach (var file in this)
             {
-                yield return itemsdirectories;
+                yield return file;
             }
         }
     }

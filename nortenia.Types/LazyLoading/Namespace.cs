@@ -75,10 +75,10 @@ namespace nortenia.Types.LazyLoading
                 return this[directory.FullName];
             }
 
-            var directory2 = new Directory(directory, root);
-            this.Add(directory2);
+            var entry = new Directory(directory, root);
+            this.Add(entry);
 
-            return directory2;
+            return entry;
         }
 
         public void Create(DirectoryInfo item)
@@ -142,7 +142,7 @@ namespace nortenia.Types.LazyLoading
 
             Assembly assembly;
             var exception = new ListException();
-            List<string> lstnotinitialize;
+            List<string> missingReferences;
 
             try
             {
@@ -153,7 +153,7 @@ namespace nortenia.Types.LazyLoading
                     // Missing references are checked before any type is read, so a dependency that
                     // cannot be found surfaces as one list of file errors instead of a failure
                     // inside GetTypes.
-                    lstnotinitialize = assembly.CheckReferences().ToList(); 
+                    missingReferences = assembly.CheckReferences().ToList(); 
                 }
             }
             catch (Exception)
@@ -164,9 +164,9 @@ namespace nortenia.Types.LazyLoading
                 return;
             }
 
-            if (lstnotinitialize.ToList().Count != 0)
+            if (missingReferences.Count != 0)
             {
-                foreach (var file in lstnotinitialize)
+                foreach (var file in missingReferences)
                 {
                     exception.Add(new FileNotFoundException("this files are not found :", file));
                 }
