@@ -83,14 +83,14 @@ namespace nortenia.Verbatim.CustomConverters
             {
                 // The delegate captures the converter instance; later conversions call that same
                 // object.
-                Func<TSource, object, CultureInfo, TTarget> e = (source, parameter, culture) => converter.Convert(source, parameter, culture);
+                Func<TSource, object, CultureInfo, TTarget> convert = (source, parameter, culture) => converter.Convert(source, parameter, culture);
 
-                container.Add(sourceToTarget, e);
+                container.Add(sourceToTarget, convert);
             }
             if (!container.ContainsKey(targetToSource))
             {
-                Func<TTarget, object, CultureInfo, TSource> e = (source, parameter, culture) => converter.ConvertBack(source, parameter, culture);
-                container.Add(targetToSource, e);
+                Func<TTarget, object, CultureInfo, TSource> convertBack = (source, parameter, culture) => converter.ConvertBack(source, parameter, culture);
+                container.Add(targetToSource, convertBack);
             }
         }
     }
