@@ -55,7 +55,7 @@ namespace nortenia.Types
             {
                 // Looks for a backtick count inside the token, e.g. "Dictionary`2" gives an arity
                 // of 2.
-                this.match2 = Regex.Match(this.Current, @"`\d+", RegexOptions.Compiled);
+                this.match2 = Regex.Match(this.Current, Pattern2, RegexOptions.Compiled);
                 this._lastWord = this.Current;
                 return TokenType.Word;
             }
