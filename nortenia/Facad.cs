@@ -92,7 +92,7 @@ namespace nortenia
 
     public class Facad<T> : Facad
     {
-        public Facad(T obj, string propName1) : base((object)obj, propName1) { }
+        public Facad(T obj, string propName1) : base(obj, propName1) { }
         /// <summary>
         /// Implicit conversion from T always wraps the "Name" property, so T must have a public
         /// Name property or the conversion throws.

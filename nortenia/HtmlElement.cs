@@ -11,6 +11,6 @@ namespace nortenia
         /// <summary>
         /// The tag name is converted to an XName, so it must be a valid XML name.
         /// </summary>
-        public HtmlElement(string balise) : base((XName)balise) { }
+        public HtmlElement(string balise) : base(balise) { }
     }
 }

@@ -175,7 +175,7 @@ namespace nortenia
         /// </summary>
         public static Tree<T, U> Create(IEnumerable<T> list, Func<T, U> keyitem, Func<T, U> keyparent, U valuestart)
         {
-            Tree<T, U> root = new Tree<T, U>((XName)"items", new XAttribute((XName)"root", ""));
+            Tree<T, U> root = new Tree<T, U>("items", new XAttribute("root", ""));
             #region Create
             T[] lst = list.ToArray();
             // Loop starts at -1 and pre-increments, so i runs from 0 to the last index.
@@ -189,7 +189,7 @@ namespace nortenia
                     // A null key is written as the text "null" since an attribute value cannot be
                     // null.
                     string keyv=key==null?"null":key.ToString();
-                    Tree<T, U> sub = new Tree<T, U>((XName)"item", new XAttribute((XName)"key", keyv)) { Item = item, _keyitem = keyitem };
+                    Tree<T, U> sub = new Tree<T, U>("item", new XAttribute("key", keyv)) { Item = item, _keyitem = keyitem };
                     root.Add(sub);
                     // Recursion has no cycle check; a parent chain that loops back never ends.
                     Create(lst, keyitem, keyparent, key, sub);
@@ -214,7 +214,7 @@ namespace nortenia
                 {
                     U key = (U)keyitem.DynamicInvoke(item);
                     string keyv = key == null ? "null" : key.ToString();
-                    Tree<T, U> sub = new Tree<T, U>((XName)"item", new XAttribute((XName)"key", keyv)) { Item = item,_keyitem= keyitem };
+                    Tree<T, U> sub = new Tree<T, U>("item", new XAttribute("key", keyv)) { Item = item,_keyitem= keyitem };
                     root.Add(sub);
                     Create(lst, keyitem, keyparent, key, sub);
                 }

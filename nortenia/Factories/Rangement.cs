@@ -11,7 +11,7 @@ namespace nortenia.Factories
         {
             // Requires TO to have a public parameterless constructor, otherwise construction
             // throws at run time.
-            instance = (TO)Activator.CreateInstance<TO>();
+            instance = Activator.CreateInstance<TO>();
         }
     }
 }

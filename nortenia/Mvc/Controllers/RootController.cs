@@ -34,7 +34,7 @@ namespace nortenia.Mvc.Controllers
         {
             // Each controller instance gets its own DataContext, pointed at the "ConnectionString"
             // entry of the config file.
-            Database = (T)Activator.CreateInstance<T>();
+            Database = Activator.CreateInstance<T>();
             Database.Connection.ConnectionString = ConfigurationManager.ConnectionStrings["ConnectionString"].ConnectionString;
         }
     }
