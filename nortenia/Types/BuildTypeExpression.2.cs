@@ -43,8 +43,8 @@ namespace nortenia.Types
         protected void Add(TypeExpression ExpressionValue)
         {
             this.Liste.Add(ExpressionValue);
-            TypeGenericExpression expression1 = ExpressionValue as TypeGenericExpression;
-            if (expression1 != null)
+            TypeGenericExpression genericExpression = ExpressionValue as TypeGenericExpression;
+            if (genericExpression != null)
             {
                 // Joins every argument collected so far, e.g. two arguments "A" and "B" give
                 // "[[A], [B]]" appended to the name without the arguments appended before.

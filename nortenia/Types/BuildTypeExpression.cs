@@ -157,8 +157,8 @@ namespace nortenia.Types
                 string fullname = FullName;
                 // The last dot-separated segment, for example "System.Collections.Generic.List`1"
                 // gives "List`1".
-                var aa = fullname.Split('.');
-                return aa[aa.Length - 1];
+                var segments = fullname.Split('.');
+                return segments[segments.Length - 1];
             }
         }
 
@@ -182,12 +182,12 @@ namespace nortenia.Types
             get
             {
                 string fullname = FullName;
-                var aa = fullname.Split('.');
-                string last = aa[aa.Length - 1];
+                var segments = fullname.Split('.');
+                string last = segments[segments.Length - 1];
 
                 // Removes the last segment and its dot: "System.String" gives "System". A name
                 // without dots has an empty namespace.
-                if (aa.Length > 1)
+                if (segments.Length > 1)
                     return fullname.Substring(0, fullname.Length - last.Length - 1);
                 else
                     return string.Empty;
@@ -200,9 +200,9 @@ namespace nortenia.Types
             {
                 // Everything before the first comma, so the assembly part is dropped; the commas of
                 // an array rank such as "[,]" stay.
-                var aa = Regex.Split(TypeName, ",(?![,\\]])");
-                if (aa.Length >= 0)
-                    return aa[0];
+                var parts = Regex.Split(TypeName, ",(?![,\\]])");
+                if (parts.Length >= 0)
+                    return parts[0];
                 else
                     return string.Empty;
             }
@@ -413,17 +413,16 @@ namespace nortenia.Types
         {
             // Shallow copy with only TypeName replaced. The clone shares Liste with this
             // expression.
-            TypeExpression exp1 = (TypeExpression)MemberwiseClone();
-            exp1.TypeName = type;
+            TypeExpression clone = (TypeExpression)MemberwiseClone();
+            clone.TypeName = type;
 
-            return exp1;
+            return clone;
         }
 
         [DebuggerStepThrough]
         public TypeExpression Clone()
         {
-            TypeExpression exp1 = (TypeExpression)MemberwiseClone();
-            return exp1;
+            return (TypeExpression)MemberwiseClone();
         }
 
         #region IEnumerable<TypeExpression> Members
