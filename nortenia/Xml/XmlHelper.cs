@@ -7,8 +7,6 @@ using System.Collections;
 
 namespace nortenia.Xml
 {
-    using nortenia.Xml;
-
     /// <summary>
     /// Provides methods to find and fix corrupt Xml and convert Xml to an XElement
     /// </summary>
@@ -131,16 +129,16 @@ namespace nortenia.Xml
                             else
                             {
                                 // Get the markup name
-                                string m = markup.Substring(2).ToLower();
+                                string name = markup.Substring(2).ToLower();
 
                                 // Is it a self close that is not closed?
-                                if (m.StartsWith("br") || m.StartsWith("hr"))
+                                if (name.StartsWith("br") || name.StartsWith("hr"))
                                 {
                                     // An unmatched </br> or </hr> is rewritten as a self-closing
                                     // <br /> in place, so the text shifts but scanning goes on
                                     // from last.
                                     string before = txt.Substring(0, index);
-                                    markup = "<" + tag.Substring(0, tag.Length) + " />";
+                                    markup = "<" + tag + " />";
                                     string after = txt.Substring(last + 1);
                                     txt = before + markup + after;
                                     error++;
@@ -148,16 +146,16 @@ namespace nortenia.Xml
                                 else
                                 {
                                     // Search if the closing tag was not open
-                                    int f = Search(fix._stack, markup);
+                                    int depth = Search(fix._stack, markup);
 
                                     // Not found
-                                    if (f == -1)
+                                    if (depth == -1)
                                     {
                                         // A closing tag with no matching open tag anywhere on the
                                         // stack becomes an empty self-closed element of the same
                                         // name.
                                         string before = txt.Substring(0, index);
-                                        markup = "<" + tag.Substring(0, tag.Length) + " />";
+                                        markup = "<" + tag + " />";
                                         string after = txt.Substring(last + 1);
                                         txt = before + markup + after;
                                         error++;
@@ -227,16 +225,16 @@ namespace nortenia.Xml
             // Skips "</" and the spaces after it and takes the tag name; the result is the depth
             // from the top of the stack, 0 being the innermost open tag, or -1 if the name is not
             // open.
-            var r = Regex.Match(balise.Substring(2).TrimStart(), @"[\w:.-]*");
-            string tag = r.Value;
+            var match = Regex.Match(balise.Substring(2).TrimStart(), @"[\w:.-]*");
+            string tag = match.Value;
 
             int index = 0;
 
             foreach (string s in stack)
             {
-                r = Regex.Match(s, @"<[\w:.-]*");
-                string m = r.Value.Substring(1);
-                if (tag == m)
+                match = Regex.Match(s, @"<[\w:.-]*");
+                string name = match.Value.Substring(1);
+                if (tag == name)
                 {
                     return index;
                 }
