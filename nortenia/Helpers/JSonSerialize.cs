@@ -16,17 +16,17 @@ namespace nortenia.Helpers
         /// <returns>String object</returns>
         public static String SerializeJSon<T>(this T obj)
         {
-            using (var stream1 = new MemoryStream())
+            using (var stream = new MemoryStream())
             {
                 // The runtime type is used rather than T, so a derived object is written with all
                 // its data members.
                 var ser = new DataContractJsonSerializer(obj.GetType());
-                ser.WriteObject(stream1, obj);
+                ser.WriteObject(stream, obj);
 
                 // The serializer writes UTF-8, so the bytes are decoded as UTF-8.
-                string sz = Encoding.UTF8.GetString(stream1.ToArray());
-                stream1.Close();
-                return sz;
+                string json = Encoding.UTF8.GetString(stream.ToArray());
+                stream.Close();
+                return json;
             }
         }
         /// <summary>
@@ -42,11 +42,11 @@ namespace nortenia.Helpers
             T obj = Activator.CreateInstance<T>();
             // The text is passed as UTF-16 bytes; the JSON reader detects the encoding from the
             // byte pattern.
-            using (var stream1 = new MemoryStream(Encoding.Unicode.GetBytes(json)))
+            using (var stream = new MemoryStream(Encoding.Unicode.GetBytes(json)))
             {
                 var ser = new DataContractJsonSerializer(obj.GetType());
-                obj = (T)ser.ReadObject(stream1);
-                stream1.Close();
+                obj = (T)ser.ReadObject(stream);
+                stream.Close();
                 return obj;
             }
         }

@@ -10,14 +10,14 @@ namespace nortenia.Helpers {
             return email != null && Regex.IsMatch(email, @"^[^@\s]+@[^@\s]+\.[^@\s]+\z");
         }
 
-        public static bool IsUrl(this string email)
+        public static bool IsUrl(this string url)
         {
-            return email != null && Regex.IsMatch(email, @"^[a-zA-Z][a-zA-Z0-9+.-]*://[^\s/?#]+\S*\z");
+            return url != null && Regex.IsMatch(url, @"^[a-zA-Z][a-zA-Z0-9+.-]*://[^\s/?#]+\S*\z");
         }
 
-        public static bool IsHttp(this string email)
+        public static bool IsHttp(this string url)
         {
-            return email != null && Regex.IsMatch(email, @"^https?://[^\s/?#]+\S*\z", RegexOptions.IgnoreCase);
+            return url != null && Regex.IsMatch(url, @"^https?://[^\s/?#]+\S*\z", RegexOptions.IgnoreCase);
         }
 
 
