@@ -8,10 +8,10 @@ namespace TreeSelectors
     public class Mock<T, U>
     {
         Bag<T> _bag;
-        Expression<Func<T, U>> _e;
-        public Mock(Expression<Func<T, U>> e, Bag<T> bag)
+        Expression<Func<T, U>> _property;
+        public Mock(Expression<Func<T, U>> property, Bag<T> bag)
         {
-            _e = e;
+            _property = property;
             _bag = bag;
         }
 
@@ -19,11 +19,11 @@ namespace TreeSelectors
         {
             get
             {
-                return _bag.Get(_e);
+                return _bag.Get(_property);
             }
             set
             {
-                _bag.Set(_e, value);
+                _bag.Set(_property, value);
             }
         }
     }
