@@ -30,11 +30,11 @@ namespace nortenia.Factories
         internal Type Resolve<T>()
         {
             //seulement deux types sont attendus
-            var tup = assembly.GetTypes()
-                .Where(j => j.FullName.StartsWith(Namespace) && (typeof(T).IsInterface ? j.GetInterfaces().Contains(typeof(T)) : j.IsSubclassOf(typeof(T)))).Take(2).ToList();
-            if (tup.Count == 1) return tup.First();
+            var candidates = assembly.GetTypes()
+                .Where(t => t.FullName.StartsWith(Namespace) && (typeof(T).IsInterface ? t.GetInterfaces().Contains(typeof(T)) : t.IsSubclassOf(typeof(T)))).Take(2).ToList();
+            if (candidates.Count == 1) return candidates.First();
             else
-                if (tup.Count > 1) throw new Exception("Most than one choose is possible in " + Namespace);
+                if (candidates.Count > 1) throw new Exception("Most than one choose is possible in " + Namespace);
             else return null;
         }
     }
