@@ -52,7 +52,7 @@ namespace nortenia.LazyLoading
                             string name = Reader.GetName(i);
                             // A NULL column gives null, so a value-typed property gets its default.
                             object value = Reader.IsDBNull(i) ? null : Reader[i];
-                            PropertyInfo prop = (cl).GetProperty(name);
+                            PropertyInfo prop = cl.GetProperty(name);
                             prop.SetValue(row, value, null);
                         }
                        
