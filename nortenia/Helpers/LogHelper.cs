@@ -262,8 +262,7 @@ namespace nortenia.Helpers
                 lst.Add(new { Key = "machineName", val = Environment.MachineName });
             }
             catch (Exception) { }
-            var lst2 = lst.Select(b => new KeyValuePair<string, string>(b.Key, b.val)).ToList();
-            return lst2;
+            return lst.Select(b => new KeyValuePair<string, string>(b.Key, b.val)).ToList();
         }
         private static XElement GetParametersAsXml(IEnumerable<KeyValuePair<string,string>> parameters)
         {
