@@ -23,16 +23,16 @@ namespace nortenia.Helpers
 
             foreach (var methodInfo in list)
             {
-                ParameterInfo[] f = methodInfo.GetParameters();
+                ParameterInfo[] methodParameters = methodInfo.GetParameters();
 
-                if (f.Length == parameters.GetType().GetProperties().Length)
+                if (methodParameters.Length == parameters.GetType().GetProperties().Length)
                 {
                     bool ok = true;
-                    for (int i = 0; i < f.Length; i++)
+                    for (int i = 0; i < methodParameters.Length; i++)
                     {
                         // The parameter type must equal or derive from the requested type, so a
                         // method taking object never matches a request for string.
-                        if (!f[i].ParameterType.Is(types[i]))
+                        if (!methodParameters[i].ParameterType.Is(types[i]))
                             ok = false;
                     }
                     if (ok)
@@ -50,19 +50,14 @@ namespace nortenia.Helpers
         {
             foreach (var methodInfo in list)
             {
-                ParameterInfo[] f = methodInfo.GetParameters();
+                ParameterInfo[] methodParameters = methodInfo.GetParameters();
 
-                var temp = new List<Type>();
-                foreach (var temptype in types)
-                {
-                    temp.Add(temptype);
-                }
-                if (f.Length == types.Length)
+                if (methodParameters.Length == types.Length)
                 {
                     bool ok = true;
-                    for (int i = 0; i < f.Length; i++)
+                    for (int i = 0; i < methodParameters.Length; i++)
                     {
-                        if (!f[i].ParameterType.Is(temp[i]))
+                        if (!methodParameters[i].ParameterType.Is(types[i]))
                             ok = false;
                     }
                     if (ok)
@@ -75,16 +70,16 @@ namespace nortenia.Helpers
         /// Yields public methods, then non-public instance methods, then public methods of the
         /// direct base type, so one method can appear more than once.
         /// </summary>
-        private static IEnumerable<MethodInfo> GetMethods(Type o, string methodName)
+        private static IEnumerable<MethodInfo> GetMethods(Type type, string methodName)
         {
-            foreach (MethodInfo methodInfo in o.GetMethods())
+            foreach (MethodInfo methodInfo in type.GetMethods())
             {
                 if (methodInfo.Name == methodName)
                 {
                     yield return methodInfo;
                 }
             }
-            foreach (MethodInfo methodInfo in o.GetMethods(BindingFlags.NonPublic | BindingFlags.InvokeMethod | BindingFlags.Instance))
+            foreach (MethodInfo methodInfo in type.GetMethods(BindingFlags.NonPublic | BindingFlags.InvokeMethod | BindingFlags.Instance))
             {
                 if (methodInfo.Name == methodName)
                 {
@@ -93,9 +88,9 @@ namespace nortenia.Helpers
             }
             // Only the immediate base type is searched; members declared further up the hierarchy
             // are not found here.
-            if (o.BaseType != typeof(Object))
+            if (type.BaseType != typeof(Object))
             {
-                foreach (MethodInfo methodInfo in o.BaseType.GetMethods())
+                foreach (MethodInfo methodInfo in type.BaseType.GetMethods())
                 {
                     if (methodInfo.Name == methodName)
                     {
@@ -104,25 +99,25 @@ namespace nortenia.Helpers
                 }
             }
         }
-        private static IEnumerable<PropertyInfo> GetProperties(Type o, string propertyName)
+        private static IEnumerable<PropertyInfo> GetProperties(Type type, string propertyName)
         {
-            foreach (PropertyInfo propertyInfo in o.GetProperties())
+            foreach (PropertyInfo propertyInfo in type.GetProperties())
             {
                 if (propertyInfo.Name == propertyName)
                 {
                     yield return propertyInfo;
                 }
             }
-            foreach (PropertyInfo propertyInfo in o.GetProperties(BindingFlags.NonPublic | BindingFlags.InvokeMethod | BindingFlags.Instance))
+            foreach (PropertyInfo propertyInfo in type.GetProperties(BindingFlags.NonPublic | BindingFlags.InvokeMethod | BindingFlags.Instance))
             {
                 if (propertyInfo.Name == propertyName)
                 {
                     yield return propertyInfo;
                 }
             }
-            if (o.BaseType != typeof(Object))
+            if (type.BaseType != typeof(Object))
             {
-                foreach (PropertyInfo propertyInfo in o.BaseType.GetProperties())
+                foreach (PropertyInfo propertyInfo in type.BaseType.GetProperties())
                 {
                     if (propertyInfo.Name == propertyName)
                     {
@@ -135,9 +130,9 @@ namespace nortenia.Helpers
         {
             return GetMethods(o.GetType(), methodName).ToList();
         }
-        public static List<PropertyInfo> GetProperties(object o, string methodName)
+        public static List<PropertyInfo> GetProperties(object o, string propertyName)
         {
-            return GetProperties(o.GetType(), methodName).ToList();
+            return GetProperties(o.GetType(), propertyName).ToList();
         }
         /// <summary>
         /// Sets a non-public instance property on the runtime type of obj; First throws when no
@@ -150,8 +145,8 @@ namespace nortenia.Helpers
             PropertyInfo prop = type.GetProperties(BindingFlags.NonPublic | BindingFlags.InvokeMethod | BindingFlags.Instance)
                                     .Where(c => c.Name == name).First();
 
-            MethodInfo getMethod = prop.GetSetMethod(true);
-            getMethod.Invoke(obj, new object[] { value });
+            MethodInfo setMethod = prop.GetSetMethod(true);
+            setMethod.Invoke(obj, new object[] { value });
         }
         public static object ReadProperty<T>(string name, T obj)
         {
@@ -177,7 +172,7 @@ namespace nortenia.Helpers
             foreach (var met in methods)
             {
                 ParameterInfo[] pars = met.GetParameters();
-                ParameterInfo[] fars = method.GetParameters();
+                ParameterInfo[] methodPars = method.GetParameters();
                 // A parameterless candidate is taken at once, since the earlier filter already
                 // matched the counts.
                 if (pars.Length == 0)
@@ -186,11 +181,11 @@ namespace nortenia.Helpers
                 bool ok = true;
                 for (int i = 0; i < pars.Length; i++)
                 {
-                    if (pars[i].ParameterType != fars[i].ParameterType
-                        || pars[i].Name != fars[i].Name
-                        || pars[i].IsOut != fars[i].IsOut
-                        || pars[i].IsIn != fars[i].IsIn
-                        || pars[i].IsOptional != fars[i].IsOptional)
+                    if (pars[i].ParameterType != methodPars[i].ParameterType
+                        || pars[i].Name != methodPars[i].Name
+                        || pars[i].IsOut != methodPars[i].IsOut
+                        || pars[i].IsIn != methodPars[i].IsIn
+                        || pars[i].IsOptional != methodPars[i].IsOptional)
                         ok = false;
                 }
                 if (ok)
