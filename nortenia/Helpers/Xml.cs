@@ -16,12 +16,10 @@ namespace nortenia.Helpers
         {
             string xml;
             XmlSerializer serializer = new XmlSerializer(typeof(T));
-            MemoryStream memoryStream = new MemoryStream();
-            XmlTextWriter xmlWriter = null;
             byte[] buffer;
-            using (MemoryStream stream = memoryStream = new MemoryStream())
+            using (MemoryStream memoryStream = new MemoryStream())
             {
-                using (XmlTextWriter writer = xmlWriter = new XmlTextWriter(memoryStream, new UTF8Encoding()))
+                using (XmlTextWriter xmlWriter = new XmlTextWriter(memoryStream, new UTF8Encoding()))
                 {
                     xmlWriter.Formatting = Formatting.None;
                     serializer.Serialize(xmlWriter, obj);
@@ -56,7 +54,7 @@ namespace nortenia.Helpers
                 {
                     // With no resolver, external DTDs and entities are not fetched while parsing.
                     xmlReader.XmlResolver = null;
-                    t = (T)((object)serializer.Deserialize(xmlReader));
+                    t = (T)serializer.Deserialize(xmlReader);
                     xmlReader.Close();
                 }
                 memoryStream.Close();
