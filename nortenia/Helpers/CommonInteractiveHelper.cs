@@ -28,9 +28,9 @@ namespace nortenia.Helpers
         public static bool Is(this Type type, params Type[] searchtypes)
         {
             
-            foreach (Type searchttype in searchtypes)
+            foreach (Type searchtype in searchtypes)
             {
-                if (Is(type, searchttype))
+                if (Is(type, searchtype))
                     return true;
             }
             return false;

@@ -26,17 +26,17 @@ namespace nortenia.Helpers
             List<SelectListItem> list = new List<SelectListItem>();
             
             // The given items, such as a blank prompt entry, come before the enum members.
-            foreach (var temp in items)
+            foreach (var item in items)
             {
-                list.Add(temp);
+                list.Add(item);
             }
 
             // Every public field of T is listed, so a non-enum struct also yields items; value__
             // is the underlying value field of an enum.
-            FieldInfo[] a = typeof(T).GetFields();
-            for (int i = 0; i < a.Length; i++)
+            FieldInfo[] fields = typeof(T).GetFields();
+            for (int i = 0; i < fields.Length; i++)
             {
-                FieldInfo field = a[i];
+                FieldInfo field = fields[i];
                 if (field.Name != "value__")
                     list.Add(new SelectListItem() { Text = field.Name, Value = field.Name });
             }

@@ -20,7 +20,7 @@ namespace nortenia.Helpers
         /// </summary>
         public static IEnumerable<T> GetDb<T>(this SqlConnection conn, string CmdSql, params SqlParameter[] parameters) where T: new()
         {
-            var t = typeof(T);
+            var type = typeof(T);
             if (conn.State != ConnectionState.Open)
                 throw new Exception("la Connexion n'est pas ouverte.");
             using (SqlCommand cmd = new SqlCommand(CmdSql, conn))
@@ -41,7 +41,7 @@ namespace nortenia.Helpers
                         {
                             string name = reader.GetName(i);
                             object value = reader.IsDBNull(i) ? null : reader[i];
-                            PropertyInfo info = t.GetProperty(name);
+                            PropertyInfo info = type.GetProperty(name);
                             // A NULL column gives null, so a value-typed property gets its default.
                             info.SetValue(item, value, null);
                         }
@@ -125,8 +125,8 @@ namespace nortenia.Helpers
 
                 if (parameters != null)
                     cmd.Parameters.AddRange(parameters.ToArray());
-                var t = cmd.ExecuteScalar();
-                return (T)(Equals(t, null) || t is DBNull ? default(T) : t);
+                var result = cmd.ExecuteScalar();
+                return (T)(Equals(result, null) || result is DBNull ? default(T) : result);
             }
         }
     }
