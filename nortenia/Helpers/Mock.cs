@@ -12,22 +12,22 @@ namespace nortenia.Helpers
     public class Mock <T,U>
     {
         private Bag<T> _bag;
-        private Expression<Func<T,U>> _e;
+        private Expression<Func<T,U>> _property;
 
-        public Mock(Expression<Func<T,U>> e,Bag<T> bag)
+        public Mock(Expression<Func<T,U>> property,Bag<T> bag)
         {
-            _e = e;
+            _property = property;
             _bag = bag;
 
         }
 
         public U Value {
             get {
-                return _bag.Get(_e);
+                return _bag.Get(_property);
             }
             set {
 
-                _bag.Set<U>(_e, value);
+                _bag.Set<U>(_property, value);
             } }
     }
     /// <summary>
@@ -73,8 +73,7 @@ namespace nortenia.Helpers
         
         public Mock<T,U> Item<U>(Expression<Func<T, U>> property)
         {
-            Mock<T, U> m = new Mock<T, U>(property , this);
-            return m;
+            return new Mock<T, U>(property , this);
 
         }
     }
