@@ -19,7 +19,7 @@ namespace nortenia.Translate.Globalization
         /// Created lazily by the first load or Set, so it stays null until the database has been
         /// queried.
         /// </summary>
-        private CultureList Trad;
+        private CultureList _translations;
         private System.Data.EntityClient.EntityConnection _conn;
 
         /// <summary>
@@ -36,40 +36,40 @@ namespace nortenia.Translate.Globalization
         {
             // MissingTranslation doubles as the "not found" marker, so a stored value equal to it
             // is treated as absent.
-            string str = MissingTranslation;
-            if (Trad != null)
-                str = Trad.Get(context.Culture, context.Context, context.Key, MissingTranslation);
-            if (str == MissingTranslation)
+            string translation = MissingTranslation;
+            if (_translations != null)
+                translation = _translations.Get(context.Culture, context.Context, context.Key, MissingTranslation);
+            if (translation == MissingTranslation)
             {
                 // Only on a cache miss does the Cache setting decide how much is loaded: one
                 // entry, a whole culture, or a whole context.
                 switch (Cache)
                 {
                     case nortenia.Configuration.Globalization.EnumCacheTranslation.NoCache:
-                        str = LoadSingle(context);
+                        translation = LoadSingle(context);
                         break;
 
                     case nortenia.Configuration.Globalization.EnumCacheTranslation.Culture:
-                        str = LoadCulture(context);
+                        translation = LoadCulture(context);
                         break;
 
                     case nortenia.Configuration.Globalization.EnumCacheTranslation.Context:
-                        str = LoadContext(context);
+                        translation = LoadContext(context);
                         break;
 
                     case nortenia.Configuration.Globalization.EnumCacheTranslation.All:
-                        str = LoadAll(context);
+                        translation = LoadAll(context);
                         break;
 
                     // An unrecognised cache mode loads nothing and falls through to the debug
                     // strategy.
                     default:
-                        str = MissingTranslation;
+                        translation = MissingTranslation;
                         break;
                 }
             }
-            if (str != MissingTranslation)
-                return str;
+            if (translation != MissingTranslation)
+                return translation;
             // Any miss left after loading is handed to the debug strategy with no parameters.
             return StrategyDebug(context, null);
         }
@@ -79,11 +79,11 @@ namespace nortenia.Translate.Globalization
         /// </summary>
         private string LoadAll(ContextTranslation context)
         {
-            if (Trad == null)
-                Trad = new CultureList();
+            if (_translations == null)
+                _translations = new CultureList();
             using (TranslateEntities translateEntities = new TranslateEntities(_conn))
-                Trad.Add(translateEntities.TranslateGetContext(context.Context).ToList());
-            return Trad.Get(context.Culture, context.Context, context.Key, MissingTranslation);
+                _translations.Add(translateEntities.TranslateGetContext(context.Context).ToList());
+            return _translations.Get(context.Culture, context.Context, context.Key, MissingTranslation);
         }
 
         /// <summary>
@@ -92,14 +92,14 @@ namespace nortenia.Translate.Globalization
         /// </summary>
         private string LoadSingle(ContextTranslation context)
         {
-            if (Trad == null)
-                Trad = new CultureList();
+            if (_translations == null)
+                _translations = new CultureList();
             using (TranslateEntities translateEntities = new TranslateEntities(_conn))
             {
                 TranslateGet_Result translateGetResult = translateEntities.TranslateGet(context.Key, context.Context, context.Culture.ToString()).FirstOrDefault();
                 if (translateGetResult == null)
                     return MissingTranslation;
-                Trad.Set(translateGetResult.Culture, translateGetResult.Context, translateGetResult.Clef, translateGetResult.Value);
+                _translations.Set(translateGetResult.Culture, translateGetResult.Context, translateGetResult.Clef, translateGetResult.Value);
                 return translateGetResult.Value;
             }
         }
@@ -110,14 +110,14 @@ namespace nortenia.Translate.Globalization
         /// </summary>
         private string LoadContext(ContextTranslation context)
         {
-            if (Trad == null)
-                Trad = new CultureList();
+            if (_translations == null)
+                _translations = new CultureList();
             using (TranslateEntities translateEntities = new TranslateEntities(_conn))
             {
                 var list = translateEntities.TranslateGetContext(context.Context).ToList();
-                Trad.Add(list);
+                _translations.Add(list);
             }
-            return Trad.Get(context.Culture, context.Context, context.Key, MissingTranslation);
+            return _translations.Get(context.Culture, context.Context, context.Key, MissingTranslation);
         }
 
         /// <summary>
@@ -125,14 +125,14 @@ namespace nortenia.Translate.Globalization
         /// </summary>
         private string LoadCulture(ContextTranslation context)
         {
-            if (Trad == null)
-                Trad = new CultureList();
+            if (_translations == null)
+                _translations = new CultureList();
             using (TranslateEntities translateEntities = new TranslateEntities(_conn))
             {
                 var list = translateEntities.TranslateGetCulture(context.Culture.ToString()).ToList();
-                Trad.Add(list);
+                _translations.Add(list);
             }
-            return Trad.Get(context.Culture, context.Context, context.Key, MissingTranslation);
+            return _translations.Get(context.Culture, context.Context, context.Key, MissingTranslation);
         }
 
         /// <summary>
@@ -140,12 +140,12 @@ namespace nortenia.Translate.Globalization
         /// </summary>
         public override void Set(ContextTranslation context, string value)
         {
-            if (Trad == null)
-                Trad = new CultureList();
+            if (_translations == null)
+                _translations = new CultureList();
             using (TranslateEntities translateEntities = new TranslateEntities(_conn))
             {
                 TranslateGet_Result translateGetResult = translateEntities.TranslateSet(context.Key, context.Context, context.Culture.ToString(), value).FirstOrDefault();
-                Trad.Add(translateGetResult);
+                _translations.Add(translateGetResult);
             }
         }
 
