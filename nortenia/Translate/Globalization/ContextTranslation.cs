@@ -40,11 +40,11 @@ namespace nortenia.Translate.Globalization
         /// </summary>
         public virtual ContextTranslation Clone()
         {
-            var t = (ContextTranslation)Activator.CreateInstance(GetType());
+            var clone = (ContextTranslation)Activator.CreateInstance(GetType());
             foreach (var prop in GetType().GetProperties())
                 if (prop.CanRead && prop.CanWrite)
-                    prop.SetValue(t, prop.GetValue(this, null), null);
-            return t;
+                    prop.SetValue(clone, prop.GetValue(this, null), null);
+            return clone;
         }
 
         /// <summary>
@@ -52,17 +52,17 @@ namespace nortenia.Translate.Globalization
         /// </summary>
         public virtual ContextTranslation Clone(string key)
         {
-            ContextTranslation t = (ContextTranslation)Activator.CreateInstance(GetType());
+            ContextTranslation clone = (ContextTranslation)Activator.CreateInstance(GetType());
             foreach (PropertyInfo prop in GetType().GetProperties())
             {
                 if (prop.Name != "Key")
                 {
                     if (prop.CanRead && prop.CanWrite)
-                        prop.SetValue(t, prop.GetValue(this, null), null);
+                        prop.SetValue(clone, prop.GetValue(this, null), null);
                 }
             }
-            t.Key = key;
-            return t;
+            clone.Key = key;
+            return clone;
         }
 
         /// <summary>
@@ -70,18 +70,18 @@ namespace nortenia.Translate.Globalization
         /// </summary>
         public virtual ContextTranslation Clone(string key, string context)
         {
-            ContextTranslation t = (ContextTranslation)Activator.CreateInstance(GetType());
+            ContextTranslation clone = (ContextTranslation)Activator.CreateInstance(GetType());
             foreach (PropertyInfo prop in GetType().GetProperties())
             {
                 if ((prop.Name != "Key") && (prop.Name != "Context"))
                 {
                     if (prop.CanRead && prop.CanWrite)
-                        prop.SetValue(t, prop.GetValue(this, null), null);
+                        prop.SetValue(clone, prop.GetValue(this, null), null);
                 }
             }
-            t.Key = key;
-            t.Context = context;
-            return t;
+            clone.Key = key;
+            clone.Context = context;
+            return clone;
         }
 
         /// <summary>
@@ -90,19 +90,19 @@ namespace nortenia.Translate.Globalization
         /// </summary>
         public virtual ContextTranslation Clone(string key, string context, CultureInfo culture)
         {
-            ContextTranslation t = (ContextTranslation)Activator.CreateInstance(GetType());
+            ContextTranslation clone = (ContextTranslation)Activator.CreateInstance(GetType());
             foreach (PropertyInfo prop in GetType().GetProperties())
             {
                 if ((prop.Name != "Key" && prop.Name != "Context") && (prop.Name != "Culture"))
                 {
                     if (prop.CanRead && prop.CanWrite)
-                        prop.SetValue(t, prop.GetValue(this, null), null);
+                        prop.SetValue(clone, prop.GetValue(this, null), null);
                 }
             }
-            t.Key = key;
-            t.Context = context;
-            t.Culture = culture;
-            return t;
+            clone.Key = key;
+            clone.Context = context;
+            clone.Culture = culture;
+            return clone;
         }
 
         /// <summary>
@@ -110,18 +110,18 @@ namespace nortenia.Translate.Globalization
         /// </summary>
         public virtual ContextTranslation Clone(string key, CultureInfo culture)
         {
-            ContextTranslation t = (ContextTranslation)Activator.CreateInstance(GetType());
+            ContextTranslation clone = (ContextTranslation)Activator.CreateInstance(GetType());
             foreach (PropertyInfo prop in GetType().GetProperties())
             {
                 if ((prop.Name != "Key") && (prop.Name != "Culture"))
                 {
                     if (prop.CanRead && prop.CanWrite)
-                        prop.SetValue(t, prop.GetValue(this, null), null);
+                        prop.SetValue(clone, prop.GetValue(this, null), null);
                 }
             }
-            t.Key = key;
-            t.Culture = culture;
-            return t;
+            clone.Key = key;
+            clone.Culture = culture;
+            return clone;
         }
     }
 }

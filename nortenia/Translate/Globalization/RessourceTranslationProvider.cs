@@ -22,12 +22,12 @@ namespace nortenia.Translate.Globalization
         public override string Get(ContextTranslation context)
         {
             // ToLower uses the current culture; a null Context or Key throws here.
-            var context2 = reg.Replace(context.Context.ToLower(), "");
-            var keyString2 = reg.Replace(context.Key.ToLower(), "");
+            var contextName = reg.Replace(context.Context.ToLower(), "");
+            var keyString = reg.Replace(context.Key.ToLower(), "");
 
             try
             {
-                return ResourceExtensions.Trad(keyString2, context2, context.Culture);
+                return ResourceExtensions.Trad(keyString, contextName, context.Culture);
             }
             catch (MissingTranslationException ex)
             {

@@ -17,16 +17,16 @@ namespace nortenia.Translate.Globalization
             
             // Throws if the section is missing from the configuration file, because the cast
             // result is then null.
-            ProviderGlobalizationSection p = (ProviderGlobalizationSection)ConfigurationManager.GetSection(ProviderGlobalizationSection.DefaultSectionName);
+            ProviderGlobalizationSection section = (ProviderGlobalizationSection)ConfigurationManager.GetSection(ProviderGlobalizationSection.DefaultSectionName);
             // Type.GetType needs an assembly-qualified name unless the type is in the calling
             // assembly or mscorlib; otherwise it returns null.
-            Type type = Type.GetType(p.ProviderType);
+            Type type = Type.GetType(section.ProviderType);
             if (type == null) throw new NullReferenceException("la valeur translation.provider.providerType dans le fichier de configuration n'est pas definie");
-            T t;
+            T provider;
             try
             {
                 // The provider type needs a public parameterless constructor.
-                t = (T)Activator.CreateInstance(type);
+                provider = (T)Activator.CreateInstance(type);
             }
             catch (Exception ex)
             {
@@ -34,11 +34,11 @@ namespace nortenia.Translate.Globalization
             }
             // Settings are flattened into a name/value collection, so the provider stays
             // independent of the section class.
-            NameValueCollection config = new CastPropertyCollection().From(p);
+            NameValueCollection config = new CastPropertyCollection().From(section);
             // The provider is initialized before it is returned, so callers always receive a ready
             // instance.
-            t.Initialize(config);
-            return t;
+            provider.Initialize(config);
+            return provider;
         }
     }
 }

@@ -108,8 +108,7 @@ namespace nortenia.Translate.Globalization
         {
             // Placeholders are filled after the lookup, so the fallback value from StrategyDebug
             // is formatted as well.
-            string l_return = Get(context);
-            return Replace(l_return, context.Culture, parameters);
+            return Replace(Get(context), context.Culture, parameters);
         }
 
         public string Get(string keyString,object parameters)
@@ -203,19 +202,19 @@ namespace nortenia.Translate.Globalization
         /// </summary>
         protected string Replace(string txt,CultureInfo culture,object parameters)
         {
-            List<Object> params1 = new List<object>();
+            List<Object> values = new List<object>();
     
             foreach (PropertyInfo prop in parameters.GetType().GetProperties())
             {
-                string test = string.Format(_PatternSearch, prop.Name);
-                params1.Add(prop.GetValue(parameters, null));
+                string placeholder = string.Format(_PatternSearch, prop.Name);
+                values.Add(prop.GetValue(parameters, null));
                 // The index is the position of the value just added, so placeholders and arguments
                 // stay aligned.
-                txt = txt.Replace(test, "{" + (params1.Count - 1).ToString() + "}");
+                txt = txt.Replace(placeholder, "{" + (values.Count - 1).ToString() + "}");
             }
 
             // The culture controls how numbers and dates in the parameters are rendered.
-            txt = string.Format(culture, txt, params1.ToArray());
+            txt = string.Format(culture, txt, values.ToArray());
             return txt;
         }
 
