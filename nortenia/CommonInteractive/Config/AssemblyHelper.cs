@@ -13,9 +13,9 @@ namespace nortenia.CommonInteractive.Config
     /// </summary>
     [ThreadStatic]
     static private ResolveAssembly _resolveAssembly;
-    static public ResolveAssembly GetResolver(IEnumerable<Assembly> Assemblies)
+    static public ResolveAssembly GetResolver(IEnumerable<Assembly> assemblies)
     {
-      var result = _resolveAssembly ?? (_resolveAssembly = new ResolveAssembly(true, Assemblies));
+      var result = _resolveAssembly ?? (_resolveAssembly = new ResolveAssembly(true, assemblies));
       // Started on every call, including reuse.
       result.Start();
       return result;

@@ -117,11 +117,11 @@ namespace nortenia.CommonInteractive.Config
 		/// <summary>
 		/// Builds a slash path from the root, for example "configuration/connectionStrings/add".
 		/// </summary>
-		public string GetPath(XElement attr)
+		public string GetPath(XElement element)
 		{
-			var path = attr.Name.LocalName;
-			if (attr.Parent != null)
-				path = GetPath(attr.Parent) + "/" + path;
+			var path = element.Name.LocalName;
+			if (element.Parent != null)
+				path = GetPath(element.Parent) + "/" + path;
 			return path;
 		}
 	}

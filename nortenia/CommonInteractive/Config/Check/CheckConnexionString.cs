@@ -17,7 +17,7 @@ namespace nortenia.CommonInteractive.Config.Check
   [DisplayName("Check Connection string")]
   public class CheckConnexionString: CheckConfig
   {
-    private const string PatternFullAssemblies = @"data source";
+    private const string PatternDataSource = @"data source";
     private const string providerNameSqlClient = "System.Data.SqlClient";
     private const string providerNameSqlEntityClient = "System.Data.EntityClient";
     private const string providerNameOracleClient = "System.Data.OracleClient";
@@ -27,7 +27,7 @@ namespace nortenia.CommonInteractive.Config.Check
     /// Any attribute value containing "data source", in any case, is treated as a connection
     /// string.
     /// </summary>
-    static Regex TestType = new Regex(PatternFullAssemblies, RegexOptions.IgnoreCase);
+    static Regex TestConnectionString = new Regex(PatternDataSource, RegexOptions.IgnoreCase);
 
 
     public override bool Check(string filename)
@@ -42,41 +42,41 @@ namespace nortenia.CommonInteractive.Config.Check
     {
       bool found = true;
       string value = attr.Value;
-      if (TestType.IsMatch(value) == false)
+      if (TestConnectionString.IsMatch(value) == false)
         return found;
       var path = GetPath(attr.Parent);
       var providerAttribute = attr.Parent.Attribute("providerName");
-      var ProviderName = providerAttribute != null ? providerAttribute.Value : null;
+      var providerName = providerAttribute != null ? providerAttribute.Value : null;
       // An absent or empty providerName falls back to SqlClient.
-      if (string.IsNullOrEmpty(ProviderName))
-        ProviderName = providerNameSqlClient;
+      if (string.IsNullOrEmpty(providerName))
+        providerName = providerNameSqlClient;
       DbConnection conn = default(DbConnection);
       try
       {
         // Entity connection strings are only parsed, never opened, so a parse without error counts
         // as success and raises no event.
-        if (ProviderName == providerNameSqlEntityClient)
+        if (providerName == providerNameSqlEntityClient)
         {
           var esb = new EntityConnectionStringBuilder(value);
           value = esb.ConnectionString;
         }
-        else if (ProviderName == providerNameSqlClient)
+        else if (providerName == providerNameSqlClient)
         {
           var scsb = new SqlConnectionStringBuilder(value);
           conn = new SqlConnection(scsb.ConnectionString);
         }
-        else if (ProviderName == providerNameOracleClient)
+        else if (providerName == providerNameOracleClient)
         {
           var ocsb = new OracleConnectionStringBuilder();
           ocsb.ConnectionString = value;
           conn = new OracleConnection(ocsb.ConnectionString);
         }
-        else if (ProviderName == providerNameOdbc)
+        else if (providerName == providerNameOdbc)
         {
           var osb = new OdbcConnectionStringBuilder(value);
           conn = new OdbcConnection(osb.ConnectionString);
         }
-        else if (ProviderName == providerNameOleDb)
+        else if (providerName == providerNameOleDb)
         {
           var olesb = new OleDbConnectionStringBuilder(value);
           conn = new OleDbConnection(olesb.ConnectionString);
