@@ -138,8 +138,7 @@ namespace Languages {
 			var options = new CodeGeneratorOptions();
 			var provider = CodeDomProvider.CreateProvider(codeProvider);
 			var declaration = new CodeTypeDeclaration(config.Interface);
-			var attributes = TypeAttributes.Public | TypeAttributes.ClassSemanticsMask;
-			declaration.TypeAttributes = attributes;
+			declaration.TypeAttributes = TypeAttributes.Public | TypeAttributes.Interface;
 			declaration.IsInterface = true;
 			declaration.IsClass = false;
 			var success = false;
@@ -218,8 +217,7 @@ namespace Languages {
 					property.HasGet = true;
 					property.HasSet = false;
 					property.Type = new CodeTypeReference(typeof(bool));
-					var value = culture.Name == config.Language;
-					property.GetStatements.Add(new CodeMethodReturnStatement(new CodePrimitiveExpression(value)));
+					property.GetStatements.Add(new CodeMethodReturnStatement(new CodePrimitiveExpression(culture.Name == config.Language)));
 					unit.Namespaces[0].Types[0].Members.Add(property);
 
 					foreach (CodeTypeMember member in unit.Namespaces[0].Types[0].Members) {
