@@ -253,14 +253,14 @@ namespace Languages {
 								declaration.Members.Add(mbr);
 
 								if (config.WPFSupport) {
-									var property1 = new CodeMemberProperty();
-									property1.Attributes = MemberAttributes.Final | MemberAttributes.Public;
-									property1.HasSet = false;
-									property1.Name = mbr.Name;
-									property1.Type = mbr.Type;
+									var wpfProperty = new CodeMemberProperty();
+									wpfProperty.Attributes = MemberAttributes.Final | MemberAttributes.Public;
+									wpfProperty.HasSet = false;
+									wpfProperty.Name = mbr.Name;
+									wpfProperty.Type = mbr.Type;
 									var prop = new CodePropertyReferenceExpression(new CodePropertyReferenceExpression(null, "Language"), mbr.Name);
-									property1.GetStatements.Add(new CodeMethodReturnStatement(prop));
-									wpfMembers.Add(property1);
+									wpfProperty.GetStatements.Add(new CodeMethodReturnStatement(prop));
+									wpfMembers.Add(wpfProperty);
 								}
 							}
 
@@ -280,8 +280,8 @@ namespace Languages {
 					toStringMethod.Comments.Add(new CodeCommentStatement("</summary>", true));
 					toStringMethod.Name = "ToString";
 					toStringMethod.ReturnType = new CodeTypeReference(typeof(string));
-					var lang = new CodePropertyReferenceExpression(null, "Culture");
-					var propExpr = new CodePropertyReferenceExpression(lang, config.NativeName ? "NativeName" : "EnglishName");
+					var cultureProperty = new CodePropertyReferenceExpression(null, "Culture");
+					var propExpr = new CodePropertyReferenceExpression(cultureProperty, config.NativeName ? "NativeName" : "EnglishName");
 					var returnStatement = new CodeMethodReturnStatement(propExpr);
 					toStringMethod.Statements.Add(returnStatement);
 					unit.Namespaces[0].Types[0].Members.Add(toStringMethod);
@@ -391,14 +391,14 @@ namespace Languages {
 		/// <param name="provider">The code provider.</param>
 		/// <param name="options">The code options.</param>
 		void CreateInterface(ResourceGeneratorConfig config, List<string> codeFiles, string basePath, CodeTypeDeclaration declaration, CodeDomProvider provider, CodeGeneratorOptions options) {
-			var unit1 = new CodeCompileUnit();
-			unit1.Namespaces.Add(new CodeNamespace(config.NameSpace));
-			unit1.Namespaces[0].Types.Add(declaration);
+			var unit = new CodeCompileUnit();
+			unit.Namespaces.Add(new CodeNamespace(config.NameSpace));
+			unit.Namespaces[0].Types.Add(declaration);
 			var classPath = Path.Combine(basePath, config.Interface + codeExtension);
 			codeFiles.Add(classPath);
 
 			using (var sw = new StreamWriter(classPath)) {
-				provider.GenerateCodeFromCompileUnit(unit1, sw, options);
+				provider.GenerateCodeFromCompileUnit(unit, sw, options);
 				sw.Close();
 			}
 		}
@@ -416,8 +416,8 @@ namespace Languages {
 			var classPath = Path.Combine(basePath, config.Class + codeExtension);
 			codeFiles.Add(classPath);
 
-			var unit2 = new CodeCompileUnit();
-			unit2.Namespaces.Add(new CodeNamespace(config.NameSpace));
+			var unit = new CodeCompileUnit();
+			unit.Namespaces.Add(new CodeNamespace(config.NameSpace));
 			var declaration = new CodeTypeDeclaration();
 
 			if (config.WPFSupport) {
@@ -473,26 +473,26 @@ namespace Languages {
 				listType = new CodeTypeReference("System.Collections.Generic.List(Of " + config.Interface + ")");
 			}
 			var getLanguages = new CodeMethodReferenceExpression(new CodeTypeReferenceExpression(declaration.Name), "GetLanguages");
-			var init = new CodeIterationStatement();
-			init.InitStatement = new CodeVariableDeclarationStatement(typeof(int), "i", new CodePrimitiveExpression(0));
+			var loop = new CodeIterationStatement();
+			loop.InitStatement = new CodeVariableDeclarationStatement(typeof(int), "i", new CodePrimitiveExpression(0));
 			var i = new CodeVariableReferenceExpression("i");
-			var expression1 = new CodeBinaryOperatorExpression();
-			expression1.Left = i;
-			expression1.Right = new CodePropertyReferenceExpression(new CodeVariableReferenceExpression("list"), "Count");
-			expression1.Operator = CodeBinaryOperatorType.LessThan;
-			init.TestExpression = expression1;
-			var expression2 = new CodeBinaryOperatorExpression();
-			expression2.Left = i;
-			expression2.Right = new CodePrimitiveExpression(1);
-			expression2.Operator = CodeBinaryOperatorType.Add;
-			init.IncrementStatement = new CodeAssignStatement(i, expression2);
+			var loopTest = new CodeBinaryOperatorExpression();
+			loopTest.Left = i;
+			loopTest.Right = new CodePropertyReferenceExpression(new CodeVariableReferenceExpression("list"), "Count");
+			loopTest.Operator = CodeBinaryOperatorType.LessThan;
+			loop.TestExpression = loopTest;
+			var loopIncrement = new CodeBinaryOperatorExpression();
+			loopIncrement.Left = i;
+			loopIncrement.Right = new CodePrimitiveExpression(1);
+			loopIncrement.Operator = CodeBinaryOperatorType.Add;
+			loop.IncrementStatement = new CodeAssignStatement(i, loopIncrement);
 			var indexer = new CodeIndexerExpression();
 			indexer.TargetObject = new CodeVariableReferenceExpression("list");
 			indexer.Indices.Add(i);
 			var returnLanguage = new CodeMethodReturnStatement(languageField);
 			var statements = new CodeStatement[] { new CodeAssignStatement(languageField, indexer), returnLanguage };
-			init.Statements.Add(new CodeConditionStatement(new CodePropertyReferenceExpression(indexer, "IsDefault"), statements));
-			statements = new CodeStatement[] { new CodeVariableDeclarationStatement(listType, "list", new CodeMethodInvokeExpression(getLanguages)), init };
+			loop.Statements.Add(new CodeConditionStatement(new CodePropertyReferenceExpression(indexer, "IsDefault"), statements));
+			statements = new CodeStatement[] { new CodeVariableDeclarationStatement(listType, "list", new CodeMethodInvokeExpression(getLanguages)), loop };
 			language.GetStatements.Add(new CodeConditionStatement(condition, statements));
 			language.GetStatements.Add(returnLanguage);
 			language.SetStatements.Add(new CodeAssignStatement(languageField, new CodeVariableReferenceExpression("value")));
@@ -502,37 +502,37 @@ namespace Languages {
 				method.Name = "OnPropertyChanged";
 				method.Attributes = MemberAttributes.Family;
 				method.Parameters.Add(new CodeParameterDeclarationExpression(typeof(PropertyChangedEventArgs), "e"));
-				var statement = new CodeBinaryOperatorExpression();
-				statement.Left = new CodeEventReferenceExpression(new CodeThisReferenceExpression(), "PropertyChanged");
-				statement.Right = new CodePrimitiveExpression(null);
-				statement.Operator = CodeBinaryOperatorType.IdentityInequality;
-				var invokeMethod = new CodeDelegateInvokeExpression(statement.Left, new CodeThisReferenceExpression(), new CodeVariableReferenceExpression("e"));
-				method.Statements.Add(new CodeConditionStatement(statement, new CodeExpressionStatement(invokeMethod)));
-				init = new CodeIterationStatement();
-				init.InitStatement = new CodeVariableDeclarationStatement(typeof(int), "i", new CodePrimitiveExpression(0));
+				var hasHandlers = new CodeBinaryOperatorExpression();
+				hasHandlers.Left = new CodeEventReferenceExpression(new CodeThisReferenceExpression(), "PropertyChanged");
+				hasHandlers.Right = new CodePrimitiveExpression(null);
+				hasHandlers.Operator = CodeBinaryOperatorType.IdentityInequality;
+				var invokeMethod = new CodeDelegateInvokeExpression(hasHandlers.Left, new CodeThisReferenceExpression(), new CodeVariableReferenceExpression("e"));
+				method.Statements.Add(new CodeConditionStatement(hasHandlers, new CodeExpressionStatement(invokeMethod)));
+				loop = new CodeIterationStatement();
+				loop.InitStatement = new CodeVariableDeclarationStatement(typeof(int), "i", new CodePrimitiveExpression(0));
 				i = new CodeVariableReferenceExpression("i");
-				expression1 = new CodeBinaryOperatorExpression();
-				expression1.Left = i;
-				expression1.Right = new CodePropertyReferenceExpression(new CodeVariableReferenceExpression("properties"), "Length");
-				expression1.Operator = CodeBinaryOperatorType.LessThan;
-				init.TestExpression = expression1;
-				expression2 = new CodeBinaryOperatorExpression();
-				expression2.Left = i;
-				expression2.Right = new CodePrimitiveExpression(1);
-				expression2.Operator = CodeBinaryOperatorType.Add;
-				init.IncrementStatement = new CodeAssignStatement(i, expression2);
+				loopTest = new CodeBinaryOperatorExpression();
+				loopTest.Left = i;
+				loopTest.Right = new CodePropertyReferenceExpression(new CodeVariableReferenceExpression("properties"), "Length");
+				loopTest.Operator = CodeBinaryOperatorType.LessThan;
+				loop.TestExpression = loopTest;
+				loopIncrement = new CodeBinaryOperatorExpression();
+				loopIncrement.Left = i;
+				loopIncrement.Right = new CodePrimitiveExpression(1);
+				loopIncrement.Operator = CodeBinaryOperatorType.Add;
+				loop.IncrementStatement = new CodeAssignStatement(i, loopIncrement);
 				indexer = new CodeIndexerExpression();
 				indexer.TargetObject = new CodeVariableReferenceExpression("properties");
 				indexer.Indices.Add(i);
 				var onPropertyChanged = new CodeMethodReferenceExpression(null, "OnPropertyChanged");
-				var create1 = new CodeObjectCreateExpression(typeof(PropertyChangedEventArgs), new CodePropertyReferenceExpression(indexer, "Name"));
+				var createEventArgs = new CodeObjectCreateExpression(typeof(PropertyChangedEventArgs), new CodePropertyReferenceExpression(indexer, "Name"));
 				language.SetStatements.Add(new CodeVariableDeclarationStatement(typeof(Type), "t", new CodeTypeOfExpression(declaration.Name)));
 				var typeVariable = new CodeVariableReferenceExpression("t");
 				var getProperties = new CodeMethodReferenceExpression(typeVariable, "GetProperties");
 				language.SetStatements.Add(new CodeVariableDeclarationStatement(typeof(PropertyInfo[]), "properties", new CodeMethodInvokeExpression(getProperties)));
-				init.Statements.Add(new CodeVariableDeclarationStatement(typeof(PropertyChangedEventArgs), "e", create1));
-				init.Statements.Add(new CodeMethodInvokeExpression(onPropertyChanged, new CodeVariableReferenceExpression("e")));
-				language.SetStatements.Add(init);
+				loop.Statements.Add(new CodeVariableDeclarationStatement(typeof(PropertyChangedEventArgs), "e", createEventArgs));
+				loop.Statements.Add(new CodeMethodInvokeExpression(onPropertyChanged, new CodeVariableReferenceExpression("e")));
+				language.SetStatements.Add(loop);
 				declaration.Members.Add(method);
 			}
 
@@ -544,30 +544,30 @@ namespace Languages {
 				}
 			}
 
-			var refeval = new CodeMemberMethod();
-			refeval.Attributes = MemberAttributes.Final | MemberAttributes.Public | MemberAttributes.Static;
-			refeval.Comments.Add(new CodeCommentStatement("<summary>", true));
-			refeval.Comments.Add(new CodeCommentStatement(" Gets a list of available languages defined in this assembly.", true));
-			refeval.Comments.Add(new CodeCommentStatement("</summary>", true));
-			refeval.Name = "GetLanguages";
-			refeval.ReturnType = listType;
-			refeval.Statements.Add(new CodeVariableDeclarationStatement(listType, "items", new CodeObjectCreateExpression(listType)));
+			var getLanguagesMethod = new CodeMemberMethod();
+			getLanguagesMethod.Attributes = MemberAttributes.Final | MemberAttributes.Public | MemberAttributes.Static;
+			getLanguagesMethod.Comments.Add(new CodeCommentStatement("<summary>", true));
+			getLanguagesMethod.Comments.Add(new CodeCommentStatement(" Gets a list of available languages defined in this assembly.", true));
+			getLanguagesMethod.Comments.Add(new CodeCommentStatement("</summary>", true));
+			getLanguagesMethod.Name = "GetLanguages";
+			getLanguagesMethod.ReturnType = listType;
+			getLanguagesMethod.Statements.Add(new CodeVariableDeclarationStatement(listType, "items", new CodeObjectCreateExpression(listType)));
 			var items = new CodeVariableReferenceExpression("items");
 			var exportedTypes = new CodeMethodInvokeExpression(new CodeMethodInvokeExpression(new CodeTypeReferenceExpression(typeof(Assembly)), "GetExecutingAssembly"), "GetExportedTypes");
-			refeval.Statements.Add(new CodeVariableDeclarationStatement(typeof(System.Type[]), "exportedTypes", exportedTypes));
-			init = new CodeIterationStatement();
-			init.InitStatement = new CodeVariableDeclarationStatement(typeof(int), "i", new CodePrimitiveExpression(0));
+			getLanguagesMethod.Statements.Add(new CodeVariableDeclarationStatement(typeof(System.Type[]), "exportedTypes", exportedTypes));
+			loop = new CodeIterationStatement();
+			loop.InitStatement = new CodeVariableDeclarationStatement(typeof(int), "i", new CodePrimitiveExpression(0));
 			i = new CodeVariableReferenceExpression("i");
-			expression1 = new CodeBinaryOperatorExpression();
-			expression1.Left = i;
-			expression1.Right = new CodePropertyReferenceExpression(new CodeVariableReferenceExpression("exportedTypes"), "Length");
-			expression1.Operator = CodeBinaryOperatorType.LessThan;
-			init.TestExpression = expression1;
-			expression2 = new CodeBinaryOperatorExpression();
-			expression2.Left = i;
-			expression2.Right = new CodePrimitiveExpression(1);
-			expression2.Operator = CodeBinaryOperatorType.Add;
-			init.IncrementStatement = new CodeAssignStatement(i, expression2);
+			loopTest = new CodeBinaryOperatorExpression();
+			loopTest.Left = i;
+			loopTest.Right = new CodePropertyReferenceExpression(new CodeVariableReferenceExpression("exportedTypes"), "Length");
+			loopTest.Operator = CodeBinaryOperatorType.LessThan;
+			loop.TestExpression = loopTest;
+			loopIncrement = new CodeBinaryOperatorExpression();
+			loopIncrement.Left = i;
+			loopIncrement.Right = new CodePrimitiveExpression(1);
+			loopIncrement.Operator = CodeBinaryOperatorType.Add;
+			loop.IncrementStatement = new CodeAssignStatement(i, loopIncrement);
 			indexer = new CodeIndexerExpression();
 			indexer.TargetObject = new CodeVariableReferenceExpression("exportedTypes");
 			indexer.Indices.Add(i);
@@ -588,14 +588,14 @@ namespace Languages {
 			var addStatement = new CodeMethodInvokeExpression(items, "Add", new CodeVariableReferenceExpression("interfaceReference"));
 			var list = new CodeStatement[] { new CodeExpressionStatement(addStatement) };
 			tryCatch.TryStatements.Add(new CodeConditionStatement(valueStatement, list));
-			init.Statements.Add(new CodeConditionStatement(new CodePropertyReferenceExpression(indexer, "IsClass"), new CodeStatement[] { new CodeConditionStatement(condition, new CodeStatement[] { tryCatch }) }));
-			refeval.Statements.Add(init);
-			refeval.Statements.Add(new CodeMethodReturnStatement(items));
-			declaration.Members.Add(refeval);
-			unit2.Namespaces[0].Types.Add(declaration);
+			loop.Statements.Add(new CodeConditionStatement(new CodePropertyReferenceExpression(indexer, "IsClass"), new CodeStatement[] { new CodeConditionStatement(condition, new CodeStatement[] { tryCatch }) }));
+			getLanguagesMethod.Statements.Add(loop);
+			getLanguagesMethod.Statements.Add(new CodeMethodReturnStatement(items));
+			declaration.Members.Add(getLanguagesMethod);
+			unit.Namespaces[0].Types.Add(declaration);
 
 			using (var sw = new StreamWriter(classPath)) {
-				provider.GenerateCodeFromCompileUnit(unit2, sw, options);
+				provider.GenerateCodeFromCompileUnit(unit, sw, options);
 				sw.Close();
 			}
 		}
