@@ -107,17 +107,17 @@ namespace Languages
             client.DetectCompleted += new TranslatorService.DetectCompletedEventHandler(client_DetectCompleted);
 
             // Get the default proxy that we use to detect network configuration.
-            System.Net.IWebProxy p = System.Net.WebRequest.GetSystemWebProxy();
+            System.Net.IWebProxy proxy = System.Net.WebRequest.GetSystemWebProxy();
 
             // If we didn't get it, just make due.
-            if (p != null)
+            if (proxy != null)
             {
                 // Set the proxy credentials
                 // Make sure our proxy credentials are always up to date.
-                p.Credentials = System.Net.CredentialCache.DefaultCredentials;
+                proxy.Credentials = System.Net.CredentialCache.DefaultCredentials;
 
                 // Assign the proxy settings to the web service.
-                client.Proxy = p;
+                client.Proxy = proxy;
             }
 
             client.PreAuthenticate = true;
@@ -239,13 +239,13 @@ namespace Languages
             {
                 try
                 {
-                    string[] l = client.GetLanguages(appID);
+                    string[] codes = client.GetLanguages(appID);
 
-                    foreach (string s in l)
+                    foreach (string code in codes)
                     {
                         // Language codes that .NET cannot map to a CultureInfo are skipped one by
                         // one so a single unknown code does not lose the whole list.
-                        try { ret.Add(new CultureInfo(s)); }
+                        try { ret.Add(new CultureInfo(code)); }
                         catch { }
                     }
                 }
