@@ -435,7 +435,7 @@ namespace Languages {
                                     !column.Name.Equals((ci.EnglishName))) {
                                     CultureInfo column_ci = (CultureInfo)column.Tag;
                                     if(translator.SupportedLanguages.Contains(column_ci)) {
-                                        Resource2 resource = new Resource2();
+                                        TranslationResource resource = new TranslationResource();
                                         // The row index and target column name travel with the
                                         // request so the asynchronous result can find its cell.
                                         resource.Index = row.Index;

@@ -15,7 +15,7 @@ namespace Languages {
     /// <summary>
     /// A string on its way through the translator, with the grid cell its result goes to.
     /// </summary>
-    public class Resource2 {
+    public class TranslationResource {
         public int Index { get; set; }
         public string EnglishName { get; set; }
         public string PropertyName { get; set; }

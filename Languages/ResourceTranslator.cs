@@ -11,7 +11,7 @@ namespace Languages
     /// </summary>
     public class ResourceTranslateCompletedEventArgs : EventArgs
     {
-        private Resource2 _Resource;
+        private TranslationResource _Resource;
         private Boolean _Cancel;
 
         /// <summary>
@@ -19,9 +19,9 @@ namespace Languages
         /// </summary>
         public Boolean Cancelled { get { return _Cancel;} }
         /// <summary>
-        /// Gets the <see cref="Resource2"/> from which translation was performed.
+        /// Gets the <see cref="TranslationResource"/> from which translation was performed.
         /// </summary>
-        public Resource2 Resource { get { return _Resource; } }
+        public TranslationResource Resource { get { return _Resource; } }
 
         /// <summary>
         /// Runs on the service client's completion callback and writes the translated text straight
@@ -32,8 +32,8 @@ namespace Languages
         { 
             _Cancel = e.Cancelled; 
             // The user state is whatever object was handed to TranslateAsync; if it is not a
-            // Resource2 the result is dropped and Resource is null.
-            _Resource = e.UserState as Resource2 ;
+            // TranslationResource the result is dropped and Resource is null.
+            _Resource = e.UserState as TranslationResource ;
 
             // A cancelled call still reaches here; it has no result, so Value is left as it was.
             if(_Resource != null && !_Cancel)
@@ -151,8 +151,8 @@ namespace Languages
         /// Detects the culture that the specified resource text should most likely translate into.
         /// </summary>
         /// <param name="text">The text whose language to detect.</param>
-        /// <param name="resource">The <see cref="Resource2"/> to update with the detection results.</param>
-        public void DetectAsync(String text, Resource2 resource)
+        /// <param name="resource">The <see cref="TranslationResource"/> to update with the detection results.</param>
+        public void DetectAsync(String text, TranslationResource resource)
         {
             // A resource without an English name is rejected as though it were null, because the
             // resource is the key used for later cancellation.
@@ -187,8 +187,8 @@ namespace Languages
         /// <param name="text">The text that is to be translated.</param>
         /// <param name="from">A <see cref="CultureInfo"/> instance that identifies the source language.</param>
         /// <param name="to">A <see cref="CultureInfo"/> instance that identifies the destination language.</param>
-        /// <param name="resource">The <see cref="Resource2"/> whose text is to be translated.</param>
-        public void TranslateAsync(String text, CultureInfo from, CultureInfo to, Resource2 resource)
+        /// <param name="resource">The <see cref="TranslationResource"/> whose text is to be translated.</param>
+        public void TranslateAsync(String text, CultureInfo from, CultureInfo to, TranslationResource resource)
         {
             if ( resource == null || String.IsNullOrEmpty(resource.EnglishName )) throw new ArgumentNullException("resource");
             if (String.IsNullOrEmpty(text)) throw new ArgumentNullException("text");
@@ -203,8 +203,8 @@ namespace Languages
         /// <summary>
         /// Cancels an asynchronous translation operation.
         /// </summary>
-        /// <param name="resource">The <see cref="Resource2"/> for which to cancel translating operation.</param>
-        public void CancelAsync(Resource2 resource)
+        /// <param name="resource">The <see cref="TranslationResource"/> for which to cancel translating operation.</param>
+        public void CancelAsync(TranslationResource resource)
         {
             if (resource == null || String.IsNullOrEmpty(resource.EnglishName)) throw new ArgumentNullException("resource");
             // Matches the pending call whose user state is this same resource instance; a

@@ -9,12 +9,12 @@ namespace Languages.Tests {
         [Fact]
         public void TranslatesTwoRowsIntoTheirResources() {
             ResourceTranslator translator = new ResourceTranslator("app-id");
-            List<Resource2> done = new List<Resource2>();
+            List<TranslationResource> done = new List<TranslationResource>();
             translator.ResourceTranslateCompleted += (sender, e) => done.Add(e.Resource);
             CultureInfo en = new CultureInfo("en"), de = new CultureInfo("de");
             Assert.Contains(de, translator.SupportedLanguages);
-            Resource2 first = new Resource2 { Index = 0, EnglishName = de.EnglishName, PropertyName = "Yes" };
-            Resource2 second = new Resource2 { Index = 1, EnglishName = de.EnglishName, PropertyName = "No" };
+            TranslationResource first = new TranslationResource { Index = 0, EnglishName = de.EnglishName, PropertyName = "Yes" };
+            TranslationResource second = new TranslationResource { Index = 1, EnglishName = de.EnglishName, PropertyName = "No" };
             translator.TranslateAsync("Yes", en, de, first);
             translator.TranslateAsync("No", en, de, second);
             Assert.Equal(new[] { first, second }, done);
@@ -27,7 +27,7 @@ namespace Languages.Tests {
             ResourceTranslator translator = new ResourceTranslator("app-id");
             List<ResourceTranslateCompletedEventArgs> done = new List<ResourceTranslateCompletedEventArgs>();
             translator.ResourceTranslateCompleted += (sender, e) => done.Add(e);
-            Resource2 resource = new Resource2 { Index = 0, EnglishName = "German", PropertyName = "Yes", Value = "Ja" };
+            TranslationResource resource = new TranslationResource { Index = 0, EnglishName = "German", PropertyName = "Yes", Value = "Ja" };
             object cancelled = Activator.CreateInstance(typeof(TranslatorService.TranslateCompletedEventArgs),
                 BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, null, true, resource }, null);
             typeof(ResourceTranslator).GetMethod("client_TranslateCompleted", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -41,7 +41,7 @@ namespace Languages.Tests {
             ResourceTranslator translator = new ResourceTranslator(null);
             bool completed = false;
             translator.ResourceTranslateCompleted += (sender, e) => completed = true;
-            translator.TranslateAsync("Yes", new CultureInfo("en"), new CultureInfo("de"), new Resource2 { EnglishName = "German" });
+            translator.TranslateAsync("Yes", new CultureInfo("en"), new CultureInfo("de"), new TranslationResource { EnglishName = "German" });
             Assert.False(completed);
             Assert.Empty(translator.SupportedLanguages);
         }
