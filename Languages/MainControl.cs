@@ -126,7 +126,7 @@ namespace Languages {
             if(!string.IsNullOrEmpty(file) && File.Exists(file)) {
                 string extension = Path.GetExtension(file).ToUpperInvariant();
                 // Extensions other than .resx and .resources are ignored silently.
-                if(string.Equals(extension, ".resx".ToUpper(), StringComparison.OrdinalIgnoreCase)) {
+                if(string.Equals(extension, ResourceGenerator.ResxExtension.ToUpper(), StringComparison.OrdinalIgnoreCase)) {
                     ImportResource(file, true);
                 }
                 else if(string.Equals(extension, ResourcesExtension, StringComparison.OrdinalIgnoreCase)) {
@@ -432,7 +432,7 @@ namespace Languages {
                             foreach(DataGridViewTextBoxColumn column in dataGrid.Columns) {
                                 if(!column.Name.Equals(colName.Name) &&
                                     !column.Name.Equals(colComments.Name) &&
-                                    !column.Name.Equals((ci.EnglishName))) {
+                                    !column.Name.Equals(ci.EnglishName)) {
                                     CultureInfo column_ci = (CultureInfo)column.Tag;
                                     if(translator.SupportedLanguages.Contains(column_ci)) {
                                         TranslationResource resource = new TranslationResource();
