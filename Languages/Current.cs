@@ -54,8 +54,7 @@ namespace Languages
                     // silently left out of the list.
                     try
                     {
-                        object oLanguage = Activator.CreateInstance(oTypes[i]);
-                        ILanguage Language = (ILanguage)oLanguage;
+                        ILanguage Language = (ILanguage)Activator.CreateInstance(oTypes[i]);
                         if (Language != null) Languages.Add(Language);
                     }
                     catch (Exception)
