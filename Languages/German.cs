@@ -70,8 +70,7 @@ namespace Languages {
                     // "de" is the neutral German culture. Keys missing from the German resources
                     // fall back along the parent chain to the assembly's neutral resources, so a
                     // missing translation shows the neutral text instead of null.
-                    global::System.Globalization.CultureInfo temp = new global::System.Globalization.CultureInfo("de");
-                    resourceCulture = temp;
+                    resourceCulture = new global::System.Globalization.CultureInfo("de");
                 }
                 // After the first read this culture object is returned as is, and all later
                 // lookups on this instance resolve against "de".

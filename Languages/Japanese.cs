@@ -25,8 +25,7 @@ namespace Languages {
         public System.Globalization.CultureInfo Culture {
             get {
                 if (object.ReferenceEquals(resourceCulture, null)) {
-                    System.Globalization.CultureInfo temp = new System.Globalization.CultureInfo("ja");
-                    resourceCulture = temp;
+                    resourceCulture = new System.Globalization.CultureInfo("ja");
                 }
                 return resourceCulture;
             }

@@ -45,8 +45,7 @@ namespace Languages {
         public global::System.Globalization.CultureInfo Culture {
             get {
                 if (object.ReferenceEquals(resourceCulture, null)) {
-                    global::System.Globalization.CultureInfo temp = new global::System.Globalization.CultureInfo("ko");
-                    resourceCulture = temp;
+                    resourceCulture = new global::System.Globalization.CultureInfo("ko");
                 }
                 return resourceCulture;
             }

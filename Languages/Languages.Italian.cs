@@ -55,8 +55,7 @@ namespace Languages {
                     // The constructor reads this property, which sets resourceCulture, so every
                     // string getter looks up the neutral "it" culture instead of the thread's UI
                     // culture.
-                    global::System.Globalization.CultureInfo temp = new global::System.Globalization.CultureInfo("it");
-                    resourceCulture = temp;
+                    resourceCulture = new global::System.Globalization.CultureInfo("it");
                 }
                 return resourceCulture;
             }

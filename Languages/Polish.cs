@@ -765,8 +765,7 @@ namespace Languages {
                 if (object.ReferenceEquals(resourceCulture, null)) {
                     // "pl" is the neutral Polish culture. Keys missing from the Polish resources
                     // fall back to the assembly's neutral resources instead of returning null.
-                    global::System.Globalization.CultureInfo temp = new global::System.Globalization.CultureInfo("pl");
-                    resourceCulture = temp;
+                    resourceCulture = new global::System.Globalization.CultureInfo("pl");
                 }
                 // From here on this culture object is reused, and all later lookups on this
                 // instance resolve against "pl".

@@ -26,8 +26,7 @@ namespace Languages {
         public System.Globalization.CultureInfo Culture {
             get {
                 if (object.ReferenceEquals(resourceCulture, null)) {
-                    System.Globalization.CultureInfo temp = new System.Globalization.CultureInfo("pt");
-                    resourceCulture = temp;
+                    resourceCulture = new System.Globalization.CultureInfo("pt");
                 }
                 return resourceCulture;
             }

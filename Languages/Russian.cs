@@ -62,8 +62,7 @@ namespace Languages {
                 if (object.ReferenceEquals(resourceCulture, null)) {
                     // The neutral culture "ru", with no region, so lookups fall back from any
                     // Russian-specific culture to the neutral resources.
-                    global::System.Globalization.CultureInfo temp = new global::System.Globalization.CultureInfo("ru");
-                    resourceCulture = temp;
+                    resourceCulture = new global::System.Globalization.CultureInfo("ru");
                 }
                 return resourceCulture;
             }

@@ -62,8 +62,7 @@ namespace Languages {
                 if (object.ReferenceEquals(resourceCulture, null)) {
                     // The neutral culture "es", with no region, so regional Spanish cultures fall
                     // back to these neutral resources.
-                    global::System.Globalization.CultureInfo temp = new global::System.Globalization.CultureInfo("es");
-                    resourceCulture = temp;
+                    resourceCulture = new global::System.Globalization.CultureInfo("es");
                 }
                 return resourceCulture;
             }
