@@ -142,28 +142,28 @@ namespace ConfigEditor {
         /// </summary>
         public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
-                System.ComponentModel.PropertyChangedEventHandler handler2;
-                global::System.ComponentModel.PropertyChangedEventHandler _propertyChanged = this._propertyChanged;
+                System.ComponentModel.PropertyChangedEventHandler expected;
+                global::System.ComponentModel.PropertyChangedEventHandler current = this._propertyChanged;
                 do {
-                    handler2 = _propertyChanged;
-                    global::System.ComponentModel.PropertyChangedEventHandler handler3 = (global::System.ComponentModel.PropertyChangedEventHandler)global::System.Delegate.Combine(handler2, value);
+                    expected = current;
+                    global::System.ComponentModel.PropertyChangedEventHandler combined = (global::System.ComponentModel.PropertyChangedEventHandler)global::System.Delegate.Combine(expected, value);
                     // Adds the handler without a lock. The loop swaps in the combined delegate
                     // only if the field still holds the value read, and retries when another
                     // thread changed it in between.
-                    _propertyChanged = global::System.Threading.Interlocked.CompareExchange<global::System.ComponentModel.PropertyChangedEventHandler>(ref this._propertyChanged, handler3, handler2);
+                    current = global::System.Threading.Interlocked.CompareExchange<global::System.ComponentModel.PropertyChangedEventHandler>(ref this._propertyChanged, combined, expected);
                 }
-                while (_propertyChanged != handler2);
+                while (current != expected);
             }
             remove {
-                System.ComponentModel.PropertyChangedEventHandler handler2;
-                global::System.ComponentModel.PropertyChangedEventHandler _propertyChanged = this._propertyChanged;
+                System.ComponentModel.PropertyChangedEventHandler expected;
+                global::System.ComponentModel.PropertyChangedEventHandler current = this._propertyChanged;
                 do {
-                    handler2 = _propertyChanged;
-                    global::System.ComponentModel.PropertyChangedEventHandler handler3 = (global::System.ComponentModel.PropertyChangedEventHandler)global::System.Delegate.Remove(handler2, value);
+                    expected = current;
+                    global::System.ComponentModel.PropertyChangedEventHandler remaining = (global::System.ComponentModel.PropertyChangedEventHandler)global::System.Delegate.Remove(expected, value);
                     // Removes the handler with the same compare-and-retry loop as add, so
                     // concurrent add and remove calls do not lose each other's changes.
-                    _propertyChanged = global::System.Threading.Interlocked.CompareExchange<global::System.ComponentModel.PropertyChangedEventHandler>(ref this._propertyChanged, handler3, handler2);
-                } while (_propertyChanged != handler2);
+                    current = global::System.Threading.Interlocked.CompareExchange<global::System.ComponentModel.PropertyChangedEventHandler>(ref this._propertyChanged, remaining, expected);
+                } while (current != expected);
             }
         }
         #endregion
@@ -247,8 +247,8 @@ namespace ConfigEditor {
         private void RemoveDirectory(object sender, System.Windows.RoutedEventArgs e) {
             // The Tag is bound to the directory entry in DirectoryTemplate, so it identifies which
             // directory this row's "X" button removes.
-            string n = (sender as System.Windows.Controls.Button).Tag as string;
-            Uc.ListeProperties.Directories.RemoveDirectory(n);
+            string directory = (sender as System.Windows.Controls.Button).Tag as string;
+            Uc.ListeProperties.Directories.RemoveDirectory(directory);
         }
         #endregion
         #endregion
