@@ -13,33 +13,33 @@ namespace nortenia.Editor.Configuration.Command
         IElementSection section;
         TypeChange typeChange;
         object instance;
-        System.Action Redo_2;
-        System.Action Undo_2;
+        System.Action redo;
+        System.Action undo;
         
         /// <summary>
         /// The section, change type and instance are kept but never used by Redo or Undo.
         /// </summary>
-        public CommandAction(IElementSection section, TypeChange typeChange, object instance, System.Action Redo_2, System.Action Undo_2)
+        public CommandAction(IElementSection section, TypeChange typeChange, object instance, System.Action redo, System.Action undo)
         {
             this.section = section;
             this.typeChange =  typeChange;
             this.instance = instance;
-            this.Redo_2 = Redo_2;
-            this.Undo_2 = Undo_2;
+            this.redo = redo;
+            this.undo = undo;
         }
 
         #region ICommand Membres
 
         public void Redo()
         {
-            if (Redo_2 != null)
-                Redo_2();
+            if (redo != null)
+                redo();
         }
 
         public void Undo()
         {
-            if (Undo_2 != null)
-                Undo_2();
+            if (undo != null)
+                undo();
         }
 
         #endregion

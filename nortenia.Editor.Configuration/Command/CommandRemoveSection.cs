@@ -38,9 +38,9 @@ namespace nortenia.Editor.Configuration.Command
 
 		public void Undo()
 		{
-			ConfigurationSection s = section.ConfigurationElement as ConfigurationSection;
+			ConfigurationSection configurationSection = section.ConfigurationElement as ConfigurationSection;
 			// Index must still fit in the parent list, or Insert throws.
-			Owner(section).Add(s.SectionInformation.Name, s);
+			Owner(section).Add(configurationSection.SectionInformation.Name, configurationSection);
 			// The removal emptied the section; it gets back the xml it had when it was deleted.
 			ElementSection node = section as ElementSection;
 			if (node.RawXml != null)
