@@ -45,28 +45,28 @@ namespace nortenia.Editor.Configuration.Merge
 
             bool containskey = this.ContainsKey(name);
 
-            ConfigurationSection fsection = null;
+            ConfigurationSection editedSection = null;
             if (!containskey)
             {
                 // A fresh instance of the same section type is built and filled from the right
                 // side's raw XML, so the right configuration's object is never attached to the
                 // edited one.
-                fsection = (ConfigurationSection)Activator.CreateInstance(section.GetType());
-                fsection.SectionInformation.SetRawXml(section.SectionInformation.GetRawXml());
-                Datas.Configuration.Sections.Add(name, fsection);
+                editedSection = (ConfigurationSection)Activator.CreateInstance(section.GetType());
+                editedSection.SectionInformation.SetRawXml(section.SectionInformation.GetRawXml());
+                Datas.Configuration.Sections.Add(name, editedSection);
             }
             else
             {
                 // When the name already exists, that section takes the right side's raw XML and
                 // the tree node below is built from it.
-                fsection = Datas.Configuration.Sections[name];
-                fsection.SectionInformation.SetRawXml(section.SectionInformation.GetRawXml());
+                editedSection = Datas.Configuration.Sections[name];
+                editedSection.SectionInformation.SetRawXml(section.SectionInformation.GetRawXml());
             }
 
 
             // add an ElementSection in treeviewroot
             ElementSection sectionroot = UCConfigEdit.ConfigEdit.TreeRoot.Items[0] as ElementSection;
-            nortenia.Configuration.IElementSection instance = sectionroot.AddConfigurationElement(fsection, name);
+            nortenia.Configuration.IElementSection instance = sectionroot.AddConfigurationElement(editedSection, name);
 
 
             // fields instance
@@ -130,8 +130,8 @@ namespace nortenia.Editor.Configuration.Merge
         private void SectionRemove(object sender, RoutedEventArgs e)
         {
             var diff = (DiffItem)(sender as Button).DataContext;
-            var el = diff.Left.ElementSection;
-            UCConfigEdit.ConfigEdit.DelSection(el);
+            var elementSection = diff.Left.ElementSection;
+            UCConfigEdit.ConfigEdit.DelSection(elementSection);
 
             // remove an item
             var list = this.DataContext as DiffListe;
@@ -150,7 +150,7 @@ namespace nortenia.Editor.Configuration.Merge
             // tree.
             if (this.Configuration != null)
             {
-                SectionGet2(sender as Button);
+                SectionGetInConfiguration(sender as Button);
                 return;
             }
 
@@ -172,10 +172,10 @@ namespace nortenia.Editor.Configuration.Merge
         }
 
         /// <summary>
-        /// Sections the get2.
+        /// Sections the get in configuration.
         /// </summary>
         /// <param name="button">The button.</param>
-        private void SectionGet2(Button button)
+        private void SectionGetInConfiguration(Button button)
         {
             var diff = (DiffItem)button.DataContext;
             Diff tag = (Diff)button.Tag;

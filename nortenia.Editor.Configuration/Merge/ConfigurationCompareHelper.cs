@@ -64,14 +64,14 @@ namespace nortenia.Editor.Configuration.Merge
         /// Returns true when any section or group in the model holds a present section whose name
         /// equals the file section's name.
         /// </summary>
-        private bool CompareConfiguration(ConfigurationSection k,ElementSection elementSection)
+        private bool CompareConfiguration(ConfigurationSection section,ElementSection elementSection)
         {
-            string n1 = k.SectionInformation.Name;
+            string name = section.SectionInformation.Name;
             foreach (ElementSection item in elementSection.Items)
             {
                 if ((item.ConfigurationElement is ConfigurationSection) || (item.Group != null))
                 {
-                    var elem = FindElementSection(n1, item);
+                    var elem = FindElementSection(name, item);
                     if (elem != null)
                         return true;
                 }
@@ -81,7 +81,7 @@ namespace nortenia.Editor.Configuration.Merge
             return false;
         }
 
-        private ElementSection FindElementSection(string n1,ElementSection item)
+        private ElementSection FindElementSection(string name,ElementSection item)
         {
             if (item.ConfigurationElement != null)
             {
@@ -92,7 +92,7 @@ namespace nortenia.Editor.Configuration.Merge
                     return null;
                 }
 
-                if (configurationSection.SectionInformation.Name == n1)
+                if (configurationSection.SectionInformation.Name == name)
                 {
                     return item;
                 }
@@ -109,7 +109,7 @@ namespace nortenia.Editor.Configuration.Merge
             {
                 if ((child.ConfigurationElement is ConfigurationSection) || (child.Group != null))
                 {
-                    var elem = FindElementSection(n1, child);
+                    var elem = FindElementSection(name, child);
                     if (elem != null)
                         return child;
                 }
@@ -194,10 +194,10 @@ namespace nortenia.Editor.Configuration.Merge
                         return;
                     }
 
-                    var order = elementSection.RawXml;
-                    var newr = XElement.Parse(rawnew);
+                    var oldXml = elementSection.RawXml;
+                    var newXml = XElement.Parse(rawnew);
 
-                    if (CompareXml(order, newr) == false)
+                    if (CompareXml(oldXml, newXml) == false)
                     {
                         DiffListe.Add(DiffItem.Create(elementSection,sectionDefault));
                     }
@@ -216,14 +216,14 @@ namespace nortenia.Editor.Configuration.Merge
             }
         }
 
-        static bool CompareXml(XElement Xml1,XElement Xml2 )
+        static bool CompareXml(XElement xml1,XElement xml2 )
         {
 
             // Both sides are serialized without formatting and compared as plain strings, so any
             // difference in attribute order, namespace prefixes or retained whitespace counts as a
             // difference.
-            string s = Xml1.ToString(SaveOptions.DisableFormatting);
-            string t = Xml2.ToString(SaveOptions.DisableFormatting);
+            string s = xml1.ToString(SaveOptions.DisableFormatting);
+            string t = xml2.ToString(SaveOptions.DisableFormatting);
             return string.Equals(s, t);
         }
     }
