@@ -74,8 +74,8 @@ namespace nortenia.Editor.Configuration.formWpf
             // one shown.
             foreach (var item in DelegateValidator)
             {
-                var rl = item.DelegateValidator(textBox1.Text);
-                if (!rl)
+                var valid = item.DelegateValidator(textBox1.Text);
+                if (!valid)
                 {
 
                     label2.Visibility = ImgError.Visibility = System.Windows.Visibility.Visible;

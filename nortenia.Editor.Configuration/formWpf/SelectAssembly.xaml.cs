@@ -56,9 +56,9 @@ namespace nortenia.Editor.Configuration.formWpf
             }
             // Each listed assembly goes through FilterLoadAssembly; a file passed here is chosen,
             // so its types are listed when the dialog opens.
-            foreach (AssemblyNamespace c in Datas.ListeAssemblies.ToList())
-                if (FilterLoadAssembly(c) && _filenames.Contains(c.Filename))
-                    this.LstFile.SelectedItem = c;
+            foreach (AssemblyNamespace assembly in Datas.ListeAssemblies.ToList())
+                if (FilterLoadAssembly(assembly) && _filenames.Contains(assembly.Filename))
+                    this.LstFile.SelectedItem = assembly;
         }
 
         public event EventHandler<AddEventArgs> FileAdded;
@@ -88,9 +88,9 @@ namespace nortenia.Editor.Configuration.formWpf
         /// 1 - Initialiser et Charger tous les assemblies contenant des objets du type précisé
         /// 2 - Initialiser tous les assemblies de fichiers.
         /// </summary>
-        /// <param name="c"></param>
+        /// <param name="assembly"></param>
         /// <returns></returns>
-        public bool FilterLoadAssembly(AssemblyNamespace c)
+        public bool FilterLoadAssembly(AssemblyNamespace assembly)
         {
 
             // A file passed to the constructor is queued to initialize and then load types, in
@@ -101,12 +101,12 @@ namespace nortenia.Editor.Configuration.formWpf
                 foreach (String file in _filenames)
                 {
                     if (!String.IsNullOrEmpty(file))
-                        if (c is AssemblyFileNamespace)
-                            if (c.Filename == file)
+                        if (assembly is AssemblyFileNamespace)
+                            if (assembly.Filename == file)
                             {
-                                c.MustLoad = true;
-                                Datas.jobs.Add(new Action(() => { c.Initialize(); }));
-                                Datas.jobs.Add(new Action(() => { c.LoadTypes(); }));
+                                assembly.MustLoad = true;
+                                Datas.jobs.Add(new Action(() => { assembly.Initialize(); }));
+                                Datas.jobs.Add(new Action(() => { assembly.LoadTypes(); }));
                                 return true;
                             }
                 }
@@ -116,13 +116,13 @@ namespace nortenia.Editor.Configuration.formWpf
             // constraint type's assembly full name starts with its single name.
             if (this._IsolateType != null)
             {
-                if (!c.Loaded)
+                if (!assembly.Loaded)
                 {
                     string fullname = this._IsolateType._type.Assembly.FullName;
 
-                    loadok = fullname.StartsWith(c.SingleName);
+                    loadok = fullname.StartsWith(assembly.SingleName);
                     if (loadok)
-                        c.MustLoad = true;
+                        assembly.MustLoad = true;
                 }
             }
 
@@ -173,21 +173,21 @@ namespace nortenia.Editor.Configuration.formWpf
             // succeeded without error, and files already in error are not retried.
             if (e.AddedItems.Count == 0)
                 return;
-            AssemblyNamespace v = e.AddedItems[0] as AssemblyNamespace;
-            if (!v.Initialized && !v.IsInError)
+            AssemblyNamespace assembly = e.AddedItems[0] as AssemblyNamespace;
+            if (!assembly.Initialized && !assembly.IsInError)
             {
-                v.Initialize();
-                if (v.Initialized && !v.IsInError)
+                assembly.Initialize();
+                if (assembly.Initialized && !assembly.IsInError)
                 {
                     // A missing reference leaves the file unloaded and its files are shown.
-                    try { v.LoadTypes(); }
+                    try { assembly.LoadTypes(); }
                     catch (ListException ex) { MessageBox.Show(ex.Message, Properties.Resources.Error, MessageBoxButton.OK, MessageBoxImage.Error); }
                 }
             }
-            this.LstType.ItemsSource = v;
+            this.LstType.ItemsSource = assembly;
 
             // The type list is filtered by the selected tree node's constraint.
-            ICollectionView result = System.Windows.Data.CollectionViewSource.GetDefaultView(v);
+            ICollectionView result = System.Windows.Data.CollectionViewSource.GetDefaultView(assembly);
             if (result.CanFilter)
                 result.Filter = delegate(object c)
                 {
@@ -270,9 +270,8 @@ namespace nortenia.Editor.Configuration.formWpf
             Microsoft.Win32.OpenFileDialog dialog = new Microsoft.Win32.OpenFileDialog();
             dialog.InitialDirectory = Datas.FileConfiguration.Directory.FullName;
             dialog.Filter = "Libraries file (*.dll)|*.dll";
-            var result = dialog.ShowDialog(this);
+            dialog.ShowDialog(this);
             Stream[] pathstream = dialog.OpenFiles();
-            string folder = Datas.FileConfiguration.Directory.FullName;
             foreach (Stream filestream in pathstream)
             {
                 FileStream file = (FileStream)filestream;
@@ -304,13 +303,13 @@ namespace nortenia.Editor.Configuration.formWpf
             this.button1_Click(this, null);
         }
 
-        private bool FilterFullAssembly(AssemblyNamespace c)
+        private bool FilterFullAssembly(AssemblyNamespace assembly)
         {
             string text = String.Empty;
             try { text = this.textSearch.Text; }
             catch (Exception) { };
             if (String.IsNullOrEmpty(text)) return true;
-            return c.Name.ToLower().Contains(this.textSearch.Text.ToLower());
+            return assembly.Name.ToLower().Contains(this.textSearch.Text.ToLower());
         }
 
         /// <summary>
@@ -318,16 +317,16 @@ namespace nortenia.Editor.Configuration.formWpf
         /// </summary>
         private void LoadAll(object sender, RoutedEventArgs e)
         {
-            foreach (AssemblyNamespace tb in Datas.ListeAssemblies)
+            foreach (AssemblyNamespace assembly in Datas.ListeAssemblies)
             {
-                if (!tb.Initialized && !tb.IsInError)
+                if (!assembly.Initialized && !assembly.IsInError)
                 {
-                    tb.Initialize();
-                    if (tb.Initialized && !tb.IsInError)
+                    assembly.Initialize();
+                    if (assembly.Initialized && !assembly.IsInError)
                     {
                         // A file with a missing reference stays unloaded and its files are shown;
                         // the others still load.
-                        try { tb.LoadTypes(); }
+                        try { assembly.LoadTypes(); }
                         catch (ListException ex) { MessageBox.Show(ex.Message, Properties.Resources.Error, MessageBoxButton.OK, MessageBoxImage.Error); }
                     }
                 }
@@ -344,13 +343,13 @@ namespace nortenia.Editor.Configuration.formWpf
                 return;
             this.TreeViewItemSelected = (DisplayTypeConstructor)TreeSelectType.SelectedItem;
             this.txtbox.Content = TreeViewItemSelected.Contraint.Description;
-            AssemblyNamespace c = (AssemblyNamespace)this.LstFile.SelectedItem;
-            ICollectionView result = System.Windows.Data.CollectionViewSource.GetDefaultView(c);
+            AssemblyNamespace assembly = (AssemblyNamespace)this.LstFile.SelectedItem;
+            ICollectionView result = System.Windows.Data.CollectionViewSource.GetDefaultView(assembly);
             if (result == null)return;
             if (result.CanFilter)
-                result.Filter = delegate(object c2)
+                result.Filter = delegate(object c)
                 {
-                    return this.Filter((Type)c2);
+                    return this.Filter((Type)c);
                 };
         }
         private TypeContraint _IsolateType;
