@@ -20,32 +20,32 @@ public static class Actions
         {
             IElementSection section = sectionElement as IElementSection;
             var configElement = (System.Configuration.ConnectionStringSettings)section.ConfigurationElement;
-            string conn = configElement.ConnectionString;
-            DataConnectionDialog dcd = new DataConnectionDialog();
-            DataConfiguration dcs = new DataConfiguration(null);
+            string connectionString = configElement.ConnectionString;
+            DataConnectionDialog dialog = new DataConnectionDialog();
+            DataConfiguration dataConfiguration = new DataConfiguration(null);
             // Loads the dialog with no data source or provider selected. This is also the fallback
             // when no SqlClient provider is offered.
-            dcs.LoadConfiguration(dcd, "", "");
+            dataConfiguration.LoadConfiguration(dialog, "", "");
             // The element's ProviderName is not consulted: the SqlClient provider is preselected
             // whenever one is listed.
-            if (!LoadParameter(dcd, dcs, conn))
+            if (!LoadParameter(dialog, dataConfiguration, connectionString))
             {
-                dcs.LoadConfiguration(dcd, "", "");
+                dataConfiguration.LoadConfiguration(dialog, "", "");
             }
-            string old = dcd.ConnectionString;
+            string old = dialog.ConnectionString;
             // If the dialog rejects the stored string, it keeps the value it had before, so the
             // user still gets a usable dialog.
             try
             {
-                dcd.ConnectionString = conn;
+                dialog.ConnectionString = connectionString;
             }
             catch (Exception)
             {
-                dcd.ConnectionString = old;
+                dialog.ConnectionString = old;
             }
-            if (DataConnectionDialog.Show(dcd) == System.Windows.Forms.DialogResult.OK)
+            if (DataConnectionDialog.Show(dialog) == System.Windows.Forms.DialogResult.OK)
             {
-                configElement.ConnectionString = dcd.ConnectionString;
+                configElement.ConnectionString = dialog.ConnectionString;
                 // Child views are refreshed so they show the new connection string.
                 foreach (var item in section.Children)
                 {
@@ -59,15 +59,15 @@ public static class Actions
         /// Selects the first data source that offers the System.Data.SqlClient provider. Returns
         /// false if no source does.
         /// </summary>
-        static bool LoadParameter(DataConnectionDialog dcd, DataConfiguration dcs, string conn)
+        static bool LoadParameter(DataConnectionDialog dialog, DataConfiguration dataConfiguration, string connectionString)
         {
-            foreach (DataSource source in dcd.DataSources)
+            foreach (DataSource source in dialog.DataSources)
             {
                 foreach (DataProvider provider in source.Providers)
                 {
                     if (provider.Name == "System.Data.SqlClient")
                     {
-                        dcs.LoadConfiguration(dcd, source.Name, provider.Name);
+                        dataConfiguration.LoadConfiguration(dialog, source.Name, provider.Name);
                         return true;
                     }
                 }

@@ -79,11 +79,11 @@ namespace nortenia.Editor.Configuration.Templates
         /// <summary>
         /// Attributes other than CustomDesignerAttribute always apply.
         /// </summary>
-        public static bool AttributIsForMe(IElementSection section, Attribute ee)
+        public static bool AttributIsForMe(IElementSection section, Attribute attribute)
         {
-            if (ee is CustomDesignerAttribute)
+            if (attribute is CustomDesignerAttribute)
             {
-                return AttributIsForMe(section, ee as CustomDesignerAttribute);
+                return AttributIsForMe(section, attribute as CustomDesignerAttribute);
             }
             return true;
         }
@@ -91,25 +91,25 @@ namespace nortenia.Editor.Configuration.Templates
         /// An empty PathName applies everywhere. Otherwise the path must equal the section's path
         /// or one of its ancestors' paths.
         /// </summary>
-        public static bool AttributIsForMe(IElementSection section, CustomDesignerTypeAttribute ee)
+        public static bool AttributIsForMe(IElementSection section, CustomDesignerTypeAttribute attribute)
         {
-            if (String.IsNullOrEmpty(ee.PathName))
+            if (String.IsNullOrEmpty(attribute.PathName))
             {
                 return true;
             }
-            else if (ComparePath(section, ee.PathName))
+            else if (ComparePath(section, attribute.PathName))
             {
                 return true;
             }
             return false;
         }
-        public static bool AttributIsForMe(IElementSection section, CustomDesignerAttribute ee)
+        public static bool AttributIsForMe(IElementSection section, CustomDesignerAttribute attribute)
         {
-            if (String.IsNullOrEmpty(ee.PathName))
+            if (String.IsNullOrEmpty(attribute.PathName))
             {
                 return true;
             }
-            else if (ComparePath(section, ee.PathName))
+            else if (ComparePath(section, attribute.PathName))
             {
                 return true;
             }
@@ -138,11 +138,11 @@ namespace nortenia.Editor.Configuration.Templates
         /// </summary>
         public static Type Get(Type type, IElementSection section)
         {
-            Template xx = null;
-            Path pp = null;
-            if (List.TryGet(type.AssemblyQualifiedName, out xx) && xx.Path.TryGet(section.Path, out pp))
+            Template template = null;
+            Path path = null;
+            if (List.TryGet(type.AssemblyQualifiedName, out template) && template.Path.TryGet(section.Path, out path))
             {
-                return pp.Type;
+                return path.Type;
             }
             if (section.ParentItem != null)
             {
@@ -161,13 +161,13 @@ namespace nortenia.Editor.Configuration.Templates
             List = new TableCollection<Template, string>((c) => c.Name);
             List.GetIndex(c => c.Name);
 
-            foreach (var verify in typeof(DictionaryTemplate).Assembly.GetTypes())
+            foreach (var type in typeof(DictionaryTemplate).Assembly.GetTypes())
             {
-                TemplateDesignerAttribute p = (TemplateDesignerAttribute)Attribute.GetCustomAttribute(verify, typeof(TemplateDesignerAttribute));
-                if (p != null)
+                TemplateDesignerAttribute attribute = (TemplateDesignerAttribute)Attribute.GetCustomAttribute(type, typeof(TemplateDesignerAttribute));
+                if (attribute != null)
                 {
-                    var template = List.Add(new Template() { Name = p.TypeName });
-                    template.Path.Add(new Path(p.Path, verify));
+                    var template = List.Add(new Template() { Name = attribute.TypeName });
+                    template.Path.Add(new Path(attribute.Path, type));
                 }
             }
         }
