@@ -21,12 +21,12 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
         /// </summary>
         public static IEnumerable<MethodInfo> Where(this IEnumerable<MethodInfo> list, object parameters)
         {
-            List<Type> lst = new List<Type>();
+            List<Type> types = new List<Type>();
             var props = parameters.GetType().GetProperties();
-            foreach (var o in props)
+            foreach (var property in props)
             {
                 // This cast throws InvalidCastException if any property value is not a Type.
-                lst.Add((Type)o.GetValue(parameters, null));
+                types.Add((Type)property.GetValue(parameters, null));
             }
             foreach(MethodInfo method in list)
             {
@@ -38,7 +38,7 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
                     // mismatch still rejects the method.
                     for (int i = 0; i < props.Length; i++)
                     {
-                        if (!nortenia.Helpers.TypeHelper.IsOfType(p[i].ParameterType,lst[i]))
+                        if (!nortenia.Helpers.TypeHelper.IsOfType(p[i].ParameterType,types[i]))
                         {
                             test = false;
                         }
@@ -58,28 +58,28 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
         /// base type's public methods. An inherited public method can therefore come back twice.
         /// The results are lazy, so nothing runs until they are enumerated.
         /// </summary>
-        private static IEnumerable<MethodInfo> GetMethods(Type o, string methodName)
+        private static IEnumerable<MethodInfo> GetMethods(Type type, string methodName)
         {
-            foreach (var method in o.GetMethods())
+            foreach (var method in type.GetMethods())
             {
                 if (method.Name == methodName)
                 {
                     yield return method;
                 }
             }
-            var oo2 = o.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod);
-            foreach (var method in oo2)
+            var nonPublicMethods = type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod);
+            foreach (var method in nonPublicMethods)
             {
                 if (method.Name == methodName)
                 {
                     yield return method;
                 }
             }
-            var baseType = o.BaseType;
+            var baseType = type.BaseType;
             if (baseType != typeof(object))
             {
-                var oo3 = baseType.GetMethods();
-                foreach (var method in oo3)
+                var baseMethods = baseType.GetMethods();
+                foreach (var method in baseMethods)
                 {
                     if (method.Name == methodName)
                     {
@@ -93,32 +93,32 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
         /// Uses the same three passes as GetMethods, so an inherited public property can also be
         /// yielded twice.
         /// </summary>
-        private static IEnumerable<PropertyInfo> GetProperties(Type o, string propertyName)
+        private static IEnumerable<PropertyInfo> GetProperties(Type type, string propertyName)
         {
-            foreach (var method in o.GetProperties())
+            foreach (var property in type.GetProperties())
             {
-                if (method.Name == propertyName)
+                if (property.Name == propertyName)
                 {
-                    yield return method;
+                    yield return property;
                 }
             }
-            var oo2 = o.GetProperties(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod);
-            foreach (var method in oo2)
+            var nonPublicProperties = type.GetProperties(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod);
+            foreach (var property in nonPublicProperties)
             {
-                if (method.Name == propertyName)
+                if (property.Name == propertyName)
                 {
-                    yield return method;
+                    yield return property;
                 }
             }
-            var baseType = o.BaseType;
+            var baseType = type.BaseType;
             if(baseType != typeof(object))
             {
-                var oo3 = baseType.GetProperties();
-                foreach (var method in oo3)
+                var baseProperties = baseType.GetProperties();
+                foreach (var property in baseProperties)
                 {
-                    if (method.Name == propertyName)
+                    if (property.Name == propertyName)
                     {
-                        yield return method;
+                        yield return property;
                     }
                 }
             }
@@ -132,9 +132,9 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
         {
             return GetMethods(o.GetType(), methodName).ToList();
         }
-        public static List<PropertyInfo> GetProperties(object o, string methodName)
+        public static List<PropertyInfo> GetProperties(object o, string propertyName)
         {
-            return GetProperties(o.GetType(), methodName).ToList();
+            return GetProperties(o.GetType(), propertyName).ToList();
         }
         /// <summary>
         /// Only non-public instance properties of the runtime type are searched. If none has this
@@ -142,17 +142,17 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
         /// </summary>
         public static void WriteProperty<T>(string name, T obj, object value)
         {
-            Type o = obj.GetType();
-            PropertyInfo property = ((o.GetProperties(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod)).Where(c => c.Name == name)).First();
-            var me = property.GetSetMethod(true);
-            me.Invoke(obj, new object[] { value });
+            Type type = obj.GetType();
+            PropertyInfo property = ((type.GetProperties(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod)).Where(c => c.Name == name)).First();
+            var setter = property.GetSetMethod(true);
+            setter.Invoke(obj, new object[] { value });
         }
         public static object ReadProperty<T>(string name, T obj)
         {
-            Type o = obj.GetType();
-            PropertyInfo property = ((o.GetProperties(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod)).Where(c => c.Name == name)).First();
-            var me = property.GetGetMethod(true);
-            return me.Invoke(obj, null);
+            Type type = obj.GetType();
+            PropertyInfo property = ((type.GetProperties(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod)).Where(c => c.Name == name)).First();
+            var getter = property.GetGetMethod(true);
+            return getter.Invoke(obj, null);
         }
         /// <summary>
         /// Despite the name, this invokes nothing. It returns the non-public instance method on
@@ -161,34 +161,34 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
         /// </summary>
         public static MethodInfo Invoke<T>(MethodInfo method, T obj)
         {
-            Type o = obj.GetType();
-            var methods = ((o.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod)).Where(c => c.Name == method.Name && c.ReturnType == method.ReturnType && c.GetParameters().Length == method.GetParameters().Length)).ToList();
-            foreach (var me in methods)
+            Type type = obj.GetType();
+            var methods = ((type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod)).Where(c => c.Name == method.Name && c.ReturnType == method.ReturnType && c.GetParameters().Length == method.GetParameters().Length)).ToList();
+            foreach (var candidate in methods)
             {
-                var parameters = me.GetParameters();
-                var parameters2 = method.GetParameters();
+                var parameters = candidate.GetParameters();
+                var methodParameters = method.GetParameters();
                 // If the method takes no parameters, name, return type and count already matched,
                 // so the first candidate is accepted.
                 if (parameters.Length == 0)
                 {
-                    return me;
+                    return candidate;
                 }
                 bool test = true;
                 for (int i = 0; i < parameters.Length; i++)
                 {
                     // Each parameter must match in type, name, and in/out/optional flags.
-                    if (parameters[i].ParameterType != parameters2[i].ParameterType 
-                        || parameters[i].Name != parameters2[i].Name
-                        || parameters[i].IsOut != parameters2[i].IsOut
-                        || parameters[i].IsIn != parameters2[i].IsIn
-                        || parameters[i].IsOptional != parameters2[i].IsOptional)
+                    if (parameters[i].ParameterType != methodParameters[i].ParameterType 
+                        || parameters[i].Name != methodParameters[i].Name
+                        || parameters[i].IsOut != methodParameters[i].IsOut
+                        || parameters[i].IsIn != methodParameters[i].IsIn
+                        || parameters[i].IsOptional != methodParameters[i].IsOptional)
                     {
                         test = false;
                     }
                 }
                 if (test)
                 {
-                    return me;
+                    return candidate;
                 }
 
             }
@@ -201,14 +201,14 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
         /// </summary>
         public static T Invoke<T>(object o, string methodName, object parameters)
         {
-            Type c = o.GetType();
+            Type type = o.GetType();
             List<object> lstParameters = new List<object>();
             var properties = parameters.GetType().GetProperties();
             foreach (var p in properties)
             {
                 lstParameters.Add(p.GetValue(parameters, null));
             }
-            var methods = c.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod);
+            var methods = type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod);
             foreach (var method in methods)
             {
                 if (method.Name == methodName && method.ReturnType == typeof(T))
@@ -240,14 +240,14 @@ namespace nortenia.Editor.Configuration.Templates.Boxs
 		/// </summary>
 		public static void Invoke(object o, string methodName, object parameters)
         {
-            Type c = o.GetType();
+            Type type = o.GetType();
             List<object> lstParameters = new List<object>();
             var properties = parameters.GetType().GetProperties();
             foreach (var p in properties)
             {
                 lstParameters.Add(p.GetValue(parameters, null));
             }
-            var methods = c.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod);
+            var methods = type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod);
             foreach (var method in methods)
             {
                 if (method.Name == methodName)
