@@ -45,7 +45,7 @@ namespace nortenia.Editor.Configuration
             var settings = new ConnectionStringSettings(name, string.Empty);
             collection.Add(settings);
             CommandHelpers.HasAddedItemToList(section.AddConfigurationElement(settings, name), collection,
-                typeof(ConnectionStringSettingsCollection).GetMethod("Add"), (MethodInfo)null, settings, TypeChange.AddItem);
+                typeof(ConnectionStringSettingsCollection).GetMethod("Add"), null, settings, TypeChange.AddItem);
         }
 
         public static void AddItemToSectionProviderSettings(ElementSection section)
@@ -57,7 +57,7 @@ namespace nortenia.Editor.Configuration
             var settings = new ProviderSettings(name, string.Empty);
             collection.Add(settings);
             CommandHelpers.HasAddedItemToList(section.AddConfigurationElement(settings, name), collection,
-                typeof(ProviderSettingsCollection).GetMethod("Add"), (object)settings, typeof(ProviderSettingsCollection).GetMethod("Remove"), (object)name, TypeChange.AddItem);
+                typeof(ProviderSettingsCollection).GetMethod("Add"), settings, typeof(ProviderSettingsCollection).GetMethod("Remove"), name, TypeChange.AddItem);
         }
 
         public static void AddItemToSectionKeyValueCollection(ElementSection section)
@@ -69,7 +69,7 @@ namespace nortenia.Editor.Configuration
             var element = new KeyValueConfigurationElement(key, string.Empty);
             collection.Add(element);
             CommandHelpers.HasAddedItemToList(section.AddConfigurationElement(element, key), collection,
-                typeof(KeyValueConfigurationCollection).GetMethod("Add", new[] { typeof(KeyValueConfigurationElement) }), (MethodInfo)null, element, TypeChange.AddItem);
+                typeof(KeyValueConfigurationCollection).GetMethod("Add", new[] { typeof(KeyValueConfigurationElement) }), null, element, TypeChange.AddItem);
         }
 
         public static void RemoveConnectionString(IElementSection item, IElementSection parent)
@@ -78,7 +78,7 @@ namespace nortenia.Editor.Configuration
             var settings = (ConnectionStringSettings)item.ConfigurationElement;
             collection.Remove(settings);
             CommandHelpers.HasAddedItemToList(item, collection,
-                typeof(ConnectionStringSettingsCollection).GetMethod("Remove", new[] { typeof(ConnectionStringSettings) }), (MethodInfo)null, settings, TypeChange.Remove);
+                typeof(ConnectionStringSettingsCollection).GetMethod("Remove", new[] { typeof(ConnectionStringSettings) }), null, settings, TypeChange.Remove);
             (parent as ElementSection).Items.Remove(item);
         }
 
@@ -88,7 +88,7 @@ namespace nortenia.Editor.Configuration
             var element = (KeyValueConfigurationElement)item.ConfigurationElement;
             collection.Remove(element.Key);
             CommandHelpers.HasAddedItemToList(item, collection,
-                typeof(KeyValueConfigurationCollection).GetMethod("Remove"), (object)element.Key, (MethodInfo)null, (object)element, TypeChange.Remove);
+                typeof(KeyValueConfigurationCollection).GetMethod("Remove"), element.Key, null, element, TypeChange.Remove);
             (parent as ElementSection).Items.Remove(item);
         }
 
@@ -120,9 +120,9 @@ namespace nortenia.Editor.Configuration
                 MessageBox.Show(ex.InnerException.Message, Resources.Error, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
-            CommandHelpers.HasAddedItemToList(section.AddConfigurationElement(element, name ?? element.GetType().Name), collection, add, (object)element,
+            CommandHelpers.HasAddedItemToList(section.AddConfigurationElement(element, name ?? element.GetType().Name), collection, add, element,
                 collection.GetType().GetMethod("BaseRemove", Protected, null, new[] { typeof(object) }, null),
-                (object)collection.GetType().GetMethod("GetElementKey", Protected, null, new[] { typeof(ConfigurationElement) }, null), TypeChange.AddItem);
+                collection.GetType().GetMethod("GetElementKey", Protected, null, new[] { typeof(ConfigurationElement) }, null), TypeChange.AddItem);
         }
 
         private static string AskKey(string caption, Func<string, bool> isFree)
