@@ -24,7 +24,7 @@ namespace nortenia.Editor.Configuration
         /// </summary>
         /// <param name="section">The section.</param>
         /// <param name="ButtonActions">The button actions.</param>
-        public static void ButtonClass(IElementSection section, nortenia.Collections.TableCollection<IElementAction, string> ButtonActions)
+        public static void ButtonClass(IElementSection section, nortenia.Collections.TableCollection<IElementAction, string> buttonActions)
         {
             // Resolved is a companion type whose CustomDesignerAction methods add property-level
             // actions; it is null when no template is registered for the element type.
@@ -33,33 +33,33 @@ namespace nortenia.Editor.Configuration
             // search CustomDesignerAction
             CustomDesignerAction action;
             DisplayNameAttribute name;
-            foreach (var n in section.ConfigurationElement.GetType().GetMethods())
+            foreach (var method in section.ConfigurationElement.GetType().GetMethods())
             {
                 // Reading attributes can fail when an assembly they reference cannot be loaded, so
                 // each method is guarded and reported on its own instead of aborting the scan.
                 try
                 {
-                    action = (CustomDesignerAction)Attribute.GetCustomAttribute(n, typeof(CustomDesignerAction));
-                    name = (DisplayNameAttribute)Attribute.GetCustomAttribute(n, typeof(DisplayNameAttribute));
+                    action = (CustomDesignerAction)Attribute.GetCustomAttribute(method, typeof(CustomDesignerAction));
+                    name = (DisplayNameAttribute)Attribute.GetCustomAttribute(method, typeof(DisplayNameAttribute));
 
                     if (action != null)
                     {
-                        ButtonActions.Add(new ElementAction(EnumAction.Editor, "Add", name != null ? name.DisplayName : null, n, TypeParametre.None, section) { Instance = section.ConfigurationElement });
+                        buttonActions.Add(new ElementAction(EnumAction.Editor, "Add", name != null ? name.DisplayName : null, method, TypeParametre.None, section) { Instance = section.ConfigurationElement });
                     }
                 }
                 catch (Exception ex)
                 {
                     System.Windows.Forms.MessageBox.Show(string.Format(CultureInfo.CurrentCulture,
-                        nortenia.Editor.Configuration.Properties.Resources.TheElementSectionCanTBeShowedALibraryIsProbablyMissing, n.Name, ex.Message));
+                        nortenia.Editor.Configuration.Properties.Resources.TheElementSectionCanTBeShowedALibraryIsProbablyMissing, method.Name, ex.Message));
                 }
             }
 
             // search in ResolveSection
             if (resolved != null)
             {
-                foreach (var n in resolved.GetMethods())
+                foreach (var method in resolved.GetMethods())
                 {
-                    action = (CustomDesignerAction)Attribute.GetCustomAttribute(n, typeof(CustomDesignerAction));
+                    action = (CustomDesignerAction)Attribute.GetCustomAttribute(method, typeof(CustomDesignerAction));
                     if (action != null)
                     {
                         // A resolved action must name the method to run; the exception thrown here
@@ -69,129 +69,129 @@ namespace nortenia.Editor.Configuration
                             throw new Exception(string.Format(CultureInfo.CurrentCulture, String.Empty));
                         }
 
-                        name = (DisplayNameAttribute)Attribute.GetCustomAttribute(n, typeof(DisplayNameAttribute));
-                        ButtonActions.Add(new ElementAction(EnumAction.Properties, "Add", name != null ? name.DisplayName : null, action.MethodInfo, action.Parametre, section));
+                        name = (DisplayNameAttribute)Attribute.GetCustomAttribute(method, typeof(DisplayNameAttribute));
+                        buttonActions.Add(new ElementAction(EnumAction.Properties, "Add", name != null ? name.DisplayName : null, action.MethodInfo, action.Parametre, section));
                     }
                 }
             }
         }
 
-        public static void FindButtonCollection(nortenia.Editor.Configuration.ElementSection s)
+        public static void FindButtonCollection(nortenia.Editor.Configuration.ElementSection section)
         {
             // collection
-            ConfigurationCollectionAttribute l2 = (ConfigurationCollectionAttribute)Attribute.GetCustomAttribute(s.ConfigurationElement.GetType(), typeof(ConfigurationCollectionAttribute));
+            ConfigurationCollectionAttribute collectionAttribute = (ConfigurationCollectionAttribute)Attribute.GetCustomAttribute(section.ConfigurationElement.GetType(), typeof(ConfigurationCollectionAttribute));
             // Complex collections get a generic Add box and a Remove action; other types fall back
             // to the names declared in their ConfigurationCollectionAttribute.
-            if (s.IsComplexCollection)
+            if (section.IsComplexCollection)
             {
                 // Add
-                s.ButtonActions.Add(new ElementAction(EnumAction.Editor, "Add", "Add", delegate()
+                section.ButtonActions.Add(new ElementAction(EnumAction.Editor, "Add", "Add", delegate()
                     {
-                        ActionsHelper.AddFromBoxCollection(s);
-                    }, s));
+                        ActionsHelper.AddFromBoxCollection(section);
+                    }, section));
 
                 //  remove (methoimplyinterface basic property type)
-                List<MethodInfo> par = AccessPrivateProperties.GetMethod(s.ConfigurationElement, "Remove");
+                List<MethodInfo> removeMethods = AccessPrivateProperties.GetMethod(section.ConfigurationElement, "Remove");
                 // Remove(ConfigurationElement) is preferred; only when it is absent is the first
                 // Remove(string) overload used.
-                MethodInfo methodinfo = AccessPrivateProperties.Where(par, new { Param1 = typeof(ConfigurationElement) }).FirstOrDefault();
+                MethodInfo methodinfo = AccessPrivateProperties.Where(removeMethods, new { Param1 = typeof(ConfigurationElement) }).FirstOrDefault();
 
                 if (methodinfo != null)
                 {
-                    s.ButtonActions.Add(new ElementAction(EnumAction.RemoveFromCollection, "Remove", "Remove", methodinfo, TypeParametre.Object, s) { IsForChildren = true });
+                    section.ButtonActions.Add(new ElementAction(EnumAction.RemoveFromCollection, "Remove", "Remove", methodinfo, TypeParametre.Object, section) { IsForChildren = true });
                 }
                 else
                 {
                     // and name corresponding
-                    foreach (var remove in AccessPrivateProperties.Where(par, new { Param1 = typeof(string) }))
+                    foreach (var remove in AccessPrivateProperties.Where(removeMethods, new { Param1 = typeof(string) }))
                     {
-                        s.ButtonActions.Add(new ElementAction(EnumAction.RemoveFromCollection, "Remove", "Remove", remove, TypeParametre.String, s) { IsForChildren = true });
+                        section.ButtonActions.Add(new ElementAction(EnumAction.RemoveFromCollection, "Remove", "Remove", remove, TypeParametre.String, section) { IsForChildren = true });
                         // Only one string-based Remove is registered even if several overloads
                         // match.
                         break;
                     }
                 }
             }
-            else if(l2 != null)
+            else if(collectionAttribute != null)
             {
-                ButtonLoopResolve(s, l2);
+                ButtonLoopResolve(section, collectionAttribute);
             }            
         }
 
-        private static void ButtonLoopResolve(nortenia.Editor.Configuration.ElementSection s, ConfigurationCollectionAttribute l2)
+        private static void ButtonLoopResolve(nortenia.Editor.Configuration.ElementSection section, ConfigurationCollectionAttribute collectionAttribute)
         {
-            ElementAction ia;
-            foreach (var item in s.ConfigurationElement.GetType().GetMethods())
+            ElementAction action;
+            foreach (var item in section.ConfigurationElement.GetType().GetMethods())
             {
                 // Method names are matched to the attribute's Add, Clear and Remove names
                 // case-insensitively, so overloads with the same name each reach the handlers.
-                if (!string.IsNullOrEmpty(l2.AddItemName) && l2.AddItemName.ToLower() == item.Name.ToLower())
+                if (!string.IsNullOrEmpty(collectionAttribute.AddItemName) && collectionAttribute.AddItemName.ToLower() == item.Name.ToLower())
                 {
                     // AddItemName method
-                    ButtonAdd(s, l2, item);
+                    ButtonAdd(section, collectionAttribute, item);
                 }
 
-                if (!string.IsNullOrEmpty(l2.ClearItemsName) && l2.ClearItemsName.ToLower() == item.Name.ToLower())
+                if (!string.IsNullOrEmpty(collectionAttribute.ClearItemsName) && collectionAttribute.ClearItemsName.ToLower() == item.Name.ToLower())
                 {
-                    ia = new ElementAction(EnumAction.Method, item.Name, "Clear", item, TypeParametre.None, s) { Instance = s.ConfigurationElement };
-                    s.ButtonActions.Add(ia);
+                    action = new ElementAction(EnumAction.Method, item.Name, "Clear", item, TypeParametre.None, section) { Instance = section.ConfigurationElement };
+                    section.ButtonActions.Add(action);
                 }
 
-                if (!string.IsNullOrEmpty(l2.RemoveItemName) && l2.RemoveItemName.ToLower() == item.Name.ToLower())
+                if (!string.IsNullOrEmpty(collectionAttribute.RemoveItemName) && collectionAttribute.RemoveItemName.ToLower() == item.Name.ToLower())
                 {
                     // RemoveItemName method
-                    ButtonRemoveStandard(s, l2, item);
+                    ButtonRemoveStandard(section, collectionAttribute, item);
                 }
             }
         }
 
-        private static void ButtonRemoveStandard(ElementSection s, ConfigurationCollectionAttribute l2, MethodInfo item)
+        private static void ButtonRemoveStandard(ElementSection section, ConfigurationCollectionAttribute collectionAttribute, MethodInfo item)
         {
             ParameterInfo[] param = item.GetParameters();
             if (param != null && param.Length == 1)
             {
                 // A parameter of the collection's item type marks the action as taking the item
                 // itself; any other single parameter, such as a key, is marked None.
-                TypeParametre typeparametre = param != null && param.Length > 0 && param[0].ParameterType == l2.ItemType ? TypeParametre.Item : TypeParametre.None;
-                ElementAction ia = new ElementAction(EnumAction.RemoveFromCollection, item.Name, "Remove", item, typeparametre, null) { IsForChildren = true };
+                TypeParametre typeparametre = param != null && param.Length > 0 && param[0].ParameterType == collectionAttribute.ItemType ? TypeParametre.Item : TypeParametre.None;
+                ElementAction action = new ElementAction(EnumAction.RemoveFromCollection, item.Name, "Remove", item, typeparametre, null) { IsForChildren = true };
 
                 // add by default method was added in AddbuttonClass
                 // Remove(string) method
                 // Remove(TypeItem) method
-                if (typeparametre == TypeParametre.Item && s.ButtonActions.ContainsKeyFrom(ia))
+                if (typeparametre == TypeParametre.Item && section.ButtonActions.ContainsKeyFrom(action))
                 {
                     // A None action of the same name is replaced, so a later overload taking the
                     // item type wins over a key-based one found earlier.
-                    IElementAction previous = s.ButtonActions[ia.ActionName];
+                    IElementAction previous = section.ButtonActions[action.ActionName];
                     if (previous.Parameter == TypeParametre.None)
                     {
-                        s.ButtonActions.Remove(previous);
+                        section.ButtonActions.Remove(previous);
                     }
                 }
 
                 // avoid twice time the Remove(xxxxxxElement item)
-                if (!s.ButtonActions.ContainsKeyFrom(ia))
+                if (!section.ButtonActions.ContainsKeyFrom(action))
                 {
-                    s.ButtonActions.Add(ia);
+                    section.ButtonActions.Add(action);
                 }
             }
         }
 
-        private static void ButtonAdd(ElementSection s, ConfigurationCollectionAttribute l2, MethodInfo item)
+        private static void ButtonAdd(ElementSection section, ConfigurationCollectionAttribute collectionAttribute, MethodInfo item)
         {
             ParameterInfo[] param = item.GetParameters();
-            ElementAction ia = null;
+            ElementAction action = null;
 
             if (param == null || param.Length == 0)
             {
                 // add 0 parameter
-                ia = new ElementAction(EnumAction.Editor, item.Name, "Add item", item, TypeParametre.None, s) { Instance = s.ConfigurationElement };
+                action = new ElementAction(EnumAction.Editor, item.Name, "Add item", item, TypeParametre.None, section) { Instance = section.ConfigurationElement };
             }
 
             if (param != null && param.Length == 1)
             {
                 // add 1 parameter
-                Type instance = s.ConfigurationElement.GetType();
+                Type instance = section.ConfigurationElement.GetType();
                 if (instance == typeof(System.Configuration.KeyValueConfigurationCollection))
                 {
                     // KeyValueConfigurationCollection gets its Add button from the two-string
@@ -200,27 +200,27 @@ namespace nortenia.Editor.Configuration
                 }
                 else if (instance == typeof(ConnectionStringSettingsCollection))
                 {
-                    s.ButtonActions.Add(new ElementAction(EnumAction.Editor, "Add", nortenia.Editor.Configuration.Properties.Resources.AddAItem,
+                    section.ButtonActions.Add(new ElementAction(EnumAction.Editor, "Add", nortenia.Editor.Configuration.Properties.Resources.AddAItem,
                         delegate
                         {
-                            ActionsHelper.AddItemToSectionConnectionString(s);
-                        }, s));
+                            ActionsHelper.AddItemToSectionConnectionString(section);
+                        }, section));
                 }
                 else if (instance == typeof(ProviderSettingsCollection))
                 {
-                    s.ButtonActions.Add(new ElementAction(EnumAction.Editor, "Add", nortenia.Editor.Configuration.Properties.Resources.AddAItem,
+                    section.ButtonActions.Add(new ElementAction(EnumAction.Editor, "Add", nortenia.Editor.Configuration.Properties.Resources.AddAItem,
                         delegate
                         {
-                            ActionsHelper.AddItemToSectionProviderSettings(s);
-                        }, s));
+                            ActionsHelper.AddItemToSectionProviderSettings(section);
+                        }, section));
                 }
                 else
                 {
-                    s.ButtonActions.Add(new ElementAction(EnumAction.Editor, "Add", nortenia.Editor.Configuration.Properties.Resources.AddAItem,
+                    section.ButtonActions.Add(new ElementAction(EnumAction.Editor, "Add", nortenia.Editor.Configuration.Properties.Resources.AddAItem,
                         delegate
                         {
-                            ActionsHelper.AddItemToSectionProviderSettingsWithChoose(s, l2.ItemType, item);
-                        }, s));
+                            ActionsHelper.AddItemToSectionProviderSettingsWithChoose(section, collectionAttribute.ItemType, item);
+                        }, section));
                 }
             }
 
@@ -230,16 +230,16 @@ namespace nortenia.Editor.Configuration
             {
                 // add app settings (a name and a value)
                 // blockoption
-                s.ButtonActions.Add(new ElementAction(EnumAction.Editor, "Add", nortenia.Editor.Configuration.Properties.Resources.AddAApplicationSettingsItem,
+                section.ButtonActions.Add(new ElementAction(EnumAction.Editor, "Add", nortenia.Editor.Configuration.Properties.Resources.AddAApplicationSettingsItem,
                     delegate
                     {
-                        ActionsHelper.AddItemToSectionKeyValueCollection(s);
-                    }, s));
+                        ActionsHelper.AddItemToSectionKeyValueCollection(section);
+                    }, section));
             }
 
-            if (ia != null)
+            if (action != null)
             {
-                s.ButtonActions.Add(ia);
+                section.ButtonActions.Add(action);
             }
         }
     }
