@@ -53,21 +53,21 @@ namespace nortenia.Editor.Configuration
 		/// </summary>
 		/// <param name="parentItem">The parent class.</param>
 		/// <param name="section">The element to read.</param>
-		public ElementSection(ElementSection parentItem, ConfigurationSectionCollection sections, string name, int recurcif)
+		public ElementSection(ElementSection parentItem, ConfigurationSectionCollection sections, string name, int depth)
 		{
 			// The action table is built before the depth check so even an ignored node has a
 			// non-null ButtonActions.
 			ButtonActions = new TableCollection<IElementAction, string>(c => (c as IElementAction).ActionName);
 
-			// recurcif is the remaining depth budget; at zero the node is marked Ignore and the
+			// depth is the remaining depth budget; at zero the node is marked Ignore and the
 			// caller drops it. Each level passes one less, so a value of 10 allows ten levels
 			// below this node.
-			if (recurcif == 0)
+			if (depth == 0)
 			{
 				Ignore = true;
 				return;
 			}
-			recurcif--;
+			depth--;
 
 			Header = new TitleTreeview() 
 			{ 
@@ -101,13 +101,13 @@ namespace nortenia.Editor.Configuration
 					if (!Datas.ShowNode(section))
 						continue;
 				
-					ElementSection myChileItem = new ElementSection(this, section, key, recurcif);
+					ElementSection childItem = new ElementSection(this, section, key, depth);
 
-					if (myChileItem.Ignore)
+					if (childItem.Ignore)
 						continue; 
 
-					myChileItem.ViewAddItemCollection = Visibility.Collapsed;
-					this.Items.Add(myChileItem);
+					childItem.ViewAddItemCollection = Visibility.Collapsed;
+					this.Items.Add(childItem);
 				}
 				catch (Exception e)
 				{
@@ -122,25 +122,25 @@ namespace nortenia.Editor.Configuration
 		/// </summary>
 		/// <param name="parentItem">The parent class.</param>
 		/// <param name="section">The element to read.</param>
-		public ElementSection(ElementSection parentItem, ConfigurationElement section, string name, int recurcif)
+		public ElementSection(ElementSection parentItem, ConfigurationElement section, string name, int depth)
 		{
 			ButtonActions = new TableCollection<IElementAction, string>(c => (c as IElementAction).ActionName);
 
 			// The depth and visibility checks run before any state is set, so an ignored node
 			// keeps a null ConfigurationElement and no header.
-			if (recurcif == 0 || !Datas.ShowNode(section))
+			if (depth == 0 || !Datas.ShowNode(section))
 			{
 				Ignore = true;
 				return;
 			}
-			recurcif--;
+			depth--;
 
 			ParentItem = parentItem;
 			ConfigurationElement = section;
 
-			ConfigurationSection section2 = ConfigurationElement as ConfigurationSection;
-			if (section2 != null)
-				SectionInformation = section2.SectionInformation;
+			ConfigurationSection configurationSection = ConfigurationElement as ConfigurationSection;
+			if (configurationSection != null)
+				SectionInformation = configurationSection.SectionInformation;
 
 			// The exclusion test runs on the display name from OverrideName, not on the raw key,
 			// so a template display name can hide or reveal a node.
@@ -168,7 +168,7 @@ namespace nortenia.Editor.Configuration
 
 			// Build runs before the collection buttons are chosen because it sets
 			// HasCollectionType, which that test reads.
-			Build(name, recurcif);
+			Build(name, depth);
 
 			// Add configuration buttons options
 			if (HasCollectionType.ToString().EndsWith("Collection"))
@@ -182,7 +182,7 @@ namespace nortenia.Editor.Configuration
 
 		}
 
-		public void Build(string name, int recurcif)
+		public void Build(string name, int depth)
 		{
 
 			// Items are cleared first so that calling Build again, as SetRawXml does, replaces the
@@ -197,11 +197,11 @@ namespace nortenia.Editor.Configuration
 				// ConfigurationElement-typed properties instead.
 				if (type.IsOfType(typeof(IEnumerable)))
 				{
-					LoadItemSectionCollection2(ConfigurationElement.GetType().Name, recurcif);
+					LoadItemSectionCollection2(ConfigurationElement.GetType().Name, depth);
 				}
 				else
 				{
-					LoadChildren(recurcif);
+					LoadChildren(depth);
 				}
 			}
 			
@@ -239,18 +239,18 @@ namespace nortenia.Editor.Configuration
 		/// </summary>
 		/// <param name="parentItem">The parent class.</param>
 		/// <param name="sectiongroup">Group to be read.</param>
-		public ElementSection(ElementSection parentItem, ConfigurationSectionGroup sectiongroup, string name, int recurcif)
+		public ElementSection(ElementSection parentItem, ConfigurationSectionGroup sectiongroup, string name, int depth)
 		{
 			ButtonActions = new TableCollection<IElementAction, string>(c => (c as IElementAction).ActionName);
 
 			// This is a substring test on the literal, so any name contained in "scripting" is
 			// ignored, including the empty string.
-			if (recurcif == 0 || "scripting".Contains(name))
+			if (depth == 0 || "scripting".Contains(name))
 			{
 				Ignore = true;
 				return;
 			}
-			recurcif--;
+			depth--;
 
 
 			ParentItem = parentItem;
@@ -262,7 +262,7 @@ namespace nortenia.Editor.Configuration
 			Group = sectiongroup;
 			
 			// Children are loaded only after the header, Group and HasGroup are set on this node.
-			LoadChildren(sectiongroup, recurcif);
+			LoadChildren(sectiongroup, depth);
 		}
 		#endregion
 
@@ -270,7 +270,7 @@ namespace nortenia.Editor.Configuration
 		/// <summary>
 		/// Load children of current item with type ConfigurationElement.
 		/// </summary>
-		private void LoadChildren(int recurcif)
+		private void LoadChildren(int depth)
 		{
 			foreach (PropertyInfo prop in ConfigurationElement.GetType().GetProperties())
 			{
@@ -286,19 +286,19 @@ namespace nortenia.Editor.Configuration
 					if (prop.GetIndexParameters().Count() > 0)
 					{
 						int count = 100;
-						foreach (PropertyInfo prop0 in ConfigurationElement.GetType().GetProperties())
+						foreach (PropertyInfo countProperty in ConfigurationElement.GetType().GetProperties())
 						{
-							if (prop0.Name.ToLower() == "count")
+							if (countProperty.Name.ToLower() == "count")
 							{
-								count = (int)prop0.GetValue(ConfigurationElement, null);
+								count = (int)countProperty.GetValue(ConfigurationElement, null);
 								if (count > 0)
-									LoadItemSectionCollection(prop, recurcif, count--);
+									LoadItemSectionCollection(prop, depth, count--);
 							}
 						}
 					}
 					else
 					{
-						LoadItemSectionProperties(prop, recurcif);
+						LoadItemSectionProperties(prop, depth);
 					}
 				}
 
@@ -309,18 +309,18 @@ namespace nortenia.Editor.Configuration
 		/// Load children of current item with type ConfigurationSectionGroup.
 		/// </summary>
 		/// <param name="sectiongroup"></param>
-		private void LoadChildren(ConfigurationSectionGroup sectiongroup, int recurcif)
+		private void LoadChildren(ConfigurationSectionGroup sectiongroup, int depth)
 		{
 			if (!Datas.ShowNode(sectiongroup))
 				return;
 
 			foreach (string key in sectiongroup.SectionGroups.Keys)
 			{
-				ConfigurationSectionGroup secgr = sectiongroup.SectionGroups[key];
-				if (!Datas.ShowNode(secgr))
+				ConfigurationSectionGroup childGroup = sectiongroup.SectionGroups[key];
+				if (!Datas.ShowNode(childGroup))
 					continue;
 
-				ElementSection newsectiongroup = new ElementSection(this, secgr, key, recurcif);
+				ElementSection newsectiongroup = new ElementSection(this, childGroup, key, depth);
 
 				if (!newsectiongroup.Ignore)
 					this.Items.Add(newsectiongroup);
@@ -338,7 +338,7 @@ namespace nortenia.Editor.Configuration
 					section =  Datas.Lazy.GetObject<ConfigurationSection>(() => sectiongroup.Sections[key]);
 					if (!Datas.ShowNode(section))
 						continue;
-					ElementSection newsection = new ElementSection(this, section, key, recurcif);
+					ElementSection newsection = new ElementSection(this, section, key, depth);
 
 					if (newsection.Ignore || newsection.ConfigurationElement == null)
 						continue;
@@ -357,7 +357,7 @@ namespace nortenia.Editor.Configuration
 		/// Load section item of the current config element stored in a property
 		/// </summary>
 		/// <param name="prop">Property information.</param>
-		private void LoadItemSectionProperties(PropertyInfo prop, int recurcif)
+		private void LoadItemSectionProperties(PropertyInfo prop, int depth)
 		{
 
 			ConfigurationElement elem;
@@ -372,7 +372,7 @@ namespace nortenia.Editor.Configuration
 				if (elem == ConfigurationElement)
 					return;
 
-				ElementSection nouveau = new ElementSection(this, elem, eltName, recurcif);
+				ElementSection nouveau = new ElementSection(this, elem, eltName, depth);
 
 				if (nouveau.Ignore)
 					return;
@@ -396,7 +396,7 @@ namespace nortenia.Editor.Configuration
 		/// </summary>
 		/// <param name="prop"></param>
 		/// <param name="count"></param>
-		private void LoadItemSectionCollection(PropertyInfo prop, int recurcif, int countmax)
+		private void LoadItemSectionCollection(PropertyInfo prop, int depth, int countmax)
 		{
 			for (int i = 0; i < countmax; i++)
 			{
@@ -415,30 +415,30 @@ namespace nortenia.Editor.Configuration
 
 				string eltName = ConfigurationHelper.ResolveName(prop);
 
-				AddItemFromCollection(eltName, recurcif, elem);
+				AddItemFromCollection(eltName, depth, elem);
 				DetermineTypeCollection();
 			}
 		}
 
-		private void LoadItemSectionCollection2(string name, int recurcif)
+		private void LoadItemSectionCollection2(string name, int depth)
 		{
 			IEnumerable enumerable = (IEnumerable)ConfigurationElement;
 			ContextTitle.ImageSource = "List.png";
 			DetermineTypeCollection();
-			foreach(ConfigurationElement j in enumerable)
+			foreach(ConfigurationElement element in enumerable)
 			{
-				AddItemFromCollection(name, recurcif, j);
+				AddItemFromCollection(name, depth, element);
 			}
 		}
 
-		internal IElementSection AddItemFromCollection(string name, int recurcif, ConfigurationElement j)
+		internal IElementSection AddItemFromCollection(string name, int depth, ConfigurationElement element)
 		{
 			// The label prefers the "key" of a key/value item, then a string "name", then a string
 			// "type", and falls back to the name passed in.
-			name = SearchName(name, j);
+			name = SearchName(name, element);
 			
 
-			ElementSection item = new ElementSection(this, j, name, recurcif);
+			ElementSection item = new ElementSection(this, element, name, depth);
 			// An item left out (depth used up, hidden or excluded name) has no header and is not shown.
 			if (item.Ignore)
 				return null;
@@ -448,16 +448,16 @@ namespace nortenia.Editor.Configuration
 
 			// The image is looked up by the grandparent's label, not by the item's own name, and
 			// the item name is used only when that label is empty.
-			string i = DynamicHelper.Property<object>(((ParentItem as ElementSection).Header as System.Windows.Controls.UserControl).DataContext, "Label", "");
+			string label = DynamicHelper.Property<object>(((ParentItem as ElementSection).Header as System.Windows.Controls.UserControl).DataContext, "Label", "");
 
-			if (string.IsNullOrEmpty(i))
-				i = name;
+			if (string.IsNullOrEmpty(label))
+				label = name;
 
 			// Once an item has been added from a collection, this node no longer follows later
 			// "Name" changes in ConfigProperty_PropertyChanged.
 			NameIsBind = true;
 
-			item.ContextTitle.ImageSource = GetImage(i, j.GetType());
+			item.ContextTitle.ImageSource = GetImage(label, element.GetType());
 			item.ContextTitle.Inherited = Visibility.Hidden;
 
 			this.Items.Add(item);
@@ -465,28 +465,28 @@ namespace nortenia.Editor.Configuration
 			return item;
 		}
 
-		private static string SearchName(string name, ConfigurationElement j)
+		private static string SearchName(string name, ConfigurationElement element)
 		{
-			Type type = j.GetType();
+			Type type = element.GetType();
 			PropertyInfo prop = null;
 			if (type.IsOfType(typeof(KeyValueConfigurationElement)))
 			{
-				if (j.PropertyTryGet("key", ref prop) && prop.PropertyType == typeof(string))
+				if (element.PropertyTryGet("key", ref prop) && prop.PropertyType == typeof(string))
 				{
-					name = (string)prop.GetValue(j, null);
+					name = (string)prop.GetValue(element, null);
 				}
 			}
-			else if (j.PropertyTryGet("name", ref prop) && prop.PropertyType == typeof(string)) if (prop.PropertyType == typeof(string))
+			else if (element.PropertyTryGet("name", ref prop) && prop.PropertyType == typeof(string))
 			{
-				name = (string)prop.GetValue(j, null);
+				name = (string)prop.GetValue(element, null);
 			}
 
 			if (string.IsNullOrEmpty(name))
 			{
-				if (j.PropertyTryGet("type", ref prop) && prop.PropertyType == typeof(string)) if (prop.PropertyType == typeof(string))
-					{
-						name = (string)prop.GetValue(j, null);
-					}
+				if (element.PropertyTryGet("type", ref prop) && prop.PropertyType == typeof(string))
+				{
+					name = (string)prop.GetValue(element, null);
+				}
 			}
 
 			return name;
