@@ -18,14 +18,14 @@ namespace nortenia.Editor.Configuration
 	/// </summary>
 	public class ElementAction : IElementAction
 	{
-		public ElementAction(EnumAction typeAction, string actionName, string nameButton, MethodInfo method, TypeParametre parameter, IElementSection s)
+		public ElementAction(EnumAction typeAction, string actionName, string nameButton, MethodInfo method, TypeParametre parameter, IElementSection section)
 		{
 			this.TypeAction = typeAction;
 			this.Parameter = parameter;
 			this.Label = nameButton;
 			this.Method = method;
 			this.ActionName = actionName;
-			this.ElementSection = s;
+			this.ElementSection = section;
 
 			// The parameter count picks the wrapper: none runs Act, one runs Act2; any other count
 			// throws, so such methods cannot become actions.
@@ -43,12 +43,12 @@ namespace nortenia.Editor.Configuration
 		/// Here the delegate is run as given, so Method, Parameter and Instance stay unset and
 		/// Refresh never runs for this action.
 		/// </summary>
-		public ElementAction(EnumAction typeAction, string actionName, string nameButton, Action method, ElementSection s)
+		public ElementAction(EnumAction typeAction, string actionName, string nameButton, Action method, ElementSection section)
 		{
 			this.TypeAction = typeAction;
 			this.Label = nameButton;
 			this.ActionName = actionName;
-			this.ElementSection = s;
+			this.ElementSection = section;
 			Action = method;
 		}
 
@@ -75,28 +75,28 @@ namespace nortenia.Editor.Configuration
 		/// </summary>
 		private void Act2()
 		{
-			object p = null;
+			object argument = null;
 			switch (Parameter)
 			{
 				case TypeParametre.Section:
 				case TypeParametre.fieldElement:
-					p = ElementSection;
+					argument = ElementSection;
 					break;
 				case TypeParametre.New:
-					Type param = parameters[0].ParameterType;
-					if (param.IsAbstract || param.IsInterface)
+					Type parameterType = parameters[0].ParameterType;
+					if (parameterType.IsAbstract || parameterType.IsInterface)
 						throw new Exception("the abstract parameter method can't be instancied.");
 
-					p = Activator.CreateInstance(param);
-					foreach (PropertyInfo propertie in p.GetType().GetProperties())
+					argument = Activator.CreateInstance(parameterType);
+					foreach (PropertyInfo property in argument.GetType().GetProperties())
 					{
-						if (propertie.PropertyType == typeof(string))
-							propertie.SetValue(p, "new", null);
+						if (property.PropertyType == typeof(string))
+							property.SetValue(argument, "new", null);
 					}
 
 					break;
 			}
-			Method.Invoke(Instance, new object[] { p });
+			Method.Invoke(Instance, new object[] { argument });
 			Refresh();
 		}
 
@@ -108,12 +108,12 @@ namespace nortenia.Editor.Configuration
 		{
 			if (Instance is IEnumerable)
 			{
-				IEnumerable e = Instance as IEnumerable;
-				foreach (ConfigurationElement c in e)
+				IEnumerable items = Instance as IEnumerable;
+				foreach (ConfigurationElement item in items)
 				{
-					if (!ElementSection.Contains(c))
+					if (!ElementSection.Contains(item))
 					{
-						IElementSection element = ElementSection.AddConfigurationElement(c, c.GetType().Name);
+						IElementSection element = ElementSection.AddConfigurationElement(item, item.GetType().Name);
 						element.CanDel = true;
 
 						element.ContextTitle.Inherited = System.Windows.Visibility.Hidden;
