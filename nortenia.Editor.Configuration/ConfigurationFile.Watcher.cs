@@ -24,12 +24,12 @@ namespace nortenia.Editor.Configuration
 		{
 			_file = file;
 
-			Thread t = new Thread(Loop);
+			Thread thread = new Thread(Loop);
 			// The start time is read before the thread starts, so a write from then on counts as a
 			// change.
 			lastWriteTime = File.GetLastWriteTime(file.FullName);
-			t.Priority = ThreadPriority.Lowest;
-			t.Start();
+			thread.Priority = ThreadPriority.Lowest;
+			thread.Start();
 		}
 
 		public bool quit;
@@ -38,26 +38,26 @@ namespace nortenia.Editor.Configuration
 			// ------------------------------
 			//  lecture fichier Config
 			// ------------------------------
-			DateTime dt;
+			DateTime writeTime;
 			do
 			{
 				try
 				{
-					dt = File.GetLastWriteTime(_file.FullName);
+					writeTime = File.GetLastWriteTime(_file.FullName);
 
 					// A missing file reports DateTime.MinValue and is skipped.
-					if (dt != DateTime.MinValue)
+					if (writeTime != DateTime.MinValue)
 					{
 						if (lastWriteTime.Equals(DateTime.MinValue))
-							lastWriteTime = dt;
+							lastWriteTime = writeTime;
 						else
 						{
-							if (!lastWriteTime.Equals(dt))
+							if (!lastWriteTime.Equals(writeTime))
 							{
 								// actualise le temps
 								lock (refreshLock)
 								{
-									lastWriteTime = dt;
+									lastWriteTime = writeTime;
 									Watcher_ConfigurationChanged();
 								}
 							}
@@ -93,14 +93,14 @@ namespace nortenia.Editor.Configuration
 					quit = true;
 					Datas.IsModified = false;
 					// The reload runs on the UI dispatcher because it touches WPF objects.
-					Action a = () =>
+					Action reload = () =>
 					{
 						UCConfigEdit.ConfigEdit.Load(_file.FullName);
 					};
 
 					Datas.jobs.Add(() =>
 					{
-						UCConfigEdit.UniqueDispatcher.BeginInvoke(a, DispatcherPriority.Normal);
+						UCConfigEdit.UniqueDispatcher.BeginInvoke(reload, DispatcherPriority.Normal);
 					});
 				}
 				catch (Exception)
