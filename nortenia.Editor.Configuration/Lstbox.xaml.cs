@@ -40,15 +40,15 @@ namespace nortenia.Editor.Configuration
         {
             // Each template binds its own ConfigProperty to Tag, so the handler finds its property
             // without walking the DataContext.
-            ConfigProperty cp = (sender as Button).Tag as ConfigProperty;
-            cp.RunEditor();
+            ConfigProperty property = (sender as Button).Tag as ConfigProperty;
+            property.RunEditor();
         }
 
         private void Validator(object sender, TextChangedEventArgs e)
         {
-            ConfigProperty cp = (sender as TextBox).Tag as ConfigProperty;
+            ConfigProperty property = (sender as TextBox).Tag as ConfigProperty;
             // Called on every keystroke with the whole current text.
-            cp.Validator((sender as TextBox).Text);
+            property.Validator((sender as TextBox).Text);
         }
 
         /// <summary>
@@ -62,8 +62,8 @@ namespace nortenia.Editor.Configuration
             // when an item was chosen.
             if (e.AddedItems.Count > 0)
             {
-                ComboBox cb = sender as ComboBox;
-                TemplateListeSelector template = (TemplateListeSelector)cb.Tag;
+                ComboBox comboBox = sender as ComboBox;
+                TemplateListeSelector template = (TemplateListeSelector)comboBox.Tag;
                 template.Value = ((Facad)e.AddedItems[0]).Property1;
             }
         }

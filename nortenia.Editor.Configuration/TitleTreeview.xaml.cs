@@ -28,7 +28,7 @@ namespace nortenia.Editor.Configuration
                 if (DataContext != null)
                     Context.PropertyChanged -= value_PropertyChanged;
                 DataContext = value;
-                image1.Source = (ImageSource)value.Image;
+                image1.Source = value.Image;
                 image1.Stretch = Stretch.Uniform;
                 imageInherit.Visibility = value.Inherited;
                 imageError.Visibility = value.SectionInError;
@@ -42,7 +42,7 @@ namespace nortenia.Editor.Configuration
         /// </summary>
         private void value_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            image1.Source = (ImageSource)Context.Image;
+            image1.Source = Context.Image;
             image1.Stretch = Stretch.Uniform;
             imageInherit.Visibility = ((IContainerHeader)DataContext).Inherited;
             imageError.Visibility = ((IContainerHeader)DataContext).SectionInError;
