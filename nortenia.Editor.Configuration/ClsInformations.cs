@@ -8,18 +8,18 @@ namespace nortenia.Editor.Configuration
     /// </summary>
     public class ClsInformations
     {
-        string _tostring;
+        string _information;
         /// <summary>
         /// Holds the help text shown for the clicked property.
         /// </summary>
         public ClsInformations(
-            string tostring)
+            string information)
         {
-            this._tostring = tostring;
+            this._information = information;
         }
         public string Information
         {
-            get { return _tostring; }
+            get { return _information; }
         }
     }
 }

@@ -34,7 +34,7 @@ namespace nortenia.editor.Configuration
 		#endregion
 		
 		// Attributes
-		private String _Label;
+		private String _label;
         private String _imageSource;
         private BitmapImage _image;
         public Visibility _inherited;
@@ -45,17 +45,17 @@ namespace nortenia.editor.Configuration
         // Getter / Accessor for Label
         public String Label
         {
-            get { return _Label; }
+            get { return _label; }
             set
             {
                 // Equal values return early so bindings get no redundant change notifications.
-                if (_Label == value)
+                if (_label == value)
                 {
                     return;
                 }
 				
 				
-                _Label = value;
+                _label = value;
                 if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs("Label"));
             }
         }
