@@ -57,26 +57,26 @@ namespace nortenia.Editor.Configuration
             
             // Only types deriving from ConfigurationSection can be chosen; the file name, when one
             // was given, is passed as the assembly to look in.
-            Editor.Configuration.formWpf.SelectAssembly f = new Editor.Configuration.formWpf.SelectAssembly( Datas.DirectoriesSearch, new formWpf.TypeContraint( typeof(System.Configuration.ConfigurationSection )), new string[] { filename });
+            Editor.Configuration.formWpf.SelectAssembly selector = new Editor.Configuration.formWpf.SelectAssembly( Datas.DirectoriesSearch, new formWpf.TypeContraint( typeof(System.Configuration.ConfigurationSection )), new string[] { filename });
             // in memory
             Datas.LoadTypes(Datas.DirectoriesSearch);
 
-            f.ShowDialog();
+            selector.ShowDialog();
             // An empty Retour means the user cancelled the selector, and nothing is added.
-            if (string.IsNullOrEmpty(f.Retour))
+            if (string.IsNullOrEmpty(selector.Retour))
                 return;
-            string txt = string.Empty;
+            string name = string.Empty;
 
             DefaultSectionNameAttribute att =
-                (DefaultSectionNameAttribute)Attribute.GetCustomAttribute(f.TypeRetour, typeof(DefaultSectionNameAttribute));
+                (DefaultSectionNameAttribute)Attribute.GetCustomAttribute(selector.TypeRetour, typeof(DefaultSectionNameAttribute));
 
-            ConfigurationSection section = ( ConfigurationSection ) Activator.CreateInstance(f.TypeRetour);
+            ConfigurationSection section = ( ConfigurationSection ) Activator.CreateInstance(selector.TypeRetour);
             // The default name is the lower-cased full type name, unless
             // DefaultSectionNameAttribute gives one.
             string sectionName = section.GetType().FullName.ToLower( CultureInfo.CurrentCulture );
             if( att != null )
                 sectionName = att.Name;
-            txt = formWpf.InputBox.ShowDialog(
+            name = formWpf.InputBox.ShowDialog(
                 "write the name of the Section",
                 "New section",
                 sectionName,
@@ -84,20 +84,20 @@ namespace nortenia.Editor.Configuration
                 new formWpf.InputBoxValidator(c => VerifieNode(c),"this key is allready used."),
                 new formWpf.InputBoxValidator( c => Regex.IsMatch( c, @"\w+" ), "wrong format" ) } );
             // An empty result means the input box was cancelled.
-            if( string.IsNullOrEmpty( txt ) )
+            if( string.IsNullOrEmpty( name ) )
                 return;
 
            
 
             // The section is added to the configuration before the tree node so that the node
             // wraps a registered section.
-            Datas.Configuration.Sections.Add(txt, section);
+            Datas.Configuration.Sections.Add(name, section);
             // TreeRoot.Items[0] is the root node created by LoadConfig; new sections always go
             // under it.
-            ElementSection n1 = TreeRoot.Items[0] as ElementSection;
+            ElementSection root = TreeRoot.Items[0] as ElementSection;
 
 
-            nortenia.Configuration.IElementSection newSection = n1.AddConfigurationElement(section, txt);
+            nortenia.Configuration.IElementSection newSection = root.AddConfigurationElement(section, name);
             newSection.ContextTitle.Inherited = System.Windows.Visibility.Hidden ;
             newSection.CanDel = true;
             // The index is recorded so that undo and redo can put the node back in the same place.
@@ -114,18 +114,18 @@ namespace nortenia.Editor.Configuration
         /// </summary>
         /// <param name="c1"></param>
         /// <returns></returns>
-        bool VerifieNode(string c1)
+        bool VerifieNode(string name)
         {
             // A new name must not collide with an existing section or section group; either match
             // rejects it.
             foreach (string key in Datas.Configuration.Sections.Keys)
             {
-                if (key == c1.ToString())
+                if (key == name)
                     return false;
             }
             foreach (var key in Datas.Configuration.SectionGroups.Keys)
             {
-                if (key.ToString() == c1)
+                if (key.ToString() == name)
                     return false;
             }
 
@@ -140,20 +140,20 @@ namespace nortenia.Editor.Configuration
         public void AddItem()
         {
             
-            ElementSection n1 = TreeRoot.SelectedItem as ElementSection;
-            if (n1 == null)
+            ElementSection selected = TreeRoot.SelectedItem as ElementSection;
+            if (selected == null)
                 return;
 
-            foreach (nortenia.Configuration.IElementAction acts in n1.ButtonActions)
+            foreach (nortenia.Configuration.IElementAction action in selected.ButtonActions)
             {
                 // Actions flagged for children act on the child items, not on the selected node
                 // itself.
-                if (acts.IsForChildren)
+                if (action.IsForChildren)
                     continue;
-                if (acts.TypeAction == EnumAction.AddNewElement)
-                    acts.Action();
+                if (action.TypeAction == EnumAction.AddNewElement)
+                    action.Action();
             }
-            n1.ExpandSubtree();
+            selected.ExpandSubtree();
 
         }
 
@@ -162,18 +162,18 @@ namespace nortenia.Editor.Configuration
         /// </summary>
         public void EditItem()
         {
-            ElementSection n1 = TreeRoot.SelectedItem as ElementSection;
-            if (n1 == null)
+            ElementSection selected = TreeRoot.SelectedItem as ElementSection;
+            if (selected == null)
                 return;
 
-            foreach (nortenia.Configuration.IElementAction acts in n1.ButtonActions)
+            foreach (nortenia.Configuration.IElementAction action in selected.ButtonActions)
             {
-                if (acts.IsForChildren)
+                if (action.IsForChildren)
                     continue;
-                if (acts.TypeAction == EnumAction.Edit)
-                    acts.Action();
+                if (action.TypeAction == EnumAction.Edit)
+                    action.Action();
             }
-            n1.ExpandSubtree();
+            selected.ExpandSubtree();
         }
 
         /// <summary>
@@ -181,32 +181,32 @@ namespace nortenia.Editor.Configuration
         /// </summary>
         public void RemoveSection()
         {
-            ElementSection n1 = TreeRoot.SelectedItem as ElementSection;
+            ElementSection selected = TreeRoot.SelectedItem as ElementSection;
 
             // Nodes not marked CanDel are never removed, whatever their type.
-            if (n1 == null || !n1.CanDel)
+            if (selected == null || !selected.CanDel)
                 return;
 
-            if (n1.ConfigurationElement != null)
+            if (selected.ConfigurationElement != null)
             {
 
                 // Whole sections are removed through the configuration's section list; every other
                 // element is removed as an item of its parent collection.
-                if (n1.ConfigurationElement is ConfigurationSection)
+                if (selected.ConfigurationElement is ConfigurationSection)
                 {
                     if (MessageBox.Show(nortenia.Editor.Configuration.Properties.Resources.AreYouSureYouWantRemoveThisSection,
                         Properties.Resources.RemoveSection, System.Windows.MessageBoxButton.YesNo,
                         System.Windows.MessageBoxImage.Warning, System.Windows.MessageBoxResult.Yes) == System.Windows.MessageBoxResult.Yes)
-                        DelSection(n1);
+                        DelSection(selected);
                 }
                 else
                 {
-                    if (n1.ConfigurationElement != null)
+                    if (selected.ConfigurationElement != null)
                     {
                         if (MessageBox.Show(nortenia.Editor.Configuration.Properties.Resources.AreYouSureYouWantRemoveThisItem,
                         Properties.Resources.RemoveSection, System.Windows.MessageBoxButton.YesNo,
                         System.Windows.MessageBoxImage.Warning, System.Windows.MessageBoxResult.Yes) == System.Windows.MessageBoxResult.Yes)
-                            DelItem(n1);
+                            DelItem(selected);
                     }
                 }
             }
@@ -217,30 +217,30 @@ namespace nortenia.Editor.Configuration
         /// Remove the current ItemSection
         /// </summary>
         /// <param name="i"></param>
-        public void DelSection(IElementSection i)
+        public void DelSection(IElementSection item)
         {
-            if (i == null)
+            if (item == null)
                 return;
             try
             {
                 // The index is taken before the removal because it can no longer be found
                 // afterwards and undo needs it.
-                int index = ((i.ParentItem as ElementSection).Items.IndexOf(i));
+                int index = ((item.ParentItem as ElementSection).Items.IndexOf(item));
 
                 // Undo puts back the content the section has now, edits included.
-                ConfigurationSection section = i.ConfigurationElement as ConfigurationSection;
-                (i as ElementSection).RawXml = XElement.Parse(Templates.Boxs.AccessPrivateProperties.Invoke<string>(section, "SerializeSection",
+                ConfigurationSection section = item.ConfigurationElement as ConfigurationSection;
+                (item as ElementSection).RawXml = XElement.Parse(Templates.Boxs.AccessPrivateProperties.Invoke<string>(section, "SerializeSection",
                     new { parentElement = (ConfigurationElement)null, name = section.SectionInformation.Name, saveMode = ConfigurationSaveMode.Modified }));
 
                 // The section is removed by its SectionInformation.Name, which is the name used as
                 // the key in the collection that holds it.
-                Command.CommandRemoveSection.Owner(i).Remove((i.ConfigurationElement as ConfigurationSection).SectionInformation.Name);
+                Command.CommandRemoveSection.Owner(item).Remove((item.ConfigurationElement as ConfigurationSection).SectionInformation.Name);
 
                 // The change is recorded before the tree node is removed; any failure is shown to
                 // the user instead of propagating.
-                Command.CommandHelpers.HasRemovedSection(index, i);
+                Command.CommandHelpers.HasRemovedSection(index, item);
 
-                (i.ParentItem as TreeViewItem).Items.Remove(i);
+                (item.ParentItem as TreeViewItem).Items.Remove(item);
             }
             catch (Exception exc)
             {
@@ -260,14 +260,14 @@ namespace nortenia.Editor.Configuration
                     () => ReplaceSection(elementSection, configurationSection, withUndo), () =>ReplaceSection(elementSection, old, false ));
         }
 
-        private void DelItem(IElementSection i)
+        private void DelItem(IElementSection item)
         {
-            if (i == null)
+            if (item == null)
                 return;
             try
             {
                 // this section is an item in a group, ok in this case we need to remove this item 
-                IElementSection parent = i.ParentItem;
+                IElementSection parent = item.ParentItem;
                 // Only parents whose collection kind ends in "Collection" are handled; for any
                 // other parent the removal does nothing.
                 if (parent.HasCollectionType.ToString().EndsWith("Collection"))
@@ -277,41 +277,41 @@ namespace nortenia.Editor.Configuration
                         case EnumTypeConfiguration.String:
                             break;
                         case EnumTypeConfiguration.ConnectionStringsCollection:
-                            ActionsHelper.RemoveConnectionString(i, parent);
+                            ActionsHelper.RemoveConnectionString(item, parent);
                             break;
                         case EnumTypeConfiguration.KeyValueCollection:
-                            ActionsHelper.RemoveKeyValueCollection(i, parent);
+                            ActionsHelper.RemoveKeyValueCollection(item, parent);
                             break;
                         default:
                             // buttonActions
-                            IElementAction pi;
+                            IElementAction removeAction;
                             // FirstOrDefault returns null when the parent has no Remove action,
                             // and the next line then throws, which the catch below reports.
-                            pi = (from c in parent.ButtonActions where c.TypeAction == EnumAction.Remove select c).FirstOrDefault();
+                            removeAction = (from c in parent.ButtonActions where c.TypeAction == EnumAction.Remove select c).FirstOrDefault();
 
                             // With no MethodInfo, the action is invoked directly; otherwise the
                             // method is called by reflection according to its parameter kind.
-                            if (pi.Method == null)
+                            if (removeAction.Method == null)
                             {
-                                pi.Action();
+                                removeAction.Action();
                             }
                             else
                             {
-                                switch (pi.Parameter)
+                                switch (removeAction.Parameter)
                                 {
                                     case TypeParametre.None:
                                     case TypeParametre.Invalid:
                                         // None and Invalid fall back to inspecting the first
                                         // parameter of the method.
-                                        ExecuteRemove(pi, i);
+                                        ExecuteRemove(removeAction, item);
                                         break;
                                     case TypeParametre.Item:
                                     case TypeParametre.Object:
                                     case TypeParametre.ConfigurationElement:
-                                        ExecuteRemoveWithConfigurationElement(pi, i);
+                                        ExecuteRemoveWithConfigurationElement(removeAction, item);
                                         break;
                                     case TypeParametre.String:
-                                        ExecuteRemoveWithStringName(pi, i);
+                                        ExecuteRemoveWithStringName(removeAction, item);
                                         break;
                                 }
                             }
@@ -333,11 +333,11 @@ namespace nortenia.Editor.Configuration
         /// <param name="section"></param>
         private void ExecuteRemove(IElementAction remove, IElementSection section)
         {
-            ParameterInfo[] prm = remove.Method.GetParameters();
+            ParameterInfo[] parameters = remove.Method.GetParameters();
             // A remove method without parameters cannot be given the element, so nothing is done.
-            if (prm.Length <= 0)
+            if (parameters.Length <= 0)
                 return;
-            Type type = prm.First().ParameterType;
+            Type type = parameters.First().ParameterType;
             if (type == typeof(string))
                 ExecuteRemoveWithStringName(remove, section);
             else if (nortenia.Helpers.TypeHelper.IsOfType(type, typeof(System.Configuration.ConfigurationElement)))
@@ -352,7 +352,7 @@ namespace nortenia.Editor.Configuration
             MethodInfo method = remove.Method;
             
             IElementSection itemSection = section.ParentItem;
-            string nameValue = (section).GetElementName;
+            string nameValue = section.GetElementName;
             // A children action applies to the parent's element; otherwise it applies to the
             // item's own element.
             ConfigurationElement appliedOn = remove.IsForChildren ? itemSection.ConfigurationElement : section.ConfigurationElement;
@@ -361,13 +361,13 @@ namespace nortenia.Editor.Configuration
 
             // BaseAdd taking a ConfigurationElement is looked up so that undo can add the removed
             // element back; First throws when no such overload exists.
-            MethodInfo method2 = Templates.Boxs.AccessPrivateProperties.Where(
+            MethodInfo undoMethod = Templates.Boxs.AccessPrivateProperties.Where(
                        Templates.Boxs.AccessPrivateProperties.GetMethod(appliedOn, "BaseAdd"),
                        new { Type = typeof(ConfigurationElement) }).First();
 
             // The change is recorded after the remove call has succeeded and before the tree node
             // is removed.
-            Command.CommandHelpers.HasAddedItemToList(section, appliedOn, method, nameValue, method2, section.ConfigurationElement, Command.TypeChange.Remove);
+            Command.CommandHelpers.HasAddedItemToList(section, appliedOn, method, nameValue, undoMethod, section.ConfigurationElement, Command.TypeChange.Remove);
             
             (itemSection as ElementSection).Items.Remove(section);
         }
@@ -385,21 +385,21 @@ namespace nortenia.Editor.Configuration
             
             (itemSection as ElementSection).Items.Remove(section);
 
-            MethodInfo method2 = Templates.Boxs.AccessPrivateProperties.Where(
+            MethodInfo undoMethod = Templates.Boxs.AccessPrivateProperties.Where(
                        Templates.Boxs.AccessPrivateProperties.GetMethod(itemSection.ConfigurationElement, "BaseAdd"),
                        new { Type = typeof(ConfigurationElement) }).FirstOrDefault();
             // The item's own Remove action, when it has one, supplies the method that is recorded
             // for undo; otherwise the parent's BaseAdd puts the item back.
-            foreach (var log in section.ButtonActions)
-                if (log.TypeAction == EnumAction.Remove)
+            foreach (var action in section.ButtonActions)
+                if (action.TypeAction == EnumAction.Remove)
                 {
-                    method2 = log.Method;
+                    undoMethod = action.Method;
                     break;
                 }
-            Command.CommandHelpers.HasAddedItemToList(section, section.ParentItem.ConfigurationElement, method, method2, (section).ConfigurationElement, Command.TypeChange.Remove);
+            Command.CommandHelpers.HasAddedItemToList(section, section.ParentItem.ConfigurationElement, method, undoMethod, section.ConfigurationElement, Command.TypeChange.Remove);
 
             
-            method.Invoke(section.ParentItem.ConfigurationElement, new object[] { (section).ConfigurationElement });
+            method.Invoke(section.ParentItem.ConfigurationElement, new object[] { section.ConfigurationElement });
         }
         #endregion
 
@@ -557,9 +557,9 @@ namespace nortenia.Editor.Configuration
                     // theirs.
                     ShowHide(section, visibility);
                     bool found = false;
-                    foreach (ElementSection sectionx in section.Items)
+                    foreach (ElementSection child in section.Items)
                     {
-                        if (sectionx.Visibility == System.Windows.Visibility.Visible)
+                        if (child.Visibility == System.Windows.Visibility.Visible)
                         {
                             found = true;
                             break;
