@@ -101,13 +101,13 @@ namespace nortenia.Editor.Configuration
             {
                 // When the opened file changes, a closable information message naming the full
                 // path is listed; its action removes the message from the list it belongs to.
-                MessageText bmt = new Messages.MessageText( Datas.Messages, Datas.FileConfiguration.FullName, TypeMessage.Information );
-                bmt.Label = Properties.Resources.Close;
-                bmt.action = () =>
+                MessageText message = new Messages.MessageText( Datas.Messages, Datas.FileConfiguration.FullName, TypeMessage.Information );
+                message.Label = Properties.Resources.Close;
+                message.action = () =>
                 {
-                    bmt.List.Remove(bmt);
+                    message.List.Remove(message);
                 };
-                Datas.Messages.Add( bmt );
+                Datas.Messages.Add( message );
             }
             // Every Datas property change is forwarded under the same name, so bindings on this
             // control see Datas changes.
@@ -169,7 +169,7 @@ namespace nortenia.Editor.Configuration
 
             // Each key is wrapped in pipes so that Contains matches a whole name exactly and never
             // a fragment of a longer key.
-            string[] stb = new string[] { "|webRequestModules|" , "|system.windows.forms|" , "|uri|" , "|system.diagnostics|" , "|authenticationModules|", 
+            string[] excludedGroups = new string[] { "|webRequestModules|" , "|system.windows.forms|" , "|uri|" , "|system.diagnostics|" , "|authenticationModules|", 
                 "|connectionManagement|" , "|protocols|" , "|httpModules|" , "|webControls|" , "|deviceFilters|" , "|partialTrustVisibleAssemblies|",
                 "|urlMappings|" , "|clientTarget|" , "|webParts|" , "|sqlCacheDependency|" , "|outputCacheSettings|" , "|defaultProxy|" , "|mobileControls|", 
                 "|customErrors|" , "|healthMonitoring|" , "|pages|" , "|system.serviceModel.activation|", 
@@ -182,16 +182,16 @@ namespace nortenia.Editor.Configuration
             /// adds the section groups to the root
             foreach (string key in Datas.Configuration.SectionGroups.Keys)
             {
-                ConfigurationSectionGroup list = Datas.Configuration.SectionGroups[key];
+                ConfigurationSectionGroup group = Datas.Configuration.SectionGroups[key];
                 // Groups that ShowNode rejects are skipped before the exclusion list is checked.
-                if (Datas.ShowNode(list))
+                if (Datas.ShowNode(group))
                 {
                     // unwanted section groups 
-                    if (stb.Contains("|" + key + "|"))
+                    if (excludedGroups.Contains("|" + key + "|"))
                         continue;
 
 
-                    ElementSection item = new ElementSection(null, list, key, 20);
+                    ElementSection item = new ElementSection(null, group, key, 20);
 
                     if (item.Ignore)
                         continue;
@@ -234,26 +234,26 @@ namespace nortenia.Editor.Configuration
                             // The type attribute has the form "TypeName, AssemblyName, ..."; for
                             // "A.B, MyLib" the candidate file is "MyLib.dll". A type without a
                             // comma names no assembly, so no file is looked for.
-                            string[] partie = type.Split(',');
+                            string[] parts = type.Split(',');
 
-                            FileInfo test = null;
-                            string partem = partie[1] + ".dll";
-                            foreach (FileInfo fi in libraries)
+                            FileInfo library = null;
+                            string libraryName = parts[1] + ".dll";
+                            foreach (FileInfo file in libraries)
                             {
                                 // The last matching file wins when several subfolders hold a dll
                                 // with the same name; the comparison is case-sensitive.
-                                if (fi.Name == partem.Trim())
+                                if (file.Name == libraryName.Trim())
                                 {
-                                    test = fi;
+                                    library = file;
                                 }
                             }
-                            if (test != null)
+                            if (library != null)
                             {
                                 try
                                 {
                                     // Load failures are swallowed, so a section whose assembly
                                     // cannot load simply stays unresolved.
-                                    Assembly.LoadFile(test.FullName);
+                                    Assembly.LoadFile(library.FullName);
                                 }
                                 catch (Exception)
                                 {

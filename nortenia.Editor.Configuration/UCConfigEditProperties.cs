@@ -179,25 +179,25 @@ namespace nortenia.Editor.Configuration
             }
         }
 
-        private void ShowButton(ElementSection i)
+        private void ShowButton(ElementSection section)
         {
             ItemCanAdd = false;
             // A node not marked CanDel gets no remove or edit buttons, but it can still allow
             // adding below.
-            if( !i.CanDel )
+            if( !section.CanDel )
             {
 
             }
-            else if (i.ConfigurationElement is ConfigurationSection)
+            else if (section.ConfigurationElement is ConfigurationSection)
             {
                 SectionCanRemove = true;
             }
             else
             {
-                foreach (nortenia.Configuration.IElementAction acts in i.ButtonActions)
+                foreach (nortenia.Configuration.IElementAction action in section.ButtonActions)
                 {
-                    if (!acts.IsForChildren)
-                    switch (acts.TypeAction)
+                    if (!action.IsForChildren)
+                    switch (action.TypeAction)
                     {
                         case nortenia.Configuration.EnumAction.AddNewElement:
                             break;
@@ -211,10 +211,10 @@ namespace nortenia.Editor.Configuration
                 }
                 // A remove action the parent offers for its children also enables Remove on this
                 // item; ParentItem is assumed non-null here.
-                foreach (nortenia.Configuration.IElementAction acts in i.ParentItem.ButtonActions)
+                foreach (nortenia.Configuration.IElementAction action in section.ParentItem.ButtonActions)
                 {
-                    if (acts.IsForChildren)
-                        switch (acts.TypeAction)
+                    if (action.IsForChildren)
+                        switch (action.TypeAction)
                         {
                             case nortenia.Configuration.EnumAction.AddNewElement:
                                 break;
@@ -228,10 +228,10 @@ namespace nortenia.Editor.Configuration
 
             }
             // Add is enabled from the node's own actions whatever its type.
-            foreach (nortenia.Configuration.IElementAction acts in i.ButtonActions)
+            foreach (nortenia.Configuration.IElementAction action in section.ButtonActions)
             {
-                if (!acts.IsForChildren)
-                switch (acts.TypeAction)
+                if (!action.IsForChildren)
+                switch (action.TypeAction)
                 {
                     case nortenia.Configuration.EnumAction.AddNewElement:
                         ItemCanAdd = true;
@@ -246,19 +246,19 @@ namespace nortenia.Editor.Configuration
 
         private void BuildProperties( ElementSection section )
         {
-            ConfigurationElement con = section.ConfigurationElement;
-            if( con != null )
+            ConfigurationElement element = section.ConfigurationElement;
+            if( element != null )
             {
-                if( con is System.Configuration.ConfigurationSection )
+                if( element is System.Configuration.ConfigurationSection )
                 {
                     // Sections show their SectionInformation, other elements their
                     // ElementInformation, and groups the group itself; a node with none of these
                     // empties the grid.
-                    MySectionProeperties.SelectedObject = new PropertiesSection( con as ConfigurationSection );
+                    MySectionProeperties.SelectedObject = new PropertiesSection( element as ConfigurationSection );
                 }
                 else
                 {
-                    MySectionProeperties.SelectedObject = new PropertiesElement(con.ElementInformation);                    
+                    MySectionProeperties.SelectedObject = new PropertiesElement(element.ElementInformation);                    
                 }
             }
             else
