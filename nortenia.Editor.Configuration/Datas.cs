@@ -143,7 +143,7 @@ namespace nortenia.Editor.Configuration
 
             // The file's own folder is searched but never stored in the options, since the handler
             // skips it.
-            AddDirectoryLibrary((_file.Directory));
+            AddDirectoryLibrary(_file.Directory);
 
             LoadOptions();
 
@@ -231,9 +231,9 @@ namespace nortenia.Editor.Configuration
                 // undo list change only on success.
                 DeleteUpdate();
             }
-            catch (System.Exception Ex)
+            catch (System.Exception ex)
             {
-                MessageBox.Show("Error on save." + _file.Name + "\n\n" + Ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show("Error on save." + _file.Name + "\n\n" + ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
@@ -258,20 +258,20 @@ namespace nortenia.Editor.Configuration
             if (_file != null && !ConfigurationsProperties.ContainsKey(_file.FullName))
                 ConfigurationsProperties.Add(new ConfigurationsPropertiesSettings() { Filename = _file.FullName });
 
-            foreach (var xpath in ConfigurationsProperties.Directories)
+            foreach (var directoryName in ConfigurationsProperties.Directories)
             {
-                if (DirectoriesSearch.ContainsKey(xpath))
+                if (DirectoriesSearch.ContainsKey(directoryName))
                     continue;
-                var path = new DirectoryInfo(xpath);
+                var path = new DirectoryInfo(directoryName);
                 DirectoriesSearch.Add(path);
             }
             if (_file != null)
             {
-                foreach (var xpath in ConfigurationsProperties[_file.FullName].Directories)
+                foreach (var directoryName in ConfigurationsProperties[_file.FullName].Directories)
                 {
-                    if (DirectoriesSearch.ContainsKey(xpath))
+                    if (DirectoriesSearch.ContainsKey(directoryName))
                         continue;
-                    var path = new DirectoryInfo(xpath);
+                    var path = new DirectoryInfo(directoryName);
                     DirectoriesSearch.Add(path);
                 }
             }
@@ -465,9 +465,9 @@ namespace nortenia.Editor.Configuration
         {
         }
 
-        public static void TraitementError(string key, ConfigurationErrorsException e1)
+        public static void TraitementError(string key, ConfigurationErrorsException exception)
         {
-            foreach (var error in e1.Errors)
+            foreach (var error in exception.Errors)
             {
                 // Messages that quote exactly two names are read as a section name and an assembly
                 // name, looked up as a dll beside the file.
