@@ -83,9 +83,9 @@ namespace nortenia.Editor.Configuration.Data
 			{
 				try
 				{
-					object o = (MemberInfo as PropertyInfo).GetValue(Instance.ConfigurationElement, null);
+					object value = (MemberInfo as PropertyInfo).GetValue(Instance.ConfigurationElement, null);
 					IsInError = false;
-					return o;
+					return value;
 				}
 				catch
 				{
@@ -177,11 +177,11 @@ namespace nortenia.Editor.Configuration.Data
 		}
 
 
-		public void MyPropertyChanged(string nameproperty)
+		public void MyPropertyChanged(string propertyName)
 		{
 
 			if (PropertyChanged != null)
-				PropertyChanged(this, new PropertyChangedEventArgs(nameproperty));
+				PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
 		}
 
 		protected string DisplayName { get; set; }
@@ -201,65 +201,65 @@ namespace nortenia.Editor.Configuration.Data
 			get
 			{
 				StringBuilder sb = new StringBuilder(_Description);
-				foreach (ConfigurationValidatorAttribute av in _lstValidator)
+				foreach (ConfigurationValidatorAttribute validator in _lstValidator)
 				{
 
-					if (av is System.Configuration.TimeSpanValidatorAttribute)
+					if (validator is System.Configuration.TimeSpanValidatorAttribute)
 					{
-						System.Configuration.TimeSpanValidatorAttribute t = av as System.Configuration.TimeSpanValidatorAttribute;
-						if (t.ExcludeRange)
-							sb.AppendLine(string.Format(Resources.DonTMustBeBetween0And1, t.MinValueString, t.MaxValueString ));
+						System.Configuration.TimeSpanValidatorAttribute timeSpanValidator = validator as System.Configuration.TimeSpanValidatorAttribute;
+						if (timeSpanValidator.ExcludeRange)
+							sb.AppendLine(string.Format(Resources.DonTMustBeBetween0And1, timeSpanValidator.MinValueString, timeSpanValidator.MaxValueString ));
 						else
-							sb.AppendLine(string.Format(Resources.MustBeBetween0And1, t.MinValueString, t.MaxValueString));
+							sb.AppendLine(string.Format(Resources.MustBeBetween0And1, timeSpanValidator.MinValueString, timeSpanValidator.MaxValueString));
 					}
-					else if (av is System.Configuration.StringValidatorAttribute)
+					else if (validator is System.Configuration.StringValidatorAttribute)
 					{
-						System.Configuration.StringValidatorAttribute s = av as System.Configuration.StringValidatorAttribute;
-						if (!string.IsNullOrEmpty(s.InvalidCharacters))
+						System.Configuration.StringValidatorAttribute stringValidator = validator as System.Configuration.StringValidatorAttribute;
+						if (!string.IsNullOrEmpty(stringValidator.InvalidCharacters))
 						{
-							sb.AppendLine(Resources.DonTMustContains + s.InvalidCharacters);
+							sb.AppendLine(Resources.DonTMustContains + stringValidator.InvalidCharacters);
 						}
 
 						// The plural suffix is chosen from MinLength, e.g. MinLength 3 gives "s".
-						if (s.MinLength > 0)
+						if (stringValidator.MinLength > 0)
 						{
 							sb.AppendLine(String.Format(Resources.DoitContenirAuMoinsCharactere,
-								s.MinLength,
-								s.MinLength <= 1 ? string.Empty : "s"));
+								stringValidator.MinLength,
+								stringValidator.MinLength <= 1 ? string.Empty : "s"));
 						}
 
 						// A MaxLength of Int32.MaxValue means no limit, so no line is added.
-						if (s.MaxLength < Int32.MaxValue)
+						if (stringValidator.MaxLength < Int32.MaxValue)
 						{
 							// The suffix here also follows MinLength, not MaxLength.
 							sb.AppendLine(String.Format(Resources.PeutContenirJusquA0Charactere1,
-								s.MaxLength, s.MinLength <= 1 ? string.Empty : "s"));
+								stringValidator.MaxLength, stringValidator.MinLength <= 1 ? string.Empty : "s"));
 						}
 					}
-					else if (av is System.Configuration.IntegerValidatorAttribute)
+					else if (validator is System.Configuration.IntegerValidatorAttribute)
 					{
-						System.Configuration.IntegerValidatorAttribute i = av as System.Configuration.IntegerValidatorAttribute;
+						System.Configuration.IntegerValidatorAttribute integerValidator = validator as System.Configuration.IntegerValidatorAttribute;
 						// Bounds are only described when positive; for example min 1 and max 10
 						// gives the "between" line, min 5 with no max gives "greater than 5". A
 						// negative minimum adds no line.
-						if (i.MinValue > 0 && i.MaxValue < Int32.MaxValue)
-							sb.AppendLine(String.Format(Resources.DoitetreComprisEntre0Et1, i.MinValue, i.MaxValue));
-						else if (i.MinValue > 0 && i.MaxValue == Int32.MaxValue)
-							sb.AppendLine(String.Format(Resources.DoitetreSuperieura0, i.MinValue));
-						else if (i.MinValue == 0 && i.MaxValue != Int32.MaxValue)
-							sb.AppendLine(String.Format(Resources.DoitetreInferieura0, i.MaxValue));
+						if (integerValidator.MinValue > 0 && integerValidator.MaxValue < Int32.MaxValue)
+							sb.AppendLine(String.Format(Resources.DoitetreComprisEntre0Et1, integerValidator.MinValue, integerValidator.MaxValue));
+						else if (integerValidator.MinValue > 0 && integerValidator.MaxValue == Int32.MaxValue)
+							sb.AppendLine(String.Format(Resources.DoitetreSuperieura0, integerValidator.MinValue));
+						else if (integerValidator.MinValue == 0 && integerValidator.MaxValue != Int32.MaxValue)
+							sb.AppendLine(String.Format(Resources.DoitetreInferieura0, integerValidator.MaxValue));
 					}
-					else if (av is System.Configuration.LongValidatorAttribute)
+					else if (validator is System.Configuration.LongValidatorAttribute)
 					{
-						System.Configuration.LongValidatorAttribute i = av as System.Configuration.LongValidatorAttribute;
-						if (i.MinValue > 0 && i.MaxValue < Int64.MaxValue)
-							sb.AppendLine(String.Format(Resources.DoitetreComprisEntre0Et1, i.MinValue, i.MaxValue));
-						else if (i.MinValue > 0 && i.MaxValue == Int64.MaxValue)
-							sb.AppendLine(String.Format(Resources.DoitetreSuperieura0, i.MinValue));
-						else if (i.MinValue == 0 && i.MaxValue != Int64.MaxValue)
-							sb.AppendLine(String.Format(Resources.DoitetreInferieura0, i.MaxValue));
+						System.Configuration.LongValidatorAttribute longValidator = validator as System.Configuration.LongValidatorAttribute;
+						if (longValidator.MinValue > 0 && longValidator.MaxValue < Int64.MaxValue)
+							sb.AppendLine(String.Format(Resources.DoitetreComprisEntre0Et1, longValidator.MinValue, longValidator.MaxValue));
+						else if (longValidator.MinValue > 0 && longValidator.MaxValue == Int64.MaxValue)
+							sb.AppendLine(String.Format(Resources.DoitetreSuperieura0, longValidator.MinValue));
+						else if (longValidator.MinValue == 0 && longValidator.MaxValue != Int64.MaxValue)
+							sb.AppendLine(String.Format(Resources.DoitetreInferieura0, longValidator.MaxValue));
 					}
-					else if (av is System.Configuration.RegexStringValidatorAttribute)
+					else if (validator is System.Configuration.RegexStringValidatorAttribute)
 						sb.AppendLine(Resources.SoumisaLaValidationDUneExpressionReguliere);
 				}
 				return sb.ToString();
@@ -336,13 +336,13 @@ namespace nortenia.Editor.Configuration.Data
 		/// <summary>
 		/// Stops at the first validator that throws; the flag is cleared only when all pass.
 		/// </summary>
-		public virtual void Validator(object o)
+		public virtual void Validator(object value)
 		{
-			foreach (ConfigurationValidatorAttribute av in _lstValidator)
+			foreach (ConfigurationValidatorAttribute validator in _lstValidator)
 			{
 				try
 				{
-					av.ValidatorInstance.Validate(o);
+					validator.ValidatorInstance.Validate(value);
 				}
 				catch (Exception)
 				{
@@ -428,14 +428,14 @@ namespace nortenia.Editor.Configuration.Data
 
 			if (propertyinfo is PropertyInfo)
 			{
-				PropertyInfo oProperty = propertyinfo as PropertyInfo;
-				Type = oProperty.PropertyType;
+				PropertyInfo property = propertyinfo as PropertyInfo;
+				Type = property.PropertyType;
 
 				// Starts from the property's own setter and may only become stricter through
 				// attributes.
-				_CanWrite = oProperty.CanWrite;
-				SetValidator(oProperty);
-				SetPropertie(oProperty);
+				_CanWrite = property.CanWrite;
+				SetValidator(property);
+				SetPropertie(property);
 				try
 				{
 					var value = Value;
@@ -443,7 +443,7 @@ namespace nortenia.Editor.Configuration.Data
 				catch (Exception)
 				{
 					MessageBox.Show(String.Format(CultureInfo.CurrentCulture, Resources.TheValueOf01CanTBeRead,
-						oProperty.ReflectedType.Name, oProperty.Name));
+						property.ReflectedType.Name, property.Name));
 				}
 
 			}
@@ -489,11 +489,11 @@ namespace nortenia.Editor.Configuration.Data
 			if (type == null)
 				return;
 
-			PropertyInfo pi = type.GetProperty(propertyinfo.Name);
-			if (pi == null)
+			PropertyInfo templateProperty = type.GetProperty(propertyinfo.Name);
+			if (templateProperty == null)
 				return;
 
-			attributes = Attribute.GetCustomAttributes(pi);
+			attributes = Attribute.GetCustomAttributes(templateProperty);
 			foreach (Attribute attribute in attributes)
 			{
 				if (DictionaryTemplate.AttributIsForMe(Instance, attribute))
@@ -512,9 +512,9 @@ namespace nortenia.Editor.Configuration.Data
 			{
 
 				//// gestion des editeurs personnalis&#233;s
-				CustomDesignerAttribute ed = (CustomDesignerAttribute)attribute;
+				CustomDesignerAttribute designer = (CustomDesignerAttribute)attribute;
 				//des editeurs personnalis&#233;s ne se font que sur une propri&#233;t&#233; precise
-				if (!string.IsNullOrEmpty(ed.PathName) && (ed.PathName != Instance.ParentItem.Path) && (ed.PathName != Instance.Path))
+				if (!string.IsNullOrEmpty(designer.PathName) && (designer.PathName != Instance.ParentItem.Path) && (designer.PathName != Instance.Path))
 					return;
 
 				//// on en peut stocker qu'un seul

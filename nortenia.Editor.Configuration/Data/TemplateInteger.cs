@@ -29,11 +29,11 @@ namespace nortenia.Editor.Configuration.Data
         /// Text that parses as an int is passed on as an int; anything else, including overflow, is
         /// passed on as an empty string.
         /// </summary>
-        public override void Validator(object o)
+        public override void Validator(object value)
         {
-            int r = int.MinValue;
-            if (int.TryParse(o.ToString(), out r))
-                base.Validator(r);
+            int number = int.MinValue;
+            if (int.TryParse(value.ToString(), out number))
+                base.Validator(number);
             else
                 base.Validator(string.Empty);
         }   
