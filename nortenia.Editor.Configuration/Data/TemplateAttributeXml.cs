@@ -63,8 +63,7 @@ namespace nortenia.Editor.Configuration.Data
 				// The value must be a string or null; null removes the attribute, which then reads
 				// back as null.
 				config.SetAttributeValue(Name, (string)value);
-				string s = config.ToString();
-				SectionInformation.SetRawXml(s);
+				SectionInformation.SetRawXml(config.ToString());
 				ValueHasChanged();
 			}
 

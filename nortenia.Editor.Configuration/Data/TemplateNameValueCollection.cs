@@ -37,18 +37,18 @@ namespace nortenia.Editor.Configuration.Data
             if (base.Value is NameValueCollection)
             {
                 NameValueCollection list = (NameValueCollection)base.Value;
-                foreach (string i in list.AllKeys)
+                foreach (string key in list.AllKeys)
                 {
-                    this.Liste.Add(new ItemPair() { Key = i, Value = list[i] });
+                    this.Liste.Add(new ItemPair() { Key = key, Value = list[key] });
                 }
             }
             else if (base.Value is StringCollection)
             {
                 // A StringCollection has no keys, so each string is used as both key and value.
                 StringCollection list = (StringCollection)base.Value;
-                foreach (string i in list)
+                foreach (string item in list)
                 {
-                    this.Liste.Add(new ItemPair() { Key = i, Value = i });
+                    this.Liste.Add(new ItemPair() { Key = item, Value = item });
                 }
             }
         }

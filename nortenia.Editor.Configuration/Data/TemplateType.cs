@@ -47,10 +47,10 @@ namespace nortenia.Editor.Configuration.Data
             // once, so its assemblies are listed.
             if (IsolateType != null)
             {
-                var p = new FileInfo(IsolateType.Module.FullyQualifiedName);
-                var direct = p.Directory;
-                if (!Datas.DirectoriesSearch.ContainsKey(direct.FullName))
-                    Datas.AddDirectoryLibrary(direct);
+                var file = new FileInfo(IsolateType.Module.FullyQualifiedName);
+                var directory = file.Directory;
+                if (!Datas.DirectoriesSearch.ContainsKey(directory.FullName))
+                    Datas.AddDirectoryLibrary(directory);
             }
 
             // Types are reloaded from every search directory before the dialog opens.
@@ -103,14 +103,14 @@ namespace nortenia.Editor.Configuration.Data
         {
             get
             {
-                var o = base.Value;
-                if (o == null)
+                var value = base.Value;
+                if (value == null)
                     return string.Empty;
 
-                if (o is Type)
-                    return GetString((Type)o);
+                if (value is Type)
+                    return GetString((Type)value);
                 else
-                    return GetString(Type.GetType(((string)o)));
+                    return GetString(Type.GetType((string)value));
             }
         }
 
@@ -119,47 +119,47 @@ namespace nortenia.Editor.Configuration.Data
             if (type == null)
                 return string.Empty;
 
-            var l = string.Empty;
+            var name = string.Empty;
             var generics = type.GetGenericArguments();
             if (generics.Length > 0)
             {
                 // Drops the two-character arity suffix, so List`1 becomes List before the
                 // arguments are appended.
-                l += type.Name.Substring(0, type.Name.Length - 2); l += "<";
+                name += type.Name.Substring(0, type.Name.Length - 2); name += "<";
                 foreach (var item in generics)
-                    l += GetString(item) + ", ";
+                    name += GetString(item) + ", ";
 
                 // Removes the trailing ", " left by the loop, e.g. "Dictionary<K, V, " becomes
                 // "Dictionary<K, V".
-                l = l.Substring(0, l.Length - 2);
-                l += ">";
+                name = name.Substring(0, name.Length - 2);
+                name += ">";
                 foreach (var item in generics)
-                    l += GetWhere(item);
+                    name += GetWhere(item);
             }
             else
                 if (type.IsGenericParameter)
-                l += type.Name;
+                name += type.Name;
             else
-                l += type.Name;
+                name += type.Name;
 
-            return l;
+            return name;
         }
 
         /// <summary>
         /// Builds a where clause for a generic parameter, e.g. " where T : System.IDisposable";
         /// other types give an empty string.
         /// </summary>
-        private string GetWhere(Type t)
+        private string GetWhere(Type parameter)
         {
-            var s = string.Empty;
+            var constraints = string.Empty;
 
-            if (t.IsGenericParameter)
-                foreach (var type in t.GetGenericParameterConstraints())
-                    s = s + ", " + type.FullName;
+            if (parameter.IsGenericParameter)
+                foreach (var type in parameter.GetGenericParameterConstraints())
+                    constraints = constraints + ", " + type.FullName;
                 
-            if (!string.IsNullOrEmpty(s))
-                s = " where " + t.Name + " : " + s.Substring(2);
-            return s;
+            if (!string.IsNullOrEmpty(constraints))
+                constraints = " where " + parameter.Name + " : " + constraints.Substring(2);
+            return constraints;
         }
         #endregion
     }
