@@ -66,7 +66,7 @@ namespace nortenia.Editor.Configuration
                         // carries an empty message.
                         if (action.MethodInfo == null)
                         {
-                            throw new Exception(string.Format(CultureInfo.CurrentCulture, String.Empty));
+                            throw new Exception(String.Empty);
                         }
 
                         name = (DisplayNameAttribute)Attribute.GetCustomAttribute(method, typeof(DisplayNameAttribute));
