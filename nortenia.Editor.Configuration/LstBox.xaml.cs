@@ -8,7 +8,7 @@ namespace nortenia.Editor.Configuration
     using nortenia.Editor.Configuration.Data;
 
     /// <summary>
-    /// Interaction logic for Lstbox.xaml
+    /// Interaction logic for LstBox.xaml
     /// </summary>
     public partial class LstBox : UserControl
     {
