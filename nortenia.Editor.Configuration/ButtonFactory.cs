@@ -23,7 +23,7 @@ namespace nortenia.Editor.Configuration
         /// Buttons the class.
         /// </summary>
         /// <param name="section">The section.</param>
-        /// <param name="ButtonActions">The button actions.</param>
+        /// <param name="buttonActions">The button actions.</param>
         public static void ButtonClass(IElementSection section, nortenia.Collections.TableCollection<IElementAction, string> buttonActions)
         {
             // Resolved is a companion type whose CustomDesignerAction methods add property-level

@@ -112,7 +112,7 @@ namespace nortenia.Editor.Configuration
         /// <summary>
         /// Verify wether this section doesn't exist yet.
         /// </summary>
-        /// <param name="c1"></param>
+        /// <param name="name"></param>
         /// <returns></returns>
         bool VerifieNode(string name)
         {
@@ -216,7 +216,7 @@ namespace nortenia.Editor.Configuration
         /// <summary>
         /// Remove the current ItemSection
         /// </summary>
-        /// <param name="i"></param>
+        /// <param name="item"></param>
         public void DelSection(IElementSection item)
         {
             if (item == null)

@@ -172,7 +172,7 @@ namespace nortenia.Editor.Configuration.Merge
         }
 
         /// <summary>
-        /// Sections the get in configuration.
+        /// Applies Keep or Take to the second configuration instead of the edited tree.
         /// </summary>
         /// <param name="button">The button.</param>
         private void SectionGetInConfiguration(Button button)

@@ -31,7 +31,7 @@ namespace nortenia.Factories
         {
             //seulement deux types sont attendus
             var candidates = assembly.GetTypes()
-                .Where(t => t.FullName.StartsWith(Namespace) && (typeof(T).IsInterface ? t.GetInterfaces().Contains(typeof(T)) : t.IsSubclassOf(typeof(T)))).Take(2).ToList();
+                .Where(type => type.FullName.StartsWith(Namespace) && (typeof(T).IsInterface ? type.GetInterfaces().Contains(typeof(T)) : type.IsSubclassOf(typeof(T)))).Take(2).ToList();
             if (candidates.Count == 1) return candidates.First();
             else
                 if (candidates.Count > 1) throw new Exception("Most than one choose is possible in " + Namespace);
