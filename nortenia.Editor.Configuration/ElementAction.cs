@@ -27,14 +27,14 @@ namespace nortenia.Editor.Configuration
 			this.ActionName = actionName;
 			this.ElementSection = section;
 
-			// The parameter count picks the wrapper: none runs Act, one runs Act2; any other count
+			// The parameter count picks the wrapper: none runs Act, one runs ActWithArgument; any other count
 			// throws, so such methods cannot become actions.
 			parameters = method.GetParameters();
 
 			if (parameters.Count() == 0)
 				Action = new Action(Act);
 			else if (parameters.Count() == 1)
-				Action = new Action(Act2);
+				Action = new Action(ActWithArgument);
 			else
 				throw new Exception("");
 		}
@@ -73,7 +73,7 @@ namespace nortenia.Editor.Configuration
 		/// of the parameter type is built, every public string property is set to "new", and the
 		/// object is passed. For any other parameter value null is passed.
 		/// </summary>
-		private void Act2()
+		private void ActWithArgument()
 		{
 			object argument = null;
 			switch (Parameter)

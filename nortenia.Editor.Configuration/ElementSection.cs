@@ -197,7 +197,7 @@ namespace nortenia.Editor.Configuration
 				// ConfigurationElement-typed properties instead.
 				if (type.IsOfType(typeof(IEnumerable)))
 				{
-					LoadItemSectionCollection2(ConfigurationElement.GetType().Name, depth);
+					LoadItemSectionEnumerable(ConfigurationElement.GetType().Name, depth);
 				}
 				else
 				{
@@ -420,7 +420,7 @@ namespace nortenia.Editor.Configuration
 			}
 		}
 
-		private void LoadItemSectionCollection2(string name, int depth)
+		private void LoadItemSectionEnumerable(string name, int depth)
 		{
 			IEnumerable enumerable = (IEnumerable)ConfigurationElement;
 			ContextTitle.ImageSource = "List.png";
