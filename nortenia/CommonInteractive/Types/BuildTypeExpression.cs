@@ -145,9 +145,9 @@ namespace nortenia.CommonInteractive.Types
 			{
 				// Index 1 is the assembly's simple name only. The version and culture parts fall
 				// at later indexes and are dropped.
-				var v = Regex.Split(TypeName, ",(?![,\\]])");
-				if (v.Length > 1)
-					return v[1].Trim();
+				var assemblyName = Regex.Split(TypeName, ",(?![,\\]])");
+				if (assemblyName.Length > 1)
+					return assemblyName[1].Trim();
 				return String.Empty;
 			}
 		}
@@ -158,8 +158,8 @@ namespace nortenia.CommonInteractive.Types
 			{
 				// The last dot-separated segment of FullName. For
 				// "System.Collections.Generic.List`1" this gives "List`1".
-				var v = FullName.Split('.');
-				return v[v.Length - 1];
+				var segments = FullName.Split('.');
+				return segments[segments.Length - 1];
 			}
 		}
 
@@ -200,13 +200,13 @@ namespace nortenia.CommonInteractive.Types
 		{
 			get
 			{
-				String fn = FullName;
+				String fullname = FullName;
 				// For "System.Text.StringBuilder" the segment count is 3 and the namespace is
 				// "System.Text". A name with no dot has an empty namespace.
-				String[] d = fn.Split('.');
-				String n = d[d.Length - 1];
-				if (d.Length > 1)
-					return fn.Substring(0, fn.Length - n.Length - 1);
+				String[] segments = fullname.Split('.');
+				String last = segments[segments.Length - 1];
+				if (segments.Length > 1)
+					return fullname.Substring(0, fullname.Length - last.Length - 1);
 				else
 					return String.Empty;
 			}
@@ -217,11 +217,11 @@ namespace nortenia.CommonInteractive.Types
 			get
 			{
 				// The commas of an array rank such as "[,]" do not split.
-				var v = Regex.Split(TypeName, ",(?![,\\]])");
-				// Split always returns at least one element, so this check is always true and v[0]
+				var parts = Regex.Split(TypeName, ",(?![,\\]])");
+				// Split always returns at least one element, so this check is always true and parts[0]
 				// is returned.
-				if (v.Length >= 0)
-					return v[0];
+				if (parts.Length >= 0)
+					return parts[0];
 				return String.Empty;
 			}
 		}
@@ -241,11 +241,11 @@ namespace nortenia.CommonInteractive.Types
 		{
 			get
 			{
-				var an = this.AssemblyQualifiedName;
+				var shorted = this.AssemblyQualifiedName;
 				// A new compiled Regex is built on every get, so compilation is paid on each call.
-				var r = new Regex(BuildTypeExpression.patternShort, RegexOptions.Compiled);
-				an = r.Replace(an, String.Empty);
-				return an;
+				var reg = new Regex(BuildTypeExpression.patternShort, RegexOptions.Compiled);
+				shorted = reg.Replace(shorted, String.Empty);
+				return shorted;
 			}
 		}
 
@@ -253,10 +253,10 @@ namespace nortenia.CommonInteractive.Types
 		{
 			get
 			{
-				var an = this.AssemblyQualifiedName;
-				var r = new Regex(BuildTypeExpression.patternUltraShort, RegexOptions.Compiled);
-				an = r.Replace(an, String.Empty);
-				return an;
+				var shorted = this.AssemblyQualifiedName;
+				var reg = new Regex(BuildTypeExpression.patternUltraShort, RegexOptions.Compiled);
+				shorted = reg.Replace(shorted, String.Empty);
+				return shorted;
 			}
 		}
 
@@ -272,31 +272,31 @@ namespace nortenia.CommonInteractive.Types
 					return TypeName;
 				else
 				{
-					String v;
+					String assemblyQualifiedName;
 					// The arguments go before the array brackets or the assembly part.
-					var i = TypeName.IndexOfAny(new[] { ',', '[' });
-					if (i != -1)
-						v = TypeName.Substring(0, i) + "[{0}]" + TypeName.Substring(i, TypeName.Length - i);
+					var pos = TypeName.IndexOfAny(new[] { ',', '[' });
+					if (pos != -1)
+						assemblyQualifiedName = TypeName.Substring(0, pos) + "[{0}]" + TypeName.Substring(pos, TypeName.Length - pos);
 					else
-						v = TypeName + "[{0}]";
+						assemblyQualifiedName = TypeName + "[{0}]";
 
-					String a = String.Empty;
-					String r = String.Empty;
+					String generic = String.Empty;
+					String virgule = String.Empty;
 					if (Liste.Count > 1)
 					{
 						foreach (var be in Liste)
 						{
-							a += r + "[" + be.AssemblyQualifiedName + "]";
-							r = ",";
+							generic += virgule + "[" + be.AssemblyQualifiedName + "]";
+							virgule = ",";
 						}
 					}
 					else
 						if (Liste.Count == 1)
 					{
-						a += "[" + Liste[0].AssemblyQualifiedName + "]";
+						generic += "[" + Liste[0].AssemblyQualifiedName + "]";
 					}
 					// A generic node with no arguments gives the plain name.
-					return Liste.Count == 0 ? TypeName : String.Format(v, a);
+					return Liste.Count == 0 ? TypeName : String.Format(assemblyQualifiedName, generic);
 				}
 			}
 		}
@@ -400,24 +400,24 @@ namespace nortenia.CommonInteractive.Types
 		{
 			// Cuts the name at the backtick and adds C#-style angle brackets. For List`1 with
 			// argument Int32 this gives "List<Int32>"; array brackets follow the arguments.
-			String v = longForm ? FullName : Name;
+			String value = longForm ? FullName : Name;
 			if (IsCanGeneric)
 			{
 				// IsCanGeneric ensures a backtick is present, because Generic only comes from a
 				// "`n" match.
-				int i = v.IndexOf("`");
-				v = v.Substring(0, i) + "<";
-				bool b = false;
+				int pos = value.IndexOf("`");
+				value = value.Substring(0, pos) + "<";
+				bool virgule = false;
 				foreach (BuildTypeExpression te in Liste)
 				{
-					if (b)
-						v += ", ";
-					v += te.ToString(longForm);
-					b = true;
+					if (virgule)
+						value += ", ";
+					value += te.ToString(longForm);
+					virgule = true;
 				}
-				v += ">" + Regex.Match(FullName, @"(\[,*\])*$").Value;
+				value += ">" + Regex.Match(FullName, @"(\[,*\])*$").Value;
 			}
-			return v;
+			return value;
 		}
 
 		public TypeExpression Translate(Type type)
@@ -429,15 +429,15 @@ namespace nortenia.CommonInteractive.Types
 		{
 			// This is a shallow copy, so the clone shares Liste and the lexical analyzer with the
 			// source.
-			var o = (TypeExpression)MemberwiseClone();
-			o.TypeName = type;
-			return o;
+			var clone = (TypeExpression)MemberwiseClone();
+			clone.TypeName = type;
+			return clone;
 		}
 
 		public TypeExpression Clone()
 		{
-			var o = (TypeExpression)this.MemberwiseClone();
-			return o;
+			var clone = (TypeExpression)this.MemberwiseClone();
+			return clone;
 		}
 
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
